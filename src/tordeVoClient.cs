@@ -1,0 +1,184 @@
+using System;
+using System.Runtime.InteropServices;
+
+using wclCommon;
+using tordeVo.Api;
+
+namespace tordeVo
+{
+	public partial class tordeVoClient : wclCustomWiFiSecurableComponent
+	{
+		//------------------------------------------------------------
+		private int AcmGetProperty(Wlan.WLAN_AUTOCONF_OPCODE PropId, out IntPtr Data)
+		{
+			// Data is cleared first so callers see IntPtr.Zero when the component is inactive or
+			// the query fails.
+			Data = IntPtr.Zero;
+
+			if (!Active)
+			{
+				return 0x00021002;
+			}
+
+			uint DataSize = 0;
+			Wlan.WLAN_OPCODE_VALUE_TYPE OpcodeType = Wlan.WLAN_OPCODE_VALUE_TYPE.wlan_opcode_value_type_invalid;
+
+			// DataSize and OpcodeType are filled by the call but discarded; only Data is returned
+			// to the caller.
+			return Converter.DecodeWlanError(Wlan.WlanQueryAutoConfigParameter(Handle, PropId,
+				IntPtr.Zero, ref DataSize, ref Data, ref OpcodeType));
+		}
+
+		//------------------------------------------------------------
+		private int AcmSetProperty(Wlan.WLAN_AUTOCONF_OPCODE PropId, uint DataSize, IntPtr Data)
+		{
+			if (!Active)
+			{
+				return 0x00021002;
+			}
+
+			return Converter.DecodeWlanError(Wlan.WlanSetAutoConfigParameter(Handle, PropId, DataSize, Data, IntPtr.Zero));
+		}
+
+		//------------------------------------------------------------
+		// wclCustomWiFiComponent Protected methods
+		//------------------------------------------------------------
+		protected override int InternalClose()
+		{
+			return 0;
+		}
+
+		//------------------------------------------------------------
+		protected override int InternalOpen()
+		{
+			return 0;
+		}
+
+		//------------------------------------------------------------
+		// Constructor and destructors
+		//------------------------------------------------------------
+		public tordeVoClient() :
+			base()
+		{
+		}
+
+		//------------------------------------------------------------
+		// Public methods
+		//------------------------------------------------------------
+		public int Scan(Guid IfaceId)
+		{
+			// An empty SSID and null IE mean an undirected scan with no extra information element.
+			return Scan(IfaceId, "");
+		}
+
+		//------------------------------------------------------------
+		public int Scan(Guid IfaceId, string Ssid) {
+            return Scan(IfaceId, Ssid, null);
+        }
+
+		//------------------------------------------------------------
+		public int Scan(Guid IfaceId, byte[] Ie)
+		{
+			return Scan(IfaceId, "", Ie);
+		}
+
+		//------------------------------------------------------------
+		public int Connect(Guid IfaceId, tordeVoConnectionMode Mode, string Profile, string Ssid, tordeVoBssType BssType,
+			tordeVoConnectFlag Flags, string Bss)
+		{
+			string[] BssList = null;
+
+			// An empty Bss means no BSS restriction and passes a null list; a non-empty one
+			// becomes a single-entry list.
+			if (Bss != "")
+			{
+				BssList = new string[1];
+				BssList[0] = Bss;
+			}
+
+			return Connect(IfaceId, Mode, Profile,  Ssid, BssType, Flags, BssList);
+        }
+
+		//------------------------------------------------------------
+		public int Connect(Guid IfaceId, tordeVoConnectionMode Mode, string Profile, string Ssid, tordeVoBssType BssType,
+			tordeVoConnectFlag Flags)
+		{
+			return Connect(IfaceId, Mode, Profile, Ssid, BssType, Flags, "");
+        }
+
+		//------------------------------------------------------------
+		public int Disconnect(Guid IfaceId)
+		{
+			// Every handle-based call returns this code when the component is not open, before
+			// reaching wlanapi.
+			if (!Active)
+			{
+				return 0x00021002;
+			}
+
+			return Converter.DecodeWlanError(Wlan.WlanDisconnect(Handle, IfaceId, IntPtr.Zero));
+		}
+
+		//------------------------------------------------------------
+		public int AcmSetShowDeniedNetworks(bool Show)
+		{
+			// The native call reads a 4-byte value from unmanaged memory; allocation failure
+			// returns this code before any call.
+			IntPtr Data = wclHelpers.AllocHGlobal(sizeof(int));
+			if (Data == IntPtr.Zero)
+				return 0x00010001;
+
+			// true is written as 1 and false as 0.
+			Marshal.WriteInt32(Data, Convert.ToInt32(Show));
+			int Result = AcmSetProperty(Wlan.WLAN_AUTOCONF_OPCODE.wlan_autoconf_opcode_show_denied_networks, sizeof(int), Data);
+			// Freed right after the set call whatever its result, so the buffer is never leaked.
+			Marshal.FreeHGlobal(Data);
+
+			return Result;
+		}
+
+		//------------------------------------------------------------
+		public int AcmSetAllowExplicitCreds(bool Allow)
+		{
+			IntPtr Data = wclHelpers.AllocHGlobal(sizeof(int));
+			if (Data == IntPtr.Zero)
+				return 0x00010001;
+
+			Marshal.WriteInt32(Data, Convert.ToInt32(Allow));
+			int Result = AcmSetProperty(Wlan.WLAN_AUTOCONF_OPCODE.wlan_autoconf_opcode_allow_explicit_creds, sizeof(int), Data);
+			Marshal.FreeHGlobal(Data);
+
+			return Result;
+		}
+
+		//------------------------------------------------------------
+		public int AcmSetBlockPeriod(uint Period)
+		{
+			IntPtr Data = wclHelpers.AllocHGlobal(sizeof(int));
+			if (Data == IntPtr.Zero)
+				return 0x00010001;
+
+			// The uint is reinterpreted as int for the write; values above int.MaxValue keep their
+			// bit pattern, e.g. 4294967295 is written as -1.
+			Marshal.WriteInt32(Data, (int)Period);
+			int Result = AcmSetProperty(Wlan.WLAN_AUTOCONF_OPCODE.wlan_autoconf_opcode_block_period, sizeof(int), Data);
+			Marshal.FreeHGlobal(Data);
+
+			return Result;
+		}
+
+		//------------------------------------------------------------
+		public int AcmSetVirtualStationExtensibility(bool Allowed)
+		{
+			IntPtr Data = wclHelpers.AllocHGlobal(sizeof(int));
+			if (Data == IntPtr.Zero)
+				return 0x00010001;
+
+			Marshal.WriteInt32(Data, Convert.ToInt32(Allowed));
+			int Result = AcmSetProperty(Wlan.WLAN_AUTOCONF_OPCODE.wlan_autoconf_opcode_allow_virtual_station_extensibility, sizeof(int), Data);
+			Marshal.FreeHGlobal(Data);
+
+			return Result;
+		}
+	}
+}
