@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using tordeVo.Api;
-using tordeVo.Api.WinRtWfd;
+using static tordeVo.Api.WinRtWfd;
 
 namespace tordeVo
 {
@@ -94,7 +94,7 @@ namespace tordeVo
                 case 1629:
                     return 135203;
 
-                case 0x40420010:
+                case 0x40420110:
                     return 135424;
 
                 case 0x80342002:

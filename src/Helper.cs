@@ -8,7 +8,6 @@ using static wclCommon.Api.Win.Sync;
 using static wclCommon.Api.Win.WinErr;
 using static wclCommon.Api.Win.WinSvc;
 using static wclCommon.Api.Win.WlanSvc;
-using static tordeVo.Api.Win.TcpIp;
 
 namespace tordeVo
 {

@@ -3,7 +3,8 @@ using System.Runtime.InteropServices;
 
 using wclCommon;
 using wclCommon.Api.Win;
-using tordeVo.Api.NetCfg;
+using tordeVo.Api;
+using static tordeVo.Api.NetCfg;
 
 namespace tordeVo
 {
@@ -33,6 +34,170 @@ namespace tordeVo
                 return WCL_E_OLE_INIT_FAILED;
 
             return 0;
+        }
+
+        /// <summary>
+        /// Switches the first ms_tcpip binding path of the adapter on or off and applies the
+        /// change. Returns 0 or a 1843xx code that names the failing step.
+        /// </summary>
+        public static int EnableTcpIp(Guid Id, bool Enable)
+        {
+            int Res;
+            Guid CLSID, IID;
+            IEnumNetCfgComponent Enum;
+            INetCfgComponent Comp;
+            uint Dummy;
+            Guid Gd;
+            bool Found;
+            object Obj;
+            INetCfg Cfg;
+            INetCfgLock Lock;
+            INetCfgComponentBindings Bind;
+            IEnumNetCfgBindingPath BindEnum;
+            INetCfgBindingPath BindPath;
+            bool Bound;
+            IntPtr Ptr;
+            string Str;
+
+            Res = InitCom();
+            if (Res == 0)
+            {
+                CLSID = NetCfg.CLSID_CNetCfg;
+                IID = typeof(INetCfg).GUID;
+
+                Res = Ole.CoCreateInstance(CLSID, IntPtr.Zero, Ole.CLSCTX_INPROC_SERVER, IID, out Obj);
+                if (wclHelpers.Failed(Res))
+                    Res = 184321;
+                else
+                {
+                    Cfg = Obj as INetCfg;
+                    Obj = null;
+
+                    try
+                    {
+                        // The cast throws when the object lacks INetCfgLock, so the catch turns that into a
+                        // null and code 184322.
+                        Lock = (INetCfgLock)Cfg;
+                    }
+                    catch
+                    {
+                        Lock = null;
+                    }
+                    if (Lock == null)
+                        Res = 184322;
+                    else
+                    {
+                        Ptr = IntPtr.Zero;
+                        // The write lock must be taken before Initialize. The call waits up to 5000 ms, and
+                        // the client name is reported to other lock holders.
+                        if (wclHelpers.Failed(Lock.AcquireWriteLock(5000, "tordeVoFramework", out Ptr)))
+                            Res = 184323;
+                        else
+                            Res = 0;
+
+                        // On failure Ptr may hold the name of the current lock holder, which must be freed
+                        // whether or not the lock was acquired.
+                        if (Ptr != IntPtr.Zero)
+                            Ole.CoTaskMemFree(Ptr);
+
+                        if (Res == 0)
+                        {
+                            if (wclHelpers.Failed(Cfg.Initialize(IntPtr.Zero)))
+                                Res = 184324;
+                            else
+                            {
+                                IID = NetCfg.GUID_DEVCLASS_NET;
+                                if (wclHelpers.Failed(Cfg.EnumComponents(IID, out Enum)))
+                                    Res = 184325;
+                                else
+                                {
+                                    Enum.Reset();
+                                    Dummy = 0;
+                                    Found = false;
+                                    // Found is set again for each component, so after the loop it is true only when
+                                    // a component matched Id.
+                                    while (wclHelpers.Succeeded(Enum.Next(1, out Comp, out Dummy)) && (Dummy == 1))
+                                    {
+                                        if (wclHelpers.Succeeded(Comp.GetInstanceGuid(out Gd)))
+                                        {
+                                            Found = Gd == Id;
+                                            if (Found)
+                                            {
+                                                try
+                                                {
+                                                    Bind = Comp as INetCfgComponentBindings;
+                                                }
+                                                catch
+                                                {
+                                                    Bind = null;
+                                                }
+                                                if (Bind != null)
+                                                {
+                                                    // 1 selects the binding paths that start at this component.
+                                                    if (wclHelpers.Succeeded(Bind.EnumBindingPaths(1, out BindEnum)))
+                                                    {
+                                                        if (BindEnum != null)
+                                                        {
+                                                            BindEnum.Reset();
+                                                            Dummy = 0;
+                                                            Bound = false;
+                                                            while (wclHelpers.Succeeded(BindEnum.Next(1, out BindPath, out Dummy)) && (Dummy == 1))
+                                                            {
+                                                                if (wclHelpers.Succeeded(BindPath.GetPathToken(out Ptr)))
+                                                                {
+                                                                    if (Ptr != IntPtr.Zero)
+                                                                    {
+                                                                        Str = Marshal.PtrToStringUni(Ptr);
+                                                                        Ole.CoTaskMemFree(Ptr);
+                                                                        // Only a path token that begins with "ms_tcpip->" counts. The
+                                                                        // first such path is changed and the loop stops there.
+                                                                        Bound = Str.IndexOf("ms_tcpip->") == 0;
+                                                                        if (Bound)
+                                                                        {
+                                                                            // Apply commits the change. If Enable fails, Apply is
+                                                                            // skipped.
+                                                                            if (wclHelpers.Failed(BindPath.Enable(Enable)))
+                                                                                Res = 184328;
+                                                                            else if (wclHelpers.Failed(Cfg.Apply()))
+                                                                                Res = 184329;
+                                                                        }
+                                                                    }
+                                                                }
+                                                                if (Bound)
+                                                                    break;
+                                                            }
+                                                            // 184327 replaces any earlier code when no TCP/IP path exists.
+                                                            if (!Bound)
+                                                                Res = 184327;
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+
+                                        if (Found)
+                                            break;
+                                    }
+                                    if (!Found)
+                                        Res = 184326;
+                                }
+
+                                Cfg.Uninitialize();
+                            }
+
+                            // The lock is released only after Uninitialize, the reverse of the order in which
+                            // they were taken.
+                            Lock.ReleaseWriteLock();
+                        }
+                    }
+
+                    Cfg = null;
+                }
+
+                Ole.CoUninitialize();
+            }
+
+            return Res;
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using static wclCommon.Api.Win.Sync;
 using static wclCommon.Api.Win.WinErr;
 using static wclCommon.Api.Win.WinSvc;
 using static wclCommon.Api.Win.WlanSvc;
-using static tordeVo.Api.Win.TcpIp;
 
 namespace tordeVo
 {
@@ -57,7 +56,7 @@ namespace tordeVo
                 FInitResult = Ip.OpenIpSettingsKey(FId, true, out key) == WCL_E_SUCCESS;
                 if (!FInitResult)
                 {
-                    Api.Win.Common.CloseHandle(regEvent);
+                    Common.CloseHandle(regEvent);
                     regEvent = IntPtr.Zero;
                 }
             }
@@ -136,7 +135,7 @@ namespace tordeVo
                 // The key and event are released only after the loop ends, on the monitor thread
                 // that opened them.
                 RegCloseKey(key);
-                Api.Win.Common.CloseHandle(regEvent);
+                Common.CloseHandle(regEvent);
             }
         }
 
@@ -168,6 +167,53 @@ namespace tordeVo
         }
 
         /// <summary>
+        /// Starts the IP settings monitoring.
+        /// </summary>
+        /// <remarks>
+        /// This function creates the thread and waits until it has opened the interface IP key.<br />
+        /// Returns False if the monitoring could not be started.<br />
+        /// Returns True otherwise.<br />
+        /// </remarks>
+        public bool Start()
+        {
+            // returns False if the thread is already running
+            if (FTermEvent != IntPtr.Zero) return false;
+
+            FTermEvent = CreateEvent(IntPtr.Zero, false, false, null);
+            if (FTermEvent == IntPtr.Zero) return false;
+
+            FInitEvent = CreateEvent(IntPtr.Zero, false, false, null);
+            if (FInitEvent == IntPtr.Zero)
+                FInitResult = false;
+            else
+            {
+                FThread = new System.Threading.Thread(ThreadProc);
+                FThread.IsBackground = true;
+                FThread.Start();
+
+                // The thread signals the event on every path once FInitResult is final.
+                WaitForSingleObject(FInitEvent, INFINITE);
+                Common.CloseHandle(FInitEvent);
+                FInitEvent = IntPtr.Zero;
+
+                // A thread that failed to initialize has already left its procedure.
+                if (!FInitResult)
+                {
+                    FThread.Join();
+                    FThread = null;
+                }
+            }
+
+            if (!FInitResult)
+            {
+                Common.CloseHandle(FTermEvent);
+                FTermEvent = IntPtr.Zero;
+            }
+
+            return FInitResult;
+        }
+
+        /// <summary>
         /// Stops the IP settings monitoring.
         /// </summary>
         /// <remarks>
@@ -188,7 +234,7 @@ namespace tordeVo
             FThread = null;
 
             // delete the event
-            Api.Win.Common.CloseHandle(FTermEvent);
+            Common.CloseHandle(FTermEvent);
             FTermEvent = IntPtr.Zero;
 
             return true;

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 
 using tordeVo.Api;
-using tordeVo.Api.Nlm;
+using static tordeVo.Api.Nlm;
 
 using wclCommon;
 using wclCommon.Api.Win;
@@ -199,7 +199,7 @@ namespace tordeVo
                 // Every callback follows the same pattern: decode the COM value, post without
                 // waiting, release the local reference, then report S_OK. Once posted, the
                 // receiver holds its own reference, so releasing here does not drop the message.
-                var message = new NlmConnectivityChangedMessage(Helper.DecodeConnectivity(newConnectivity));
+                var message = new NlmConnectivityChangedMessage(Api.Helper.DecodeConnectivity(newConnectivity));
 
                 // Passing false posts without waiting, so this callback returns to COM before any
                 // user handler runs.
@@ -235,7 +235,7 @@ namespace tordeVo
             [return: MarshalAs(UnmanagedType.I4)]
             public int NetworkConnectivityChanged([In] Guid networkId, [In] NLM_CONNECTIVITY newConnectivity)
             {
-                var message = new NlmNetworkConnectivityChangedMessgae(networkId, Helper.DecodeConnectivity(newConnectivity));
+                var message = new NlmNetworkConnectivityChangedMessgae(networkId, Api.Helper.DecodeConnectivity(newConnectivity));
 
                 this.FReceiver.Post(message, false);
                 message.Release();
@@ -246,7 +246,7 @@ namespace tordeVo
             [return: MarshalAs(UnmanagedType.I4)]
             public int NetworkPropertyChanged([In] Guid networkId, [In] NLM_NETWORK_PROPERTY_CHANGE Flags)
             {
-                var message = new NlmNetworkPropertyChangedMessage(networkId, Helper.DecodeNetworkChange(Flags));
+                var message = new NlmNetworkPropertyChangedMessage(networkId, Api.Helper.DecodeNetworkChange(Flags));
 
                 this.FReceiver.Post(message, false);
                 message.Release();
@@ -257,7 +257,7 @@ namespace tordeVo
             [return: MarshalAs(UnmanagedType.I4)]
             public int NetworkConnectionConnectivityChanged([In] Guid connectionId, [In] NLM_CONNECTIVITY newConnectivity)
             {
-                var message = new NlmConnectionConnectivityChangedMessage(connectionId, Helper.DecodeConnectivity(newConnectivity));
+                var message = new NlmConnectionConnectivityChangedMessage(connectionId, Api.Helper.DecodeConnectivity(newConnectivity));
 
                 this.FReceiver.Post(message, false);
                 message.Release();
@@ -268,7 +268,7 @@ namespace tordeVo
             [return: MarshalAs(UnmanagedType.I4)]
             public int NetworkConnectionPropertyChanged([In] Guid connectionId, [In] NLM_CONNECTION_PROPERTY_CHANGE Flags)
             {
-                var message = new NlmConnectionPropertyChangedMessage(connectionId, Helper.DecodeConnectionProperty(Flags));
+                var message = new NlmConnectionPropertyChangedMessage(connectionId, Api.Helper.DecodeConnectionProperty(Flags));
 
                 this.FReceiver.Post(message, false);
                 message.Release();
@@ -726,7 +726,7 @@ namespace tordeVo
             NLM_CONNECTIVITY val;
             if (wclHelpers.Succeeded(this.FManager.GetConnectivity(out val)))
             {
-                Connectivity = Helper.DecodeConnectivity(val);
+                Connectivity = Api.Helper.DecodeConnectivity(val);
                 return 0;
             }
             return tordeVoFramework.WCL_E_WCL_WIFI_GET_CONNECTIVITY;
@@ -839,7 +839,7 @@ namespace tordeVo
 
             IEnumNetworks e;
             // The public flags are converted to the COM enumeration flags before the call.
-            if (wclHelpers.Failed(this.FManager.GetNetworks(Helper.DecodeNetworkEnum(Flags), out e)))
+            if (wclHelpers.Failed(this.FManager.GetNetworks(Api.Helper.DecodeNetworkEnum(Flags), out e)))
                 return tordeVoFramework.WCL_E_WCL_WIFI_NLM_GET_NETWORKS;
             if (e == null)
                 return tordeVoFramework.WCL_E_WCL_WIFI_NLM_NETWORKS_NIL;
@@ -1103,7 +1103,7 @@ namespace tordeVo
             if (wclHelpers.Failed(this.FConnection.GetConnectivity(out val)))
                 return tordeVoFramework.WCL_E_WCL_WIFI_GET_CONNECTIVITY;
 
-            Connectivity = Helper.DecodeConnectivity(val);
+            Connectivity = Api.Helper.DecodeConnectivity(val);
             return 0;
         }
 
@@ -1123,7 +1123,7 @@ namespace tordeVo
             if (wclHelpers.Failed(this.FConnection.GetDomainType(out val)))
                 return tordeVoFramework.WCL_E_WCL_WIFI_GET_DOMAIN_TYPE;
 
-            DomainType = Helper.DecodeDomainType(val);
+            DomainType = Api.Helper.DecodeDomainType(val);
             return 0;
         }
 
@@ -1208,7 +1208,7 @@ namespace tordeVo
             if (wclHelpers.Failed(this.FNetwork.GetCategory(out val)))
                 return tordeVoFramework.WCL_E_WCL_WIFI_GET_NETWORK_CATEGORY;
 
-            Category = Helper.DecodeNetworkCategory(val);
+            Category = Api.Helper.DecodeNetworkCategory(val);
             return 0;
         }
 
@@ -1327,7 +1327,7 @@ namespace tordeVo
             if (wclHelpers.Failed(this.FNetwork.GetConnectivity(out val)))
                 return tordeVoFramework.WCL_E_WCL_WIFI_GET_CONNECTIVITY;
 
-            Connectivity = Helper.DecodeConnectivity(val);
+            Connectivity = Api.Helper.DecodeConnectivity(val);
             return 0;
         }
 
@@ -1371,7 +1371,7 @@ namespace tordeVo
             if (wclHelpers.Failed(this.FNetwork.GetDomainType(out val)))
                 return tordeVoFramework.WCL_E_WCL_WIFI_GET_DOMAIN_TYPE;
 
-            DomainType = Helper.DecodeDomainType(val);
+            DomainType = Api.Helper.DecodeDomainType(val);
             return 0;
         }
 
@@ -1462,7 +1462,7 @@ namespace tordeVo
             {
                 // The public category is converted to the COM value. A COM failure surfaces as an
                 // exception and is returned as a library code.
-                this.FNetwork.SetCategory(Helper.DecodeNetworkCategory(Category));
+                this.FNetwork.SetCategory(Api.Helper.DecodeNetworkCategory(Category));
                 return 0;
             }
             catch

@@ -1,7 +1,7 @@
 using wclCommon;
 using wclCommon.Api.Win;
 using static wclCommon.Api.Win.Rt;
-using tordeVo.Api.WinRtWfd;
+using static tordeVo.Api.WinRtWfd;
 using System;
 using System.Runtime.InteropServices;
 

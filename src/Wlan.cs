@@ -223,7 +223,6 @@ internal static partial class Wlan {
 	/// of this class. A failed lookup leaves the delegate null, and its wrapper then reports
 	/// failure without calling the native code.
 	/// </summary>
-	private static _WlanOpenHandle _WlanOpenHandle = (_WlanOpenHandle)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanOpenHandle", typeof(_WlanOpenHandle));
 	public static UInt32 WlanOpenHandle(UInt32 dwClientVersion, IntPtr pReserved,
 		ref UInt32 pdwNegotiatedVersion, ref IntPtr phClientHandle)
 	{
@@ -240,7 +239,6 @@ internal static partial class Wlan {
 	/// <summary>
 	/// Returns 1 when the function is not available. The handle is then not closed by this call.
 	/// </summary>
-	private static _WlanCloseHandle _WlanCloseHandle = (_WlanCloseHandle)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanCloseHandle", typeof(_WlanCloseHandle));
 	public static UInt32 WlanCloseHandle(IntPtr hClientHandle, IntPtr pReserved)
 	{
 		if (_WlanCloseHandle == null)
@@ -253,7 +251,6 @@ internal static partial class Wlan {
 	/// On success ppInterfaceList points to memory that the callee allocated. It is released with
 	/// WlanFreeMemory, not with Marshal methods.
 	/// </summary>
-	private static _WlanEnumInterfaces _WlanEnumInterfaces = (_WlanEnumInterfaces)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanEnumInterfaces", typeof(_WlanEnumInterfaces));
 	public static UInt32 WlanEnumInterfaces(IntPtr hClientHandle, IntPtr pReserved,
 		ref IntPtr ppInterfaceList)
 	{
@@ -264,7 +261,6 @@ internal static partial class Wlan {
 				ref ppInterfaceList);
 	}
 	
-	private static _WlanSetAutoConfigParameter _WlanSetAutoConfigParameter = (_WlanSetAutoConfigParameter)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetAutoConfigParameter", typeof(_WlanSetAutoConfigParameter));
 	public static UInt32 WlanSetAutoConfigParameter(IntPtr hClientHandle,
 		WLAN_AUTOCONF_OPCODE OpCode, UInt32 dwDataSize,
 		IntPtr pData, IntPtr pReserved)
@@ -277,7 +273,6 @@ internal static partial class Wlan {
 				pData, pReserved);
 	}
 	
-	private static _WlanQueryAutoConfigParameter _WlanQueryAutoConfigParameter = (_WlanQueryAutoConfigParameter)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanQueryAutoConfigParameter", typeof(_WlanQueryAutoConfigParameter));
 	/// <summary>
 	/// pdwDataSize and ppData are only filled in on success. The returned buffer is released with
 	/// WlanFreeMemory.
@@ -296,7 +291,6 @@ internal static partial class Wlan {
 				ref pWlanOpcodeValueType);
 	}
 	
-	private static _WlanGetInterfaceCapability _WlanGetInterfaceCapability = (_WlanGetInterfaceCapability)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanGetInterfaceCapability", typeof(_WlanGetInterfaceCapability));
 	public static UInt32 WlanGetInterfaceCapability(IntPtr hClientHandle,
 		Guid pInterfaceGuid, IntPtr pReserved,
 		ref IntPtr ppCapability)
@@ -309,7 +303,6 @@ internal static partial class Wlan {
 				ref ppCapability);
 	}
 	
-	private static _WlanSetInterface _WlanSetInterface = (_WlanSetInterface)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetInterface", typeof(_WlanSetInterface));
 	public static UInt32 WlanSetInterface(IntPtr hClientHandle,
 		Guid pInterfaceGuid, WLAN_INTF_OPCODE OpCode, UInt32 dwDataSize,
 		IntPtr pData, IntPtr pReserved)
@@ -322,7 +315,6 @@ internal static partial class Wlan {
 				pData, pReserved);
 	}
 	
-	private static _WlanQueryInterface _WlanQueryInterface = (_WlanQueryInterface)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanQueryInterface", typeof(_WlanQueryInterface));
 	/// <summary>
 	/// pdwDataSize, ppData and the value type are outputs. The data buffer is released with
 	/// WlanFreeMemory.
@@ -341,7 +333,6 @@ internal static partial class Wlan {
 				ref pWlanOpcodeValueType);
 	}
 	
-	private static _WlanIhvControl _WlanIhvControl = (_WlanIhvControl)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanIhvControl", typeof(_WlanIhvControl));
 	/// <summary>
 	/// pdwBytesReturned reports how much of pOutBuffer was written. It stays untouched when the
 	/// function is not available.
@@ -360,7 +351,6 @@ internal static partial class Wlan {
 				ref pdwBytesReturned);
 	}
 	
-	private static _WlanScan _WlanScan = (_WlanScan)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanScan", typeof(_WlanScan));
 	/// <summary>
 	/// pDot11Ssid and pIeData may be IntPtr.Zero to request an unfiltered scan.
 	/// </summary>
@@ -374,7 +364,6 @@ internal static partial class Wlan {
 				pDot11Ssid, pIeData, pReserved);
 	}
 	
-	private static _WlanGetAvailableNetworkList _WlanGetAvailableNetworkList = (_WlanGetAvailableNetworkList)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanGetAvailableNetworkList", typeof(_WlanGetAvailableNetworkList));
 	/// <summary>
 	/// The returned list is released with WlanFreeMemory. This variant and the List2 variant below
 	/// share the same flags and out pointer.
@@ -391,7 +380,6 @@ internal static partial class Wlan {
 				ref ppAvailableNetworkList);
 	}
 	
-	private static _WlanGetAvailableNetworkList2 _WlanGetAvailableNetworkList2 = (_WlanGetAvailableNetworkList2)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanGetAvailableNetworkList2", typeof(_WlanGetAvailableNetworkList2));
 	public static UInt32 WlanGetAvailableNetworkList2(IntPtr hClientHandle,
 		Guid pInterfaceGuid, UInt32 dwFlags, IntPtr pReserved,
 		ref IntPtr ppAvailableNetworkList)
@@ -404,7 +392,6 @@ internal static partial class Wlan {
 				ref ppAvailableNetworkList);
 	}
 	
-	private static _WlanGetNetworkBssList _WlanGetNetworkBssList = (_WlanGetNetworkBssList)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanGetNetworkBssList", typeof(_WlanGetNetworkBssList));
 	/// <summary>
 	/// A null pDot11Ssid asks for BSS entries of all networks. The list is released with
 	/// WlanFreeMemory.
@@ -421,7 +408,6 @@ internal static partial class Wlan {
 				bSecurityEnabled, pReserved, ref ppWlanBssList);
 	}
 	
-	private static _WlanConnect _WlanConnect = (_WlanConnect)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanConnect", typeof(_WlanConnect));
 	/// <summary>
 	/// The parameters are passed by reference, so the struct must stay fully initialised for the
 	/// whole call.
@@ -436,7 +422,6 @@ internal static partial class Wlan {
 				ref pConnectionParameters, pReserved);
 	}
 	
-	private static _WlanConnect2 _WlanConnect2 = (_WlanConnect2)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanConnect2", typeof(_WlanConnect2));
 	public static UInt32 WlanConnect2(IntPtr hClientHandle, Guid pInterfaceGuid,
 		ref WLAN_CONNECTION_PARAMETERS_V2 pConnectionParameters, IntPtr pReserved)
 	{
@@ -447,7 +432,6 @@ internal static partial class Wlan {
 				ref pConnectionParameters, pReserved);
 	}
 	
-	private static _WlanDisconnect _WlanDisconnect = (_WlanDisconnect)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanDisconnect", typeof(_WlanDisconnect));
 	public static UInt32 WlanDisconnect(IntPtr hClientHandle, Guid pInterfaceGuid,
 		IntPtr pReserved)
 	{
@@ -458,7 +442,6 @@ internal static partial class Wlan {
 				pReserved);
 	}
 	
-	private static _WlanRegisterNotification _WlanRegisterNotification = (_WlanRegisterNotification)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanRegisterNotification", typeof(_WlanRegisterNotification));
 	/// <summary>
 	/// The delegate passed as funcCallback is only held by native code. The caller must keep a
 	/// managed reference to it for as long as it is registered, or the collector may reclaim it
@@ -478,7 +461,6 @@ internal static partial class Wlan {
 				pCallbackContext, pReserved, ref pdwPrevNotifSource);
 	}
 	
-	private static _WlanGetProfile _WlanGetProfile = (_WlanGetProfile)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanGetProfile", typeof(_WlanGetProfile));
 	/// <summary>
 	/// pstrProfileXml receives a callee-allocated string that is released with WlanFreeMemory.
 	/// pdwFlags is both input and output; set WLAN_PROFILE_GET_PLAINTEXT_KEY in it to ask for the
@@ -498,7 +480,6 @@ internal static partial class Wlan {
 				ref pdwGrantedAccess);
 	}
 	
-	private static _WlanSetProfileEapUserData _WlanSetProfileEapUserData = (_WlanSetProfileEapUserData)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetProfileEapUserData", typeof(_WlanSetProfileEapUserData));
 	public static UInt32 WlanSetProfileEapUserData(IntPtr hClientHandle,
 		Guid pInterfaceGuid, string strProfileName,
 		EAP_METHOD_TYPE eapType, UInt32 dwFlags, UInt32 dwEapUserDataSize,
@@ -513,7 +494,6 @@ internal static partial class Wlan {
 				pbEapUserData, pReserved);
 	}
 	
-	private static _WlanSetProfileEapXmlUserData _WlanSetProfileEapXmlUserData = (_WlanSetProfileEapXmlUserData)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetProfileEapXmlUserData", typeof(_WlanSetProfileEapXmlUserData));
 	public static UInt32 WlanSetProfileEapXmlUserData(IntPtr hClientHandle,
 		Guid pInterfaceGuid, string strProfileName,
 		UInt32 dwFlags, string strEapXmlUserData, 
@@ -528,7 +508,6 @@ internal static partial class Wlan {
 				pReserved);
 	}
 	
-	private static _WlanSetProfile _WlanSetProfile = (_WlanSetProfile)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetProfile", typeof(_WlanSetProfile));
 	/// <summary>
 	/// pdwReasonCode explains a rejected profile. It can be turned into text with
 	/// WlanReasonCodeToString.
@@ -547,7 +526,6 @@ internal static partial class Wlan {
 				ref pdwReasonCode);
 	}
 	
-	private static _WlanDeleteProfile _WlanDeleteProfile = (_WlanDeleteProfile)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanDeleteProfile", typeof(_WlanDeleteProfile));
 	public static UInt32 WlanDeleteProfile(IntPtr hClientHandle, 
 		Guid pInterfaceGuid, string strProfileName,
 		IntPtr pReserved)
@@ -560,7 +538,6 @@ internal static partial class Wlan {
 				pReserved);
 	}
 	
-	private static _WlanRenameProfile _WlanRenameProfile = (_WlanRenameProfile)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanRenameProfile", typeof(_WlanRenameProfile));
 	public static UInt32 WlanRenameProfile(IntPtr hClientHandle,
 		Guid pInterfaceGuid, string strOldProfileName,
 		string strNewProfileName, IntPtr pReserved)
@@ -573,7 +550,6 @@ internal static partial class Wlan {
 				strNewProfileName, pReserved);
 	}
 	
-	private static _WlanGetProfileList _WlanGetProfileList = (_WlanGetProfileList)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanGetProfileList", typeof(_WlanGetProfileList));
 	public static UInt32 WlanGetProfileList(IntPtr hClientHandle, 
 		Guid pInterfaceGuid, IntPtr pReserved, ref IntPtr ppProfileList)
 	{
@@ -584,7 +560,6 @@ internal static partial class Wlan {
 				pInterfaceGuid, pReserved, ref ppProfileList);
 	}
 	
-	private static _WlanSetProfileList _WlanSetProfileList = (_WlanSetProfileList)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetProfileList", typeof(_WlanSetProfileList));
 	/// <summary>
 	/// dwItems gives the number of names the callee reads from strProfileNames. It should equal the
 	/// array length.
@@ -601,7 +576,6 @@ internal static partial class Wlan {
 				strProfileNames, pReserved);
 	}
 	
-	private static _WlanSetProfilePosition _WlanSetProfilePosition = (_WlanSetProfilePosition)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetProfilePosition", typeof(_WlanSetProfilePosition));
 	/// <summary>
 	/// dwPosition is a zero-based index into the profile list of the interface.
 	/// </summary>
@@ -617,7 +591,6 @@ internal static partial class Wlan {
 				dwPosition, pReserved);
 	}
 	
-	private static _WlanSetProfileCustomUserData _WlanSetProfileCustomUserData = (_WlanSetProfileCustomUserData)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetProfileCustomUserData", typeof(_WlanSetProfileCustomUserData));
 	public static UInt32 WlanSetProfileCustomUserData(IntPtr hClientHandle, 
 		Guid pInterfaceGuid, string strProfileName,
 		UInt32 dwDataSize, IntPtr pData, IntPtr pReserved)
@@ -630,7 +603,6 @@ internal static partial class Wlan {
 				dwDataSize, pData, pReserved);
 	}
 	
-	private static _WlanGetProfileCustomUserData _WlanGetProfileCustomUserData = (_WlanGetProfileCustomUserData)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanGetProfileCustomUserData", typeof(_WlanGetProfileCustomUserData));
 	/// <summary>
 	/// On success ppData is callee-allocated and holds pdwDataSize bytes. It is released with
 	/// WlanFreeMemory.
@@ -647,7 +619,6 @@ internal static partial class Wlan {
 				pReserved, ref pdwDataSize, ref ppData);
 	}
 	
-	private static _WlanSetFilterList _WlanSetFilterList = (_WlanSetFilterList)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetFilterList", typeof(_WlanSetFilterList));
 	public static UInt32 WlanSetFilterList(IntPtr hClientHandle, 
 		WLAN_FILTER_LIST_TYPE wlanFilterListType, IntPtr pNetworkList,
 		IntPtr pReserved)
@@ -660,7 +631,6 @@ internal static partial class Wlan {
 				pReserved);
 	}
 	
-	private static _WlanGetFilterList _WlanGetFilterList = (_WlanGetFilterList)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanGetFilterList", typeof(_WlanGetFilterList));
 	/// <summary>
 	/// ppNetworkList is callee-allocated and released with WlanFreeMemory.
 	/// </summary>
@@ -676,7 +646,6 @@ internal static partial class Wlan {
 				ref ppNetworkList);
 	}
 	
-	private static _WlanSetPsdIEDataList _WlanSetPsdIEDataList = (_WlanSetPsdIEDataList)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetPsdIEDataList", typeof(_WlanSetPsdIEDataList));
 	public static UInt32 WlanSetPsdIEDataList(IntPtr hClientHandle, 
 		string strFormat, ref WCL_WLAN_RAW_DATA_LIST pPsdIEDataList, IntPtr pReserved)
 	{
@@ -687,7 +656,6 @@ internal static partial class Wlan {
 				strFormat, ref pPsdIEDataList, pReserved);
 	}
 	
-	private static _WlanSaveTemporaryProfile _WlanSaveTemporaryProfile = (_WlanSaveTemporaryProfile)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSaveTemporaryProfile", typeof(_WlanSaveTemporaryProfile));
 	public static UInt32 WlanSaveTemporaryProfile(IntPtr hClientHandle, 
 		Guid pInterfaceGuid, string strProfileName, 
 		string strAllUserProfileSecurity,
@@ -704,7 +672,6 @@ internal static partial class Wlan {
 				pReserved);
 	}
 	
-	private static _WlanExtractPsdIEDataList _WlanExtractPsdIEDataList = (_WlanExtractPsdIEDataList)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanExtractPsdIEDataList", typeof(_WlanExtractPsdIEDataList));
 	public static UInt32 WlanExtractPsdIEDataList(IntPtr hClientHandle, UInt32 dwIeDataSize,
 		IntPtr pRawIeData, string strFormat, 
 		IntPtr pReserved, ref IntPtr ppPsdIEDataList)
@@ -717,7 +684,6 @@ internal static partial class Wlan {
 				pReserved, ref ppPsdIEDataList);
 	}
 	
-	private static _WlanReasonCodeToString _WlanReasonCodeToString = (_WlanReasonCodeToString)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanReasonCodeToString", typeof(_WlanReasonCodeToString));
 	/// <summary>
 	/// dwBufferSize is a character count. The StringBuilder needs at least that capacity, or the
 	/// native text can overrun the buffer.
@@ -732,7 +698,6 @@ internal static partial class Wlan {
 				pStringBuffer, pReserved);
 	}
 	
-	private static _WlanAllocateMemory _WlanAllocateMemory = (_WlanAllocateMemory)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanAllocateMemory", typeof(_WlanAllocateMemory));
 	/// <summary>
 	/// Returns IntPtr.Zero when the function is not available, so a zero result must be checked
 	/// before the pointer is used.
@@ -745,7 +710,6 @@ internal static partial class Wlan {
 			return _WlanAllocateMemory(dwMemorySize);
 	}
 	
-	private static _WlanFreeMemory _WlanFreeMemory = (_WlanFreeMemory)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanFreeMemory", typeof(_WlanFreeMemory));
 	/// <summary>
 	/// Does nothing when the function is not available, so memory from the native calls is then not
 	/// released.
@@ -756,7 +720,6 @@ internal static partial class Wlan {
 			_WlanFreeMemory(pMemory);
 	}
 
-	private static _WlanSetSecuritySettings _WlanSetSecuritySettings = (_WlanSetSecuritySettings)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanSetSecuritySettings", typeof(_WlanSetSecuritySettings));
 	public static UInt32 WlanSetSecuritySettings(IntPtr hClientHandle,
 		WLAN_SECURABLE_OBJECT SecurableObject, string strModifiedSDDL)
 	{
@@ -767,7 +730,6 @@ internal static partial class Wlan {
 				SecurableObject, strModifiedSDDL);
 	}
 
-	private static _WlanGetSecuritySettings _WlanGetSecuritySettings = (_WlanGetSecuritySettings)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanGetSecuritySettings", typeof(_WlanGetSecuritySettings));
 	/// <summary>
 	/// pstrCurrentSDDL is callee-allocated and released with WlanFreeMemory.
 	/// </summary>
@@ -787,7 +749,6 @@ internal static partial class Wlan {
 	/// This function is looked up in the UI library, not in the main WLAN library, so it can be
 	/// missing even when every other function here is present.
 	/// </summary>
-	private static _WlanUIEditProfile _WlanUIEditProfile = (_WlanUIEditProfile)DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanUiApi, "WlanUIEditProfile", typeof(_WlanUIEditProfile));
 	public static UInt32 WlanUIEditProfile(UInt32 dwClientVersion, string wstrProfileName,
         Guid pInterfaceGuid, System.IntPtr hWnd, WL_DISPLAY_PAGES wlStartPage, System.IntPtr pReserved, 
 		ref WLAN_REASON_CODE pWlanReasonCode)
@@ -813,7 +774,6 @@ internal static partial class Wlan {
             wclCommon.Api.Win.User32.MessageBox(IntPtr.Zero, "You are using the DEMO version of the WIFI FRAMEWORK.\r\nYou can order a registered version from http://www.wifi-vendor.example", "WIFI FRAMEWORK DEMO VERSION", 0x30);
 	}
 
-    private static _WlanHostedNetworkStartUsing _WlanHostedNetworkStartUsing = (_WlanHostedNetworkStartUsing) DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanHostedNetworkStartUsing", typeof(_WlanHostedNetworkStartUsing));
 	/// <summary>
 	/// pFailReason is only meaningful when the result is non-zero.
 	/// </summary>
@@ -825,7 +785,6 @@ internal static partial class Wlan {
 			return _WlanHostedNetworkStartUsing(hClientHandle, ref pFailReason, pvReserved);
 	}
 
-    private static _WlanHostedNetworkStopUsing _WlanHostedNetworkStopUsing = (_WlanHostedNetworkStopUsing) DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanHostedNetworkStopUsing", typeof(_WlanHostedNetworkStopUsing));
 	public static UInt32 WlanHostedNetworkStopUsing(IntPtr hClientHandle, ref WLAN_HOSTED_NETWORK_REASON pFailReason, IntPtr pvReserved)
 	{
 		if (_WlanHostedNetworkStopUsing == null)
@@ -834,7 +793,6 @@ internal static partial class Wlan {
 			return _WlanHostedNetworkStopUsing(hClientHandle, ref pFailReason, pvReserved);
 	}
 
-    private static _WlanHostedNetworkForceStart _WlanHostedNetworkForceStart = (_WlanHostedNetworkForceStart) DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanHostedNetworkForceStart", typeof(_WlanHostedNetworkForceStart));
 	public static UInt32 WlanHostedNetworkForceStart(IntPtr hClientHandle, ref WLAN_HOSTED_NETWORK_REASON pFailReason, IntPtr pvReserved)
 	{
 		if (_WlanHostedNetworkForceStart == null)
@@ -843,7 +801,6 @@ internal static partial class Wlan {
 			return _WlanHostedNetworkForceStart(hClientHandle, ref pFailReason, pvReserved);
 	}
 
-    private static _WlanHostedNetworkForceStop _WlanHostedNetworkForceStop = (_WlanHostedNetworkForceStop) DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanHostedNetworkForceStop", typeof(_WlanHostedNetworkForceStop));
 	public static UInt32 WlanHostedNetworkForceStop(IntPtr hClientHandle, ref WLAN_HOSTED_NETWORK_REASON pFailReason, IntPtr pvReserved)
 	{
 		if (_WlanHostedNetworkForceStop == null)
@@ -852,7 +809,6 @@ internal static partial class Wlan {
 			return _WlanHostedNetworkForceStop(hClientHandle, ref pFailReason, pvReserved);
 	}
 
-    private static _WlanHostedNetworkQueryProperty _WlanHostedNetworkQueryProperty = (_WlanHostedNetworkQueryProperty) DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanHostedNetworkQueryProperty", typeof(_WlanHostedNetworkQueryProperty));
 	/// <summary>
 	/// ppvData is callee-allocated and released with WlanFreeMemory. Its layout depends on OpCode.
 	/// </summary>
@@ -866,7 +822,6 @@ internal static partial class Wlan {
 				ref pdwDataSize, ref ppvData, ref pWlanOpcodeValueType, pvReserved);
 	}
 
-    private static _WlanHostedNetworkSetProperty _WlanHostedNetworkSetProperty = (_WlanHostedNetworkSetProperty) DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanHostedNetworkSetProperty", typeof(_WlanHostedNetworkSetProperty));
 	public static UInt32 WlanHostedNetworkSetProperty(IntPtr hClientHandle, WLAN_HOSTED_NETWORK_OPCODE OpCode,
 		uint dwDataSize, IntPtr pvData, ref WLAN_HOSTED_NETWORK_REASON pFailReason, IntPtr pvReserved)
 	{
@@ -877,7 +832,6 @@ internal static partial class Wlan {
 				dwDataSize, pvData, ref pFailReason, pvReserved);
 	}
 
-    private static _WlanHostedNetworkInitSettings _WlanHostedNetworkInitSettings = (_WlanHostedNetworkInitSettings) DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanHostedNetworkInitSettings", typeof(_WlanHostedNetworkInitSettings));
 	public static UInt32 WlanHostedNetworkInitSettings(IntPtr hClientHandle, 
 		ref WLAN_HOSTED_NETWORK_REASON pFailReason, IntPtr pvReserved)
 	{
@@ -888,7 +842,6 @@ internal static partial class Wlan {
 				ref pFailReason, pvReserved);
 	}
 
-    private static _WlanHostedNetworkRefreshSecuritySettings _WlanHostedNetworkRefreshSecuritySettings = (_WlanHostedNetworkRefreshSecuritySettings) DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanHostedNetworkRefreshSecuritySettings", typeof(_WlanHostedNetworkRefreshSecuritySettings));
 	public static UInt32 WlanHostedNetworkRefreshSecuritySettings(IntPtr hClientHandle, 
 		ref WLAN_HOSTED_NETWORK_REASON pFailReason, IntPtr pvReserved)
 	{
@@ -899,7 +852,6 @@ internal static partial class Wlan {
 				ref pFailReason, pvReserved);
 	}
 
-    private static _WlanHostedNetworkQueryStatus _WlanHostedNetworkQueryStatus = (_WlanHostedNetworkQueryStatus) DynamicApiCaller.GetDynamicApiProc(ExternDll.WlanApi, "WlanHostedNetworkQueryStatus", typeof(_WlanHostedNetworkQueryStatus));
 	/// <summary>
 	/// The returned status block is released with WlanFreeMemory.
 	/// </summary>
@@ -939,6 +891,20 @@ internal static partial class Wlan {
 	/// returned as UInt32, whereas an int would be negative.
 	/// </summary>
 	public const uint ERROR_NDIS_DOT11_POWER_STATE_INVALID = 0x80342002;
+
+	/// <summary>
+	/// Win32 results the WLAN functions return.
+	/// </summary>
+	public const uint ERROR_SUCCESS = 0;
+	public const uint ERROR_ACCESS_DENIED = 5;
+	public const uint ERROR_INVALID_HANDLE = 6;
+	public const uint ERROR_NOT_ENOUGH_MEMORY = 8;
+	public const uint ERROR_OUTOFMEMORY = 14;
+	public const uint ERROR_NOT_SUPPORTED = 50;
+	public const uint ERROR_INVALID_PARAMETER = 87;
+	public const uint ERROR_SERVICE_NOT_ACTIVE = 1062;
+	public const uint ERROR_NOT_FOUND = 1168;
+	public const uint ERROR_INVALID_STATE = 5023;
 
 	#region Errors and EAP 
 	/// <summary>

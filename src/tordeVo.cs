@@ -429,6 +429,7 @@ namespace tordeVo
   [Flags]
   public enum tordeVoDirectConfigurationMethod
   {
+    cmDefault = 0x0000,
     cmDisplayPin = 0x0001,
     cmProvidePin = 0x0002,
     cmPushButton = 0x0004,

@@ -113,6 +113,20 @@ namespace tordeVo
         /// </summary>
         public const byte WCL_MSG_ID_WIFI_IP_MAX = 62;
 
+        /// <summary>
+        /// Older names of the WiFi Direct and IP Ids above, used by their message classes.
+        /// </summary>
+        public const byte WD_DEVICE_DISCONNECT_MESSAGE = WCL_MSG_ID_WIFI_DIRECT_DEVICE_DISCONNECT;
+        public const byte WD_DEVICE_DISCONNECTED_MESSAGE = WCL_MSG_ID_WIFI_DIRECT_DEVICE_DISCONNECTED;
+        public const byte WD_DEVICE_PAIR_CONFIRM_MESSAGE = WCL_MSG_ID_WIFI_DIRECT_DEVICE_PAIR_CONFIRM;
+        public const byte WD_DEVICE_PAIR_DISPLAY_PIN_MESSAGE = WCL_MSG_ID_WIFI_DIRECT_DEVICE_PAIR_DISPLAY_PIN;
+        public const byte WD_DEVICE_PAIR_PROVIDE_PIN_MESSAGE = WCL_MSG_ID_WIFI_DIRECT_DEVICE_PAIR_PROVIDE_PIN;
+        public const byte WD_DEVICE_PAIR_PARAMS_MESSAGE = WCL_MSG_ID_WIFI_DIRECT_DEVICE_GET_PAIRING_PARAMS;
+        public const byte WD_DEVICE_PAIR_COMPLETED_MESSAGE = WCL_MSG_ID_WIFI_DIRECT_DEVICE_PAIR_COMPLETED;
+        public const byte WD_DEVICE_FOUND_MESSAGE = WCL_MSG_ID_WIFI_DIRECT_DEVICE_FOUND;
+        public const byte WD_DISCOVERING_COMPLETED_MESSAGE = WCL_MSG_ID_WIFI_DIRECT_DISCOVERING_COMPLETED;
+        public const byte WD_IP_CHANGED = WCL_MSG_ID_WIFI_IP_CHANGED;
+
         public tordeVoBaseMessage(byte Id) : base(Id)
         {
         }

@@ -83,6 +83,125 @@ namespace tordeVo
 		}
 
 		//------------------------------------------------------------
+		public int Scan(Guid IfaceId, string Ssid, byte[] Ie)
+		{
+			if (!Active)
+			{
+				return 0x00021002;
+			}
+
+			// The SSID and the IE are handed over in native memory; an empty SSID and a null or
+			// empty IE pass a null pointer, which means none.
+			IntPtr SsidPtr = IntPtr.Zero;
+			if (Ssid != "")
+			{
+				SsidPtr = wclHelpers.AllocHGlobal(Marshal.SizeOf(typeof(Wlan.DOT11_SSID)));
+				if (SsidPtr == IntPtr.Zero)
+					return 0x00010001;
+				Marshal.StructureToPtr(Converter.ConvertSsid(Ssid), SsidPtr, false);
+			}
+
+			IntPtr IePtr = IntPtr.Zero;
+			if (Ie != null && Ie.Length > 0)
+			{
+				// WLAN_RAW_DATA is the size followed by the bytes.
+				IePtr = wclHelpers.AllocHGlobal(sizeof(uint) + Ie.Length);
+				if (IePtr == IntPtr.Zero)
+				{
+					if (SsidPtr != IntPtr.Zero)
+						Marshal.FreeHGlobal(SsidPtr);
+					return 0x00010001;
+				}
+				Marshal.WriteInt32(IePtr, Ie.Length);
+				Marshal.Copy(Ie, 0, wclHelpers.IncPtr(IePtr, sizeof(uint)), Ie.Length);
+			}
+
+			int Result = Converter.DecodeWlanError(Wlan.WlanScan(Handle, IfaceId, SsidPtr, IePtr, IntPtr.Zero));
+
+			if (IePtr != IntPtr.Zero)
+				Marshal.FreeHGlobal(IePtr);
+			if (SsidPtr != IntPtr.Zero)
+				Marshal.FreeHGlobal(SsidPtr);
+
+			return Result;
+		}
+
+		//------------------------------------------------------------
+		public int Connect(Guid IfaceId, tordeVoConnectionMode Mode, string Profile, string Ssid, tordeVoBssType BssType,
+			tordeVoConnectFlag Flags, string[] BssList)
+		{
+			if (!Active)
+			{
+				return 0x00021002;
+			}
+
+			// Every BSSID must be a MAC address before anything is allocated.
+			if (BssList != null)
+			{
+				if (BssList.Length > 255)
+					return 0x00010000;
+				foreach (string Mac in BssList)
+				{
+					if (Mac == null || !Converter.IsBssMacValid(Mac))
+						return 0x00010000;
+				}
+			}
+
+			Wlan.WLAN_CONNECTION_PARAMETERS Params = new Wlan.WLAN_CONNECTION_PARAMETERS();
+			Params.wlanConnectionMode = Converter.ConvertConnectionMode(Mode);
+			// In profile mode this is the profile name, in temporary profile mode the profile XML.
+			Params.strProfile = Profile;
+			Params.dot11BssType = Converter.ConvertBssType(BssType);
+			Params.dwFlags = (uint)Flags;
+			Params.pDot11Ssid = IntPtr.Zero;
+			Params.pDesiredBssidList = IntPtr.Zero;
+
+			int Result = 0;
+			if (Ssid != "")
+			{
+				Params.pDot11Ssid = wclHelpers.AllocHGlobal(Marshal.SizeOf(typeof(Wlan.DOT11_SSID)));
+				if (Params.pDot11Ssid == IntPtr.Zero)
+					Result = 0x00010001;
+				else
+					Marshal.StructureToPtr(Converter.ConvertSsid(Ssid), Params.pDot11Ssid, false);
+			}
+
+			if (Result == 0 && BssList != null && BssList.Length > 0)
+			{
+				Wlan.WCL_CONNECT_BSSID_LIST List = new Wlan.WCL_CONNECT_BSSID_LIST();
+				List.Header.Type = Wlan.NDIS_OBJECT_TYPE_DEFAULT;
+				List.Header.Revision = Wlan.DOT11_BSSID_LIST_REVISION_1;
+				List.Header.Size = (ushort)Marshal.SizeOf(typeof(Wlan.WCL_CONNECT_BSSID_LIST));
+				List.uNumOfEntries = (uint)BssList.Length;
+				List.uTotalNumOfEntries = (uint)BssList.Length;
+				List.BSSIDs = new Wlan.DOT11_MAC_ADDRESS[255];
+				for (int i = 0; i < List.BSSIDs.Length; i++)
+				{
+					if (i < BssList.Length)
+						List.BSSIDs[i] = Converter.ConvertMac(BssList[i]);
+					else
+						List.BSSIDs[i].a = new byte[6];
+				}
+
+				Params.pDesiredBssidList = wclHelpers.AllocHGlobal(List.Header.Size);
+				if (Params.pDesiredBssidList == IntPtr.Zero)
+					Result = 0x00010001;
+				else
+					Marshal.StructureToPtr(List, Params.pDesiredBssidList, false);
+			}
+
+			if (Result == 0)
+				Result = Converter.DecodeWlanError(Wlan.WlanConnect(Handle, IfaceId, ref Params, IntPtr.Zero));
+
+			if (Params.pDesiredBssidList != IntPtr.Zero)
+				Marshal.FreeHGlobal(Params.pDesiredBssidList);
+			if (Params.pDot11Ssid != IntPtr.Zero)
+				Marshal.FreeHGlobal(Params.pDot11Ssid);
+
+			return Result;
+		}
+
+		//------------------------------------------------------------
 		public int Connect(Guid IfaceId, tordeVoConnectionMode Mode, string Profile, string Ssid, tordeVoBssType BssType,
 			tordeVoConnectFlag Flags, string Bss)
 		{

@@ -6,7 +6,7 @@ namespace tordeVo
     using System.Threading;
     using wclCommon;
     using tordeVo.Api;
-    using tordeVo.Api.WinRtWfd;
+    using static tordeVo.Api.WinRtWfd;
 
     /// <summary>
     /// Publishes a RalbeNo Direct advertisement and accepts incoming devices. The publisher is
@@ -352,7 +352,8 @@ namespace tordeVo
                                 // There may be no credential yet. In that case a new
                                 // PasswordCredential is created before the password is written to
                                 // it.
-                                if (credential == null)
+                                bool created = credential == null;
+                                if (created)
                                 {
                                     result = wclCommon.Api.Win.Rt.CreateInstance("Windows.Security.Credentials.PasswordCredential", typeof(wclCommon.Api.Win.Rt.IPasswordCredential).GUID, out wclCommon.Api.Win.Rt.IInspectable obj);
                                     if (result == 0)
@@ -368,6 +369,10 @@ namespace tordeVo
                                     if (result == 0)
                                     {
                                         result = credential.put_Password(hpass);
+                                        // A new credential takes effect only once the legacy
+                                        // settings hold it.
+                                        if (wclHelpers.Succeeded(result) && created)
+                                            result = FLegacySettings.put_Passphrase(credential);
                                         if (wclHelpers.Failed(result))
                                             result = WCL_E_WFD_CANT_SETUP_PASSPHRASE;
                                         wclCommon.Api.Win.Rt.DeleteHString(hpass);

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using wclCommon;
 using wclCommon.Api.Win;
 using static wclCommon.Api.Win.Rt;
-using tordeVo.Api.WinRtWfd;
+using static tordeVo.Api.WinRtWfd;
 
 namespace tordeVo
 {

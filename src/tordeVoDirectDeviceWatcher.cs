@@ -1,7 +1,7 @@
 using wclCommon;
 using wclCommon.Api.Win;
 using static wclCommon.Api.Win.Rt;
-using tordeVo.Api.WinRtWfd;
+using static tordeVo.Api.WinRtWfd;
 using System;
 using System.Threading;
 using System.Collections.Generic;
@@ -505,6 +505,14 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
     }
 
     // PUBLIC
+
+    /// <summary>
+    /// True while discovering: the stop event exists from a successful Discover until Terminate.
+    /// </summary>
+    public bool Discovering
+    {
+        get { return FThreadEvent != IntPtr.Zero; }
+    }
 
     /// <summary>
     /// Component constructor.

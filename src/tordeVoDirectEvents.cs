@@ -61,6 +61,22 @@ internal abstract partial class tordeVoDirectNotificationParams : IDisposable
     Signal(true);
   }
 
+  /// <summary>
+  /// Stores whether the notification was processed, then sets the named event the waiting thread
+  /// blocks on. The event is opened by its name, so this works from any thread.
+  /// </summary>
+  public void Signal(bool Processed)
+  {
+    FProcessed = Processed;
+
+    IntPtr Event = wclCommon.Api.Win.Sync.CreateEvent(IntPtr.Zero, true, false, FEventName);
+    if (Event != IntPtr.Zero)
+    {
+      wclCommon.Api.Win.Sync.SetEvent(Event);
+      wclCommon.Api.Win.Common.CloseHandle(Event);
+    }
+  }
+
   public void AddRef()
   {
     Interlocked.Increment(ref FRefCount);

@@ -1,5 +1,5 @@
 using wclCommon;
-using wclWinRtWfd;
+using static tordeVo.Api.WinRtWfd;
 
 namespace tordeVo
 {

@@ -55,6 +55,189 @@ namespace tordeVo
     }
 
     /// <summary>
+    /// Decodes an ACM notification. The native codes are not the message ids: codes 12 to 24 map
+    /// to ids out of their order. Most codes carry no payload, so unlike the other decoders a null
+    /// payload only drops the codes that need one.
+    /// </summary>
+    private void AcmEventReceived(Api.Wlan.WLAN_NOTIFICATION_DATA Event, out wclMessage Msg)
+    {
+      Msg = null;
+
+      var id = Event.InterfaceGuid;
+      byte tp = 0;
+      switch ((Api.Wlan.WLAN_NOTIFICATION_ACM)Event.NotificationCode)
+      {
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_autoconf_enabled:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_AUTOCONF_ENABLED;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_autoconf_disabled:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_AUTOCONF_DISABLED;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_background_scan_enabled:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_BACKGROUND_SCAN_ENABLED;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_background_scan_disabled:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_BACKGROUND_SCAN_DISABLED;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_scan_complete:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_SCAN_COMPLETE;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_filter_list_change:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_FILTER_LIST_CHANGE;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_interface_arrival:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_INTERFACE_ARRIVAL;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_interface_removal:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_INTERFACE_REMOVAL;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_profile_change:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_PROFILE_CHANGE;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_profiles_exhausted:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_PROFILES_EXHAUSTED;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_network_not_available:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_NETWORK_NOT_AVAILABLE;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_network_available:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_NETWORK_AVAILABLE;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_profile_unblocked:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_PROFILE_UNBLOCKED;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_profile_blocked:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_PROFILE_BLOCKED;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_scan_list_refresh:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_SCAN_LIST_REFRESH;
+          break;
+        // The operational state is not carried, only that it changed.
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_operational_state_change:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_OPERATIONLA_STATE_CHANGE;
+          break;
+
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_bss_type_change:
+          if (Event.pData != IntPtr.Zero)
+            Msg = new tordeVoAcmBssTypeChangeMessage(id,
+              Converter.ConvertBssType((Api.Wlan.DOT11_BSS_TYPE)(uint)Marshal.ReadInt32(Event.pData)));
+          return;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_power_setting_change:
+          if (Event.pData != IntPtr.Zero)
+            Msg = new tordeVoAcmPowerSettingChangeMessage(id,
+              Converter.ConvertPowerSettings((Api.Wlan.WLAN_POWER_SETTING)(uint)Marshal.ReadInt32(Event.pData)));
+          return;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_scan_fail:
+          if (Event.pData != IntPtr.Zero)
+            Msg = new tordeVoAcmScanFailMessage(id,
+              Converter.ConvertReason((Api.Wlan.WLAN_REASON_CODE)(uint)Marshal.ReadInt32(Event.pData)));
+          return;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_adhoc_network_state_change:
+          if (Event.pData != IntPtr.Zero)
+            Msg = new tordeVoAcmAdHocNetworkStateChangeMessage(id,
+              Converter.ConvertAdHocNetworkState((Api.Wlan.WLAN_ADHOC_NETWORK_STATE)(uint)Marshal.ReadInt32(Event.pData)));
+          return;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_screen_power_change:
+          // The payload is a 4-byte BOOL.
+          if (Event.pData != IntPtr.Zero)
+            Msg = new tordeVoAcmScreenPowerChangeMessage(id, Marshal.ReadInt32(Event.pData) != 0);
+          return;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_profile_name_change:
+          // Two null-terminated wide strings follow each other: the old name, then the new one.
+          if (Event.pData != IntPtr.Zero)
+          {
+            string oldName = Marshal.PtrToStringUni(Event.pData);
+            string newName = Marshal.PtrToStringUni(wclHelpers.IncPtr(Event.pData, (oldName.Length + 1) * 2));
+            Msg = new tordeVoAcmProfileNameChangeMessage(id, oldName, newName);
+          }
+          return;
+
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_connection_start:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_CONNECTION_START;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_connection_complete:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_CONNECTION_COMPLETE;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_connection_attempt_fail:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_CONNECTION_ATTEMPT_FAIL;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_disconnecting:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_DISCONNECTING;
+          break;
+        case Api.Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_disconnected:
+          tp = tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_DISCONNECTED;
+          break;
+
+        default:
+          return;
+      }
+
+      if (tp < tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_CONNECTION_START ||
+        tp > tordeVoBaseMessage.WCL_MSG_ID_WIFI_ACM_DISCONNECTED)
+      {
+        Msg = new tordeVoMessage(tp, id);
+        return;
+      }
+
+      // The five connection codes share the connection record and its inline profile XML.
+      if (Event.pData == IntPtr.Zero)
+        return;
+
+      Api.Wlan.WLAN_CONNECTION_NOTIFICATION_DATA rec = new Api.Wlan.WLAN_CONNECTION_NOTIFICATION_DATA(Event.pData);
+      var data = new tordeVoAcmConnectionEventData();
+      data.ConnectionMode = Converter.ConvertConnectionMode(rec.wlanConnectionMode);
+      // The record holds the name in a fixed buffer; the name ends at its first null.
+      int len = rec.strProfileName.IndexOf('\0');
+      data.ProfileName = len < 0 ? rec.strProfileName : rec.strProfileName.Substring(0, len);
+      data.Ssid = Converter.ConvertSsid(rec.dot11Ssid);
+      data.BssType = Converter.ConvertBssType(rec.dot11BssType);
+      data.SecurityEnabled = rec.bSecurityEnabled;
+      data.Reason = Converter.ConvertReason(rec.wlanReasonCode);
+      // The native flag bits differ from the library ones, so each is mapped on its own.
+      data.Flags = 0;
+      if ((rec.dwFlags & Api.Wlan.WLAN_CONNECTION_NOTIFICATION_ADHOC_NETWORK_FORMED) != 0)
+        data.Flags |= tordeVoConnectionFlag.cfAdHocNetworkFormed;
+      if ((rec.dwFlags & Api.Wlan.WLAN_CONNECTION_NOTIFICATION_CONSOLE_USER_PROFILE) != 0)
+        data.Flags |= tordeVoConnectionFlag.cfConsoleUserProfile;
+      data.ProfileXml = rec.strProfileXml;
+
+      Msg = new tordeVoAcmConnectionMessage(tp, id, data);
+    }
+
+    /// <summary>
+    /// Finds the PHY type at Index in the capability list of the interface.
+    /// </summary>
+    private int GetPhyType(Guid IfaceId, uint Index, out tordeVoPhy Phy)
+    {
+      Phy = tordeVoPhy.phyUnknown;
+
+      IntPtr data = IntPtr.Zero;
+      int res = Converter.DecodeWlanError(Api.Wlan.WlanGetInterfaceCapability(this.Handle, IfaceId, IntPtr.Zero, ref data));
+      if (res == wclErrors.WCL_E_SUCCESS)
+      {
+        Api.Wlan.WLAN_INTERFACE_CAPABILITY cap = (Api.Wlan.WLAN_INTERFACE_CAPABILITY)
+          Marshal.PtrToStructure(data, typeof(Api.Wlan.WLAN_INTERFACE_CAPABILITY));
+        Api.Wlan.WlanFreeMemory(data);
+
+        // Only the first dwNumberOfSupportedPhys entries are PHY types.
+        if (Index >= cap.dwNumberOfSupportedPhys)
+          res = wclErrors.WCL_E_INVALIDARG;
+        else
+          Phy = Converter.ConvertPhy(cap.dot11PhyTypes[Index]);
+      }
+      return res;
+    }
+
+    /// <summary>
+    /// Called by the WLAN service on its own thread. Context is the handle of the component that
+    /// registered.
+    /// </summary>
+    private static void WlanNotificationCallback(ref Api.Wlan.WLAN_NOTIFICATION_DATA Data, IntPtr Context)
+    {
+      ((tordeVoEvents)((GCHandle)Context).Target).EventReceived(Data);
+    }
+
+    /// <summary>
     /// Decodes a hosted-network notification into one of three messages. Any other code, or a null
     /// payload, leaves Msg null.
     /// </summary>
@@ -594,6 +777,65 @@ namespace tordeVo
               ((tordeVoIpChangedMessage)Message).New);
             break;
         }
+    }
+
+    /// <summary>
+    /// The receiver opens first so no notification is lost, then an IP monitor starts for each
+    /// interface present and the notifications are registered. Any failure undoes what was done.
+    /// </summary>
+    protected override int InternalOpen()
+    {
+      this.FReceiver = new wclMessageReceiver();
+      this.FReceiver.OnMessage += new wclMessageEvent(MessageReceived);
+      int res = this.FReceiver.Open();
+      if (res != wclErrors.WCL_E_SUCCESS)
+      {
+        this.FReceiver = null;
+        return res;
+      }
+
+      this.FIfaces = new List<IpMonitor>();
+      IntPtr list = IntPtr.Zero;
+      res = Converter.DecodeWlanError(Api.Wlan.WlanEnumInterfaces(this.Handle, IntPtr.Zero, ref list));
+      if (res == wclErrors.WCL_E_SUCCESS)
+      {
+        Api.Wlan.WLAN_INTERFACE_INFO_LIST ifaces = new Api.Wlan.WLAN_INTERFACE_INFO_LIST(list);
+        Api.Wlan.WlanFreeMemory(list);
+        // An interface whose monitor does not start is simply not monitored.
+        foreach (Api.Wlan.WLAN_INTERFACE_INFO iface in ifaces.InterfaceInfo)
+        {
+          IpMonitor mon = new IpMonitor(iface.InterfaceGuid, this.FReceiver);
+          if (mon.Start())
+            this.FIfaces.Add(mon);
+        }
+
+        this.FHdl = (IntPtr)GCHandle.Alloc(this);
+        this.FCb = new Api.Wlan.WLAN_NOTIFICATION_CALLBACK(WlanNotificationCallback);
+        uint prev = 0;
+        res = Converter.DecodeWlanError(Api.Wlan.WlanRegisterNotification(this.Handle,
+          Api.Wlan.WLAN_NOTIFICATION_SOURCE_ACM | Api.Wlan.WLAN_NOTIFICATION_SOURCE_MSM |
+          Api.Wlan.WLAN_NOTIFICATION_SOURCE_HNWK | Api.Wlan.WLAN_NOTIFICATION_SOURCE_ONEX,
+          true, this.FCb, this.FHdl, IntPtr.Zero, ref prev));
+        if (res == wclErrors.WCL_E_SUCCESS)
+          Api.Wlan.WlanRegisterVirtualStationNotification(this.Handle, true, IntPtr.Zero);
+        else
+        {
+          this.FCb = null;
+          ((GCHandle)this.FHdl).Free();
+          this.FHdl = IntPtr.Zero;
+        }
+      }
+
+      if (res != wclErrors.WCL_E_SUCCESS)
+      {
+        this.FReceiver.Close();
+        foreach (var m in this.FIfaces)
+          m.Stop();
+        this.FIfaces = null;
+        this.FReceiver = null;
+      }
+
+      return res;
     }
 
     /// <summary>

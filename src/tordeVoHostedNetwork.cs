@@ -69,17 +69,14 @@ namespace tordeVo
 		}
 
 		/// @cond SHOW_UNIONS
-		[StructLayout(LayoutKind.Explicit, CharSet = CharSet.None)]
+		[StructLayout(LayoutKind.Explicit, CharSet = CharSet.None, Size = 28)]
 		private struct SOCKADDR_INET
 		{
 			/// <summary>
 			/// Only the IPv4 view is read, because GetRemoteIp requests the table for AF_INET only.
-			/// Data just gives the union its 12-byte size.
+			/// The union is as large as its IPv6 view, 28 bytes.
 			/// </summary>
 			[FieldOffset(0)] public Socket.sockaddr_in Ipv4;
-			[FieldOffset(0)]
-			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 12, ArraySubType = UnmanagedType.U1)]
-			public Byte[] Data;
 		}
 		/// @endcond
 
@@ -171,6 +168,58 @@ namespace tordeVo
 					Marshal.FreeHGlobal(Data);
 				}
 			}
+			return Result;
+		}
+
+		/// <summary>
+		/// This path is used while the component is open and reuses its WLAN handle.
+		/// </summary>
+		private int GetStateOpened(out Boolean Enabled)
+		{
+			Enabled = false;
+
+			IntPtr Data;
+			int Result = GetProperty(Wlan.WLAN_HOSTED_NETWORK_OPCODE.wlan_hosted_network_opcode_enable, out Data);
+			if (Result == wclErrors.WCL_E_SUCCESS)
+			{
+				// The enable opcode returns a 4-byte BOOL.
+				Enabled = Marshal.ReadInt32(Data) != 0;
+				Wlan.WlanFreeMemory(Data);
+			}
+			return Result;
+		}
+
+		/// <summary>
+		/// This path is used while the component is closed. It loads the WLAN API and opens a
+		/// temporary handle only for this call, then closes and unloads it on every path.
+		/// </summary>
+		private int GetStateClosed(out Boolean Enabled)
+		{
+			Enabled = false;
+
+			int Result = Wlan.Load();
+			if (Result == wclErrors.WCL_E_SUCCESS)
+			{
+				UInt32 Version = 0;
+				IntPtr Handle = IntPtr.Zero;
+
+				Result = Converter.DecodeWlanError(Wlan.WlanOpenHandle(2, IntPtr.Zero, ref Version, ref Handle));
+				if (Result == wclErrors.WCL_E_SUCCESS)
+				{
+					UInt32 Size = 0;
+					IntPtr Data = IntPtr.Zero;
+					Wlan.WLAN_OPCODE_VALUE_TYPE ValueType = Wlan.WLAN_OPCODE_VALUE_TYPE.wlan_opcode_value_type_invalid;
+					Result = Converter.DecodeWlanError(Wlan.WlanHostedNetworkQueryProperty(Handle, Wlan.WLAN_HOSTED_NETWORK_OPCODE.wlan_hosted_network_opcode_enable, ref Size, ref Data, ref ValueType, IntPtr.Zero));
+					if (Result == wclErrors.WCL_E_SUCCESS)
+					{
+						Enabled = Marshal.ReadInt32(Data) != 0;
+						Wlan.WlanFreeMemory(Data);
+					}
+					Wlan.WlanCloseHandle(Handle, IntPtr.Zero);
+				}
+				Wlan.Unload();
+			}
+
 			return Result;
 		}
 
@@ -345,6 +394,43 @@ namespace tordeVo
 				if (Reason != Wlan.WLAN_HOSTED_NETWORK_REASON.wlan_hosted_network_reason_unspecified)
 					Result = Converter.ConvertHostedNetworkReason(Reason);
 			}
+			return Result;
+		}
+
+		/// @brief Returns the hosted network status.
+		/// @param Status When the method succeeds the hosted network status is returned in this parameter.
+		/// @return
+		/// Standard component result code.
+		/// @remarks
+		/// The tordeVoHostedNetwork component must be in open state.
+		public int GetStatus(out tordeVoHostedNetworkStatus Status)
+		{
+			Status = new tordeVoHostedNetworkStatus();
+
+			if (!Active)
+				return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
+
+			IntPtr Data = IntPtr.Zero;
+			int Result = Converter.DecodeWlanError(Wlan.WlanHostedNetworkQueryStatus(Handle, ref Data, IntPtr.Zero));
+			if (Result == wclErrors.WCL_E_SUCCESS)
+			{
+				// The status is copied out before the WLAN memory is freed.
+				Wlan.WLAN_HOSTED_NETWORK_STATUS St = new Wlan.WLAN_HOSTED_NETWORK_STATUS(Data);
+				Wlan.WlanFreeMemory(Data);
+
+				Status.State = Converter.ConvertHostedNetworkState(St.HostedNetworkState);
+				Status.Id = St.IPDeviceID;
+				Status.BssId = Converter.ConvertMac(St.wlanHostedNetworkBSSID);
+				Status.Phy = Converter.ConvertPhy(St.dot11PhyType);
+				Status.ChannelFrequency = St.ulChannelFrequency;
+				Status.Peers = new tordeVoHostedNetworkPeerState[St.dwNumberOfPeers];
+				for (UInt32 i = 0; i < St.dwNumberOfPeers; i++)
+				{
+					Status.Peers[i].Mac = Converter.ConvertMac(St.PeerList[i].PeerMacAddress);
+					Status.Peers[i].AuthState = Converter.ConvertHostedNetworkPeerAuthState(St.PeerList[i].PeerAuthState);
+				}
+			}
+
 			return Result;
 		}
 

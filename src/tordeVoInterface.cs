@@ -243,6 +243,14 @@ namespace tordeVo
             get { return FId; }
         }
 
+        /// <summary>
+        /// Gets True when the interface is open.
+        /// </summary>
+        public bool Active
+        {
+            get { return FHandle != IntPtr.Zero; }
+        }
+
         #endregion
 
         #region Private methods
@@ -689,6 +697,53 @@ namespace tordeVo
             // Passing false with empty strings switches the adapter back to DHCP, and no address
             // values are written.
             return Ip.WriteIpSettings(FId, false, "", "", "", "", "");
+        }
+
+        /// <summary>
+        /// Gets the interface state.
+        /// </summary>
+        /// <param name="State">The current state of the interface.</param>
+        /// <returns>Returns error code.</returns>
+        public int GetState(out tordeVoInterfaceState State)
+        {
+            State = tordeVoInterfaceState.isNotReady;
+
+            IntPtr LData;
+            int Result = GetProperty(tordeVo.Api.Wlan.WLAN_INTF_OPCODE.wlan_intf_opcode_interface_state, out LData);
+            if (Result == 0)
+            {
+                // The state is a 4-byte value in memory the WLAN service allocated.
+                State = Converter.ConvertInterfaceState(
+                    (tordeVo.Api.Wlan.WLAN_INTERFACE_STATE)(uint)Marshal.ReadInt32(LData));
+                tordeVo.Api.Wlan.WlanFreeMemory(LData);
+            }
+
+            return Result;
+        }
+
+        /// <summary>
+        /// Sets the software radio state of the interface.
+        /// </summary>
+        /// <param name="State">The radio state to set. Only the software state can be changed.</param>
+        /// <returns>Returns error code.</returns>
+        public int SetRadioState(tordeVoPhyRadioState State)
+        {
+            IntPtr LData = wclHelpers.AllocHGlobal(Marshal.SizeOf(typeof(tordeVo.Api.Wlan.WLAN_PHY_RADIO_STATE)));
+            if (LData == IntPtr.Zero)
+                return 65537;
+
+            tordeVo.Api.Wlan.WLAN_PHY_RADIO_STATE LState = new tordeVo.Api.Wlan.WLAN_PHY_RADIO_STATE();
+            // The software switch of the first PHY switches the whole radio of the interface.
+            LState.dwPhyIndex = 0;
+            LState.dot11SoftwareRadioState = Converter.ConvertRadioState(State.SoftwareState);
+            LState.dot11HardwareRadioState = Converter.ConvertRadioState(State.HardwareState);
+            Marshal.StructureToPtr(LState, LData, false);
+
+            int Result = SetProperty(tordeVo.Api.Wlan.WLAN_INTF_OPCODE.wlan_intf_opcode_radio_state,
+                (uint)Marshal.SizeOf(typeof(tordeVo.Api.Wlan.WLAN_PHY_RADIO_STATE)), LData);
+            Marshal.FreeHGlobal(LData);
+
+            return Result;
         }
 
         /// <summary>

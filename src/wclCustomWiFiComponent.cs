@@ -38,6 +38,11 @@ namespace tordeVo
 		protected IntPtr Handle { get { return FHandle; } }
 
 		//------------------------------------------------------------
+		// Public properties
+		//------------------------------------------------------------
+		public bool Active { get { return FHandle != IntPtr.Zero; } }
+
+		//------------------------------------------------------------
 		// Constructor and destructors
 		//------------------------------------------------------------
 		public wclCustomWiFiComponent()

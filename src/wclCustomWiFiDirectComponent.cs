@@ -13,6 +13,9 @@ namespace tordeVo
 	 */
 	public abstract partial class wclCustomWiFiDirectComponent
 	{
+		/* Category of the WiFi Direct messages */
+		protected const byte MSG_CATEGORY_WIFIDIRECT = wclMessageCategory.RalbeNo;
+
 		/* Unit private section */
 		private IntPtr FHandle;
 		private bool FHardwareAvailable;
@@ -23,6 +26,19 @@ namespace tordeVo
 		/* Abstract functions */
 		protected abstract void HardwareRemoved();
 
+		/* The WLAN service calls this on its own thread; Context is the pinned receiver. Losing
+		   the adapter posts the radio-removed message that MessageReceived handles. */
+		private static void WlanCallback(ref Wlan.WLAN_NOTIFICATION_DATA Data, IntPtr Context)
+		{
+			if (Data.NotificationSource == Wlan.WLAN_NOTIFICATION_SOURCE_MSM &&
+				Data.NotificationCode == (uint)Wlan.WLAN_NOTIFICATION_MSM.wlan_notification_msm_adapter_removal)
+			{
+				wclMessage Msg = new tordeVoDirectRadioRemovedMessage();
+				((wclMessageReceiver)((GCHandle)Context).Target).Post(Msg, false);
+				Msg.Release();
+			}
+		}
+
 		/* Protected section */
 
 		protected int InitWlan()
@@ -31,12 +47,12 @@ namespace tordeVo
 			if (Result == wclErrors.WCL_E_SUCCESS)
 			{
 				uint Ver = 0;
-				uint Err = Wlan.WlanOpenHandle(2, IntPtr.Zero, out Ver, out FHandle);
+				uint Err = Wlan.WlanOpenHandle(2, IntPtr.Zero, ref Ver, ref FHandle);
 				Result = Converter.DecodeWlanError(Err);
 				if (Result == wclErrors.WCL_E_SUCCESS)
 				{
 					IntPtr Info = IntPtr.Zero;
-					Err = Wlan.WlanEnumInterfaces(FHandle, IntPtr.Zero, out Info);
+					Err = Wlan.WlanEnumInterfaces(FHandle, IntPtr.Zero, ref Info);
 					Result = Converter.DecodeWlanError(Err);
 					if (Result == wclErrors.WCL_E_SUCCESS)
 					{
@@ -66,7 +82,7 @@ namespace tordeVo
 						// failed registration or in UninitWlan.
 						FHdl = (IntPtr)(GCHandle.Alloc(FReceiver));
 						uint PrevSource = 0;
-						Err = Wlan.WlanRegisterNotification(FHandle, 0x00000010, true, FCb, FHdl, IntPtr.Zero, out PrevSource);
+						Err = Wlan.WlanRegisterNotification(FHandle, 0x00000010, true, FCb, FHdl, IntPtr.Zero, ref PrevSource);
 						Result = Converter.DecodeWlanError(Err);
 						if (Result == wclErrors.WCL_E_SUCCESS)
 							FHardwareAvailable = true;
@@ -99,7 +115,7 @@ namespace tordeVo
 			uint Prev = 0;
 			// Registration is cleared before the handle closes so no callback arrives after FHdl
 			// is freed.
-			Wlan.WlanRegisterNotification(FHandle, Wlan.WLAN_NOTIFICATION_SOURCE_NONE, true, null, IntPtr.Zero, IntPtr.Zero, out Prev);
+			Wlan.WlanRegisterNotification(FHandle, Wlan.WLAN_NOTIFICATION_SOURCE_NONE, true, null, IntPtr.Zero, IntPtr.Zero, ref Prev);
 			Wlan.WlanCloseHandle(FHandle, IntPtr.Zero);
 			FHandle = IntPtr.Zero;
 

@@ -3,7 +3,7 @@ using System.Threading;
 using wclCommon;
 using wclCommon.Api.Win;
 using static wclCommon.Api.Win.Rt;
-using tordeVo.Api.WinRtWfd;
+using static tordeVo.Api.WinRtWfd;
 
 namespace tordeVo
 {

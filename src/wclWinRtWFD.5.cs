@@ -3,13 +3,13 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 
 using wclCommon;
-using wclCommon.wclWinRT;
+using static wclCommon.Api.Win.Rt;
 
 [module: SuppressMessage("Design", "CA1008:Enums should have zero value", Justification = "Needed for PInvoke")]
 
-namespace tordeVo
+namespace tordeVo.Api
 {
-  internal static partial class wclWinRtWfd
+  internal static partial class WinRtWfd
   {
     /// <summary>
     /// Method order must match the native vtable exactly. The interface derives from IInspectable

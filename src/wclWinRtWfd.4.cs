@@ -2,13 +2,13 @@ using System;
 using System.Runtime.InteropServices;
 
 using wclCommon;
-using wclCommon.wclWinRT;
+using static wclCommon.Api.Win.Rt;
 
 using HRESULT = System.Int32;
 
-namespace tordeVo
+namespace tordeVo.Api
 {
-  internal static partial class wclWinRtWfd
+  internal static partial class WinRtWfd
   {
     /// <summary>
     /// Declared with InterfaceIsIUnknown, so the vtable starts after the three IUnknown slots; the

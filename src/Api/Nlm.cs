@@ -507,6 +507,16 @@ namespace tordeVo.Api
 		}
 
 		/// <summary>
+		///   The Network List Manager COM class of Windows; creating it gives its INetworkListManager.
+		/// </summary>
+		[ComImport]
+		[Guid("DCB00C01-570F-4A9B-8D69-199FDBA5723B")]
+		[ClassInterface(ClassInterfaceType.None)]
+		public class NetworkListManagerClass
+		{
+		}
+
+		/// <summary>
 		/// Entry interface; the method order below must match the native vtable slot order.
 		/// </summary>
 		[ComImport]

@@ -5,7 +5,7 @@ namespace tordeVo.Api
     using System.Runtime.InteropServices.ComTypes;
     using System.Runtime.CompilerServices;
 
-    using wclCommon.Api.Win.Rt;
+    using static wclCommon.Api.Win.Rt;
 
     internal static partial class WinRtWfd
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using wclCommon.Api.Win.Rt;
+using static wclCommon.Api.Win.Rt;
 
 namespace tordeVo.Api
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using wclCommon.Api.Win;
-using wclCommon.Api.Win.Rt;
+using static wclCommon.Api.Win.Rt;
 using PWIFIDIRECT_SERVICE_CONFIGURATION_METHOD = System.IntPtr;
 using PGUID_IWiFiDirectServiceProvisioningInfo = System.IntPtr;
 using System.Security.Permissions;

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using wclCommon;
 using wclCommon.Api;
+using Win = wclCommon.Api.Win;
 
 namespace tordeVo.Api
 {
@@ -490,6 +491,46 @@ namespace tordeVo.Api
             _WFDOpenLegacySession = null;
             _WFDCloseSession = null;
             _WFDUpdateDeviceVisibility = null;
+        }
+
+        /// <summary>
+        /// Loads the library on the first call and binds every export; later calls only count.
+        /// Each successful Load must be balanced by one Unload.
+        /// </summary>
+        public static int Load()
+        {
+            lock (typeof(Wlan))
+            {
+                if (DllRefCnt == 0)
+                {
+                    Dll = Win.Module.LoadLibrary("wlanapi.dll");
+                    if (Dll == IntPtr.Zero)
+                        return 0x00021003;
+                    GetFunctions();
+                    Init();
+                }
+                DllRefCnt++;
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Releases the library when the last user unloads it.
+        /// </summary>
+        public static void Unload()
+        {
+            lock (typeof(Wlan))
+            {
+                if (DllRefCnt == 0)
+                    return;
+                DllRefCnt--;
+                if (DllRefCnt == 0)
+                {
+                    ClearFunctions();
+                    Win.Module.FreeLibrary(Dll);
+                    Dll = IntPtr.Zero;
+                }
+            }
         }
     }
 }

@@ -1,0 +1,16 @@
+// Stand-in for what the Windows machine has installed: the DLLs the library loads, the COM classes
+// it creates and the WinRT runtime classes it activates, each mapped to its stand-in here.
+namespace Windows
+{
+    public static class Registrations
+    {
+        static Registrations()
+        {
+        }
+
+        // Runs the registrations once, before the first lookup.
+        public static void Run()
+        {
+        }
+    }
+}
