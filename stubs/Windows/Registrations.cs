@@ -6,6 +6,7 @@ namespace Windows
     {
         static Registrations()
         {
+            World.AddLibrary("wlanapi.dll", typeof(WlanApi));
         }
 
         // Runs the registrations once, before the first lookup.
