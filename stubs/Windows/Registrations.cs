@@ -7,6 +7,8 @@ namespace Windows
         static Registrations()
         {
             World.AddLibrary("wlanapi.dll", typeof(WlanApi));
+            wclCommon.Api.Win.Rt.Register("Windows.Networking.Connectivity.NetworkInformation", () => new Tethering.NetworkInformation(), null);
+            wclCommon.Api.Win.Rt.Register("Windows.Networking.NetworkOperators.NetworkOperatorTetheringManager", () => new Tethering.ManagerStatics(), null);
         }
 
         // Runs the registrations once, before the first lookup.
