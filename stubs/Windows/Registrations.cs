@@ -7,6 +7,7 @@ namespace Windows
         static Registrations()
         {
             World.AddLibrary("wlanapi.dll", typeof(WlanApi));
+            World.AddComClass(tordeVo.Api.NetCfg.CLSID_CNetCfg, () => new NetConfig());
         }
 
         // Runs the registrations once, before the first lookup.

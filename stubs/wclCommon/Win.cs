@@ -343,7 +343,8 @@ namespace wclCommon.Api.Win
                         S.Append(Item).Append('\0');
                     S.Append('\0');
                 }
-                Bytes = Marshal.SystemDefaultCharSize == 1 ? Encoding.UTF8.GetBytes(S.ToString()) : Encoding.Unicode.GetBytes(S.ToString());
+                // The project reads them with Marshal.PtrToStringAuto: UTF-16 on Windows, UTF-8 elsewhere.
+                Bytes = OperatingSystem.IsWindows() ? Encoding.Unicode.GetBytes(S.ToString()) : Encoding.UTF8.GetBytes(S.ToString());
             }
             uint Size = DataLen;
             DataLen = (uint)Bytes.Length;
