@@ -931,10 +931,11 @@ namespace tordeVo
 
                             if (res == 0)
                             {
-                                // The value is read as a string from the buffer and compared
-                                // exactly, including case, with the braced network identifier.
+                                // The value is read as a string from the buffer and compared,
+                                // ignoring case, with the braced network identifier: Windows
+                                // writes ProfileGuid in upper case, Guid.ToString gives lower case.
                                 var str = Marshal.PtrToStringAuto(buf);
-                                if (str == s)
+                                if (str.ToUpper() == s.ToUpper())
                                 {
                                     // At most one signature entry is deleted. The loop stops at
                                     // the first match, so the subkey index is never reused after a
