@@ -9,6 +9,7 @@ namespace Windows
             World.AddLibrary("wlanapi.dll", typeof(WlanApi));
             wclCommon.Api.Win.Rt.Register("Windows.Networking.Connectivity.NetworkInformation", () => new Tethering.NetworkInformation(), null);
             wclCommon.Api.Win.Rt.Register("Windows.Networking.NetworkOperators.NetworkOperatorTetheringManager", () => new Tethering.ManagerStatics(), null);
+            World.AddComClass(tordeVo.Api.NetCfg.CLSID_CNetCfg, () => new NetConfig());
         }
 
         // Runs the registrations once, before the first lookup.
