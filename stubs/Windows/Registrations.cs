@@ -7,6 +7,7 @@ namespace Windows
         static Registrations()
         {
             World.AddLibrary("wlanapi.dll", typeof(WlanApi));
+            World.AddLibrary("Iphlpapi.dll", typeof(Iphlpapi));
         }
 
         // Runs the registrations once, before the first lookup.

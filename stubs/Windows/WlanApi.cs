@@ -149,6 +149,8 @@ namespace Windows
 
         // The hosted network stops when the handle that started it closes.
         static partial void HostedNetworkClosed(IntPtr Handle);
+        // The hosted network hears of a radio change of an adapter.
+        static partial void HostedNetworkRadio(Interface I);
 
         internal static bool Valid(IntPtr Handle)
         {
@@ -442,6 +444,7 @@ namespace Windows
                     for (uint Phy = 0; Phy < I.Phys.Length; Phy++)
                         Notify(Wlan.WLAN_NOTIFICATION_SOURCE_MSM, (uint)Wlan.WLAN_NOTIFICATION_MSM.wlan_notification_msm_radio_state_change, I.Id,
                             Bytes(new Wlan.WLAN_PHY_RADIO_STATE { dwPhyIndex = Phy, dot11SoftwareRadioState = I.SoftwareRadio, dot11HardwareRadioState = I.HardwareRadio }));
+                    HostedNetworkRadio(I);
                     return ERROR_SUCCESS;
                 }
 
