@@ -10,6 +10,7 @@ namespace Windows
             wclCommon.Api.Win.Rt.Register("Windows.Networking.Connectivity.NetworkInformation", () => new Tethering.NetworkInformation(), null);
             wclCommon.Api.Win.Rt.Register("Windows.Networking.NetworkOperators.NetworkOperatorTetheringManager", () => new Tethering.ManagerStatics(), null);
             World.AddComClass(tordeVo.Api.NetCfg.CLSID_CNetCfg, () => new NetConfig());
+            World.AddLibrary("Iphlpapi.dll", typeof(Iphlpapi));
         }
 
         // Runs the registrations once, before the first lookup.
