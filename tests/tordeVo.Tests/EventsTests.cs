@@ -74,6 +74,28 @@ namespace tordeVo.Tests
         }
 
         [Fact]
+        public void InterfaceSettingsRaiseTheirEventsWithTheirData()
+        {
+            Events.OnAcmAutoconfDisabled += (s, Id) => Raised.Add("autoconf off");
+            Events.OnAcmBssTypeChange += (s, Id, Type) => Raised.Add("bss " + Type);
+            Events.OnMsmAdapterOperationModeChange += (s, Id, Mode) => Raised.Add("mode " + Mode);
+            Events.OnMsmRadioStateChange += (s, Id, State) => Raised.Add("radio " + State.Phy + " " + State.SoftwareState);
+            var Adapter = new tordeVoInterface(Iface);
+            Adapter.Open();
+
+            Adapter.SetAutoConfState(false);
+            Assert.Equal("autoconf off", Next());
+            Adapter.SetBssType(tordeVoBssType.bssAny);
+            Assert.Equal("bss bssAny", Next());
+            Adapter.SetOperationMode(tordeVoOperationMode.omExtensibleAccessPoint);
+            Assert.Equal("mode omExtensibleAccessPoint", Next());
+            Adapter.TurnOff();
+            Assert.Equal("radio phyHt rsOff", Next());
+            Assert.Equal("radio phyVht rsOff", Next());
+            Adapter.Close();
+        }
+
+        [Fact]
         public void IpSettingsWrittenRaiseIpChangedUntilClose()
         {
             Assert.Equal(0, Registry.RegOpenKeyEx(Registry.HKEY_LOCAL_MACHINE,
