@@ -7,6 +7,14 @@ namespace Windows
         static Registrations()
         {
             World.AddLibrary("wlanapi.dll", typeof(WlanApi));
+
+            // Wi-Fi Direct (WiFiDirect.cs, DeviceEnumeration.cs, Credentials.cs)
+            wclCommon.Api.Win.Rt.Register("Windows.Devices.WiFiDirect.WiFiDirectDevice", () => new WiFiDirect.DeviceStatics(), null);
+            wclCommon.Api.Win.Rt.Register("Windows.Devices.Enumeration.DeviceInformation", () => new DeviceEnumeration.Statics(), null);
+            wclCommon.Api.Win.Rt.Register("Windows.Devices.WiFiDirect.WiFiDirectConnectionParameters", null, () => new WiFiDirect.ConnectionParameters());
+            wclCommon.Api.Win.Rt.Register("Windows.Devices.WiFiDirect.WiFiDirectAdvertisementPublisher", null, () => new WiFiDirect.Publisher());
+            wclCommon.Api.Win.Rt.Register("Windows.Devices.WiFiDirect.WiFiDirectConnectionListener", null, () => new WiFiDirect.ConnectionListener());
+            wclCommon.Api.Win.Rt.Register("Windows.Security.Credentials.PasswordCredential", null, () => new PasswordCredential());
         }
 
         // Runs the registrations once, before the first lookup.
