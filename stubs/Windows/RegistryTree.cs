@@ -162,31 +162,5 @@ namespace Windows
                 return Registry.ERROR_SUCCESS;
             }
         }
-
-        // For the stand-ins: the value at a full path under HKEY_LOCAL_MACHINE, written as the
-        // library's own writes are (a notification armed on the key is signaled).
-        public static object Read(string Path, string Name)
-        {
-            lock (FHandles)
-            {
-                Node Node = Find(FRoot, Path, false);
-                object Value = null;
-                if (Node != null)
-                    Node.Values.TryGetValue(Name, out Value);
-                return Value;
-            }
-        }
-
-        public static void Write(string Path, string Name, object Value)
-        {
-            IntPtr Key;
-            lock (FHandles)
-            {
-                Find(FRoot, Path, true);
-                Open(Registry.HKEY_LOCAL_MACHINE, Path, out Key);
-            }
-            Set(Key, Name, Value);
-            Close(Key);
-        }
     }
 }

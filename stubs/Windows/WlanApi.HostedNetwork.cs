@@ -126,7 +126,7 @@ namespace Windows
             return ERROR_SUCCESS;
         }
 
-        static partial void HostedNetworkClosed(IntPtr Handle)
+        private static void HostedNetworkClosed(IntPtr Handle)
         {
             lock (World.Lock)
             {
@@ -139,7 +139,7 @@ namespace Windows
 
         // The radio of the adapter the network runs on switched: the network hears of it, and
         // becomes unavailable while the radio is off.
-        static partial void HostedNetworkRadio(Interface I)
+        private static void HostedNetworkRadio(Interface I)
         {
             HostedNetwork H = Hosted;
             if (I != Machine.Interfaces.FirstOrDefault())

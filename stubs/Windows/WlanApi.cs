@@ -147,11 +147,6 @@ namespace Windows
         private static long FNextHandle = 0x100;
         private static readonly HashSet<IntPtr> FMemory = new HashSet<IntPtr>();
 
-        // The hosted network stops when the handle that started it closes.
-        static partial void HostedNetworkClosed(IntPtr Handle);
-        // The hosted network hears of a radio change of an adapter.
-        static partial void HostedNetworkRadio(Interface I);
-
         internal static bool Valid(IntPtr Handle)
         {
             lock (FClients)
