@@ -219,9 +219,9 @@ internal static partial class Wlan {
 #region API Call
 
 	/// <summary>
-	/// Each native function is looked up once, when the static fields are initialised on first use
-	/// of this class. A failed lookup leaves the delegate null, and its wrapper then reports
-	/// failure without calling the native code.
+	/// Each native function is looked up once, by GetFunctions when Load loads the WLAN library.
+	/// A failed lookup leaves the delegate null, and its wrapper then reports failure without
+	/// calling the native code.
 	/// </summary>
 	public static UInt32 WlanOpenHandle(UInt32 dwClientVersion, IntPtr pReserved,
 		ref UInt32 pdwNegotiatedVersion, ref IntPtr phClientHandle)

@@ -163,7 +163,7 @@ namespace tordeVo
 					Result = SetProperty(Wlan.WLAN_HOSTED_NETWORK_OPCODE.wlan_hosted_network_opcode_enable, 4, Data);
 					// If the network was previously disabled, it is restarted after enabling so
 					// the change takes effect on the running handle.
-					if (Result == wclErrors.WCL_E_SUCCESS && !Active)
+					if (Result == wclErrors.WCL_E_SUCCESS && Enabled && !Active)
 						Result = Restart();
 					Marshal.FreeHGlobal(Data);
 				}

@@ -1,6 +1,7 @@
 // Stand-in for the registry of the simulated machine: HKEY_LOCAL_MACHINE as an in-memory tree,
 // seeded from the "registry" part of the world. DWORDs are uint, REG_SZ a string, REG_MULTI_SZ a
-// string array. A notification armed on a key is signaled by the next value written to it.
+// string array. A notification armed on a key handle is signaled by the next value written to the
+// key; a write while none is armed stays pending on the handle and signals its next notification.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,11 +12,17 @@ namespace Windows
 {
     public static class RegistryTree
     {
+        private sealed class Watch
+        {
+            public IntPtr Event;
+            public bool Pending;
+        }
+
         private sealed class Node
         {
             public readonly Dictionary<string, Node> Keys = new Dictionary<string, Node>(StringComparer.OrdinalIgnoreCase);
             public readonly Dictionary<string, object> Values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            public readonly List<IntPtr> Events = new List<IntPtr>();
+            public readonly Dictionary<IntPtr, Watch> Watches = new Dictionary<IntPtr, Watch>();
         }
 
         private static Node FRoot = new Node();
@@ -86,7 +93,13 @@ namespace Windows
         public static int Close(IntPtr Key)
         {
             lock (FHandles)
-                return FHandles.Remove(Key) ? Registry.ERROR_SUCCESS : Registry.ERROR_INVALID_HANDLE;
+            {
+                Node Node;
+                if (!FHandles.Remove(Key, out Node))
+                    return Registry.ERROR_INVALID_HANDLE;
+                Node.Watches.Remove(Key);
+                return Registry.ERROR_SUCCESS;
+            }
         }
 
         // A key with subkeys of its own is not deleted, as on Windows.
@@ -136,15 +149,21 @@ namespace Windows
 
         public static int Set(IntPtr Key, string Name, object Value)
         {
-            IntPtr[] Events;
+            List<IntPtr> Events = new List<IntPtr>();
             lock (FHandles)
             {
                 Node Node = Get(Key);
                 if (Node == null)
                     return Registry.ERROR_INVALID_HANDLE;
                 Node.Values[Name ?? ""] = Value;
-                Events = Node.Events.ToArray();
-                Node.Events.Clear();
+                foreach (Watch Watch in Node.Watches.Values)
+                {
+                    if (Watch.Event == IntPtr.Zero)
+                        Watch.Pending = true;
+                    else
+                        Events.Add(Watch.Event);
+                    Watch.Event = IntPtr.Zero;
+                }
             }
             foreach (IntPtr Event in Events)
                 Sync.SetEvent(Event);
@@ -158,9 +177,16 @@ namespace Windows
                 Node Node = Get(Key);
                 if (Node == null)
                     return Registry.ERROR_INVALID_HANDLE;
-                Node.Events.Add(Event);
-                return Registry.ERROR_SUCCESS;
+                Watch Watch;
+                if (!Node.Watches.TryGetValue(Key, out Watch))
+                    Node.Watches.Add(Key, Watch = new Watch());
+                Watch.Event = Watch.Pending ? IntPtr.Zero : Event;
+                if (!Watch.Pending)
+                    return Registry.ERROR_SUCCESS;
+                Watch.Pending = false;
             }
+            Sync.SetEvent(Event);
+            return Registry.ERROR_SUCCESS;
         }
     }
 }

@@ -104,6 +104,20 @@ namespace tordeVo.Tests
             Registry.RegSetValueEx(Key, "DhcpIPAddress", 0, Registry.REG_SZ, Address, (uint)Address.Length);
             Assert.Equal("ip 192.168.1.23 -> 192.168.1.42", Next());
 
+            // Settings written value by value end in a notice that carries them all.
+            tordeVoIpSettings Last = new tordeVoIpSettings();
+            Events.OnIpChanged += (s, Id, Old, New) => Last = New;
+            var Adapter = new tordeVoInterface(Iface);
+            Adapter.Open();
+            Assert.Equal(0, Adapter.SetStaticIp("10.20.30.40", "255.255.0.0", "10.20.0.1", "10.20.0.2", "10.20.0.3"));
+            while (Raised.TryTake(out _, 300)) ;
+            var Read = new tordeVoIpSettings();
+            Assert.Equal(0, Adapter.GetIpSettings(out Read.Static, out Read.Address, out Read.Mask, out Read.Gateway,
+                out Read.Dns1, out Read.Dns2));
+            Assert.True(Read.Static);
+            Assert.Equal(Read, Last);
+            Adapter.Close();
+
             Assert.Equal(0, Events.Close());
             Client.Scan(Iface);
             Registry.RegSetValueEx(Key, "DhcpIPAddress", 0, Registry.REG_SZ, Encoding.Unicode.GetBytes("192.168.1.7\0"), 24);

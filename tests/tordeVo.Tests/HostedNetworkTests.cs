@@ -126,6 +126,12 @@ namespace tordeVo.Tests
             Assert.Equal(Joined, Next());
             Assert.Equal(0, Network.GetState(out Enabled));
             Assert.True(Enabled);
+
+            // Disabling while open does not restart, also when already disabled.
+            Assert.Equal(0, Network.SetState(false));
+            Assert.Equal(0, Network.SetState(false));
+            Assert.Equal(0, Network.GetState(out Enabled));
+            Assert.False(Enabled);
         }
 
         [Fact]
