@@ -55,6 +55,7 @@ namespace Windows
             public Guid Id;
             public string Description;
             public Wlan.DOT11_PHY_TYPE[] Phys;
+            public int RemoveAfterMs;
             public Wlan.WLAN_INTERFACE_STATE State = Wlan.WLAN_INTERFACE_STATE.wlan_interface_state_disconnected;
             public Wlan.DOT11_RADIO_STATE SoftwareRadio = Wlan.DOT11_RADIO_STATE.dot11_radio_state_on;
             public Wlan.DOT11_RADIO_STATE HardwareRadio = Wlan.DOT11_RADIO_STATE.dot11_radio_state_on;
@@ -81,6 +82,8 @@ namespace Windows
             public readonly List<Network> Networks = new List<Network>();
             public readonly List<Profile> Profiles = new List<Profile>();
             public readonly Dictionary<Wlan.WLAN_AUTOCONF_OPCODE, uint> AutoConfig = new Dictionary<Wlan.WLAN_AUTOCONF_OPCODE, uint>();
+            // The machine's own changes are timed from the first registration for notifications.
+            public bool Registered;
 
             public Service()
             {
@@ -90,7 +93,8 @@ namespace Windows
                     {
                         Id = Guid.Parse(I.GetProperty("guid").GetString()),
                         Description = I.GetProperty("description").GetString(),
-                        Phys = Items(I, "phys").Select(p => (tordeVo.Api.Wlan.DOT11_PHY_TYPE)p.GetUInt32()).ToArray()
+                        Phys = Items(I, "phys").Select(p => (tordeVo.Api.Wlan.DOT11_PHY_TYPE)p.GetUInt32()).ToArray(),
+                        RemoveAfterMs = I.TryGetProperty("removeAfterMs", out JsonElement R) ? R.GetInt32() : 0
                     });
                 foreach (JsonElement N in Items(Wlan, "networks"))
                     Networks.Add(new Network
@@ -335,7 +339,33 @@ namespace Windows
                     C.Thread.Start(C);
                 }
             }
+            lock (World.Lock)
+            {
+                Service S = Machine;
+                if (!S.Registered)
+                {
+                    S.Registered = true;
+                    foreach (Interface I in S.Interfaces.Where(i => i.RemoveAfterMs > 0))
+                    {
+                        Interface Leaving = I;
+                        System.Threading.Tasks.Task.Delay(I.RemoveAfterMs).ContinueWith(t => Removed(S, Leaving));
+                    }
+                }
+            }
             return ERROR_SUCCESS;
+        }
+
+        // The adapter leaves the machine: it is dropped from the interface list and its removal
+        // is sent as Windows sends it.
+        private static void Removed(Service S, Interface I)
+        {
+            lock (World.Lock)
+            {
+                if (S != Machine || !S.Interfaces.Remove(I))
+                    return;
+                Notify(Wlan.WLAN_NOTIFICATION_SOURCE_ACM, (uint)Wlan.WLAN_NOTIFICATION_ACM.wlan_notification_acm_interface_removal, I.Id);
+                NotifyMsm(Wlan.WLAN_NOTIFICATION_MSM.wlan_notification_msm_adapter_removal, I);
+            }
         }
 
         public static uint WlanRegisterVirtualStationNotification(IntPtr hClientHandle, bool bRegister, IntPtr pReserved)
@@ -561,10 +591,10 @@ namespace Windows
             {
                 wlanConnectionMode = I.Mode,
                 strProfileName = I.Profile,
-                dot11Ssid = tordeVo.Converter.ConvertSsid(I.Network.Ssid),
+                dot11Ssid = tordeVo.Converter.ConvertSsid(I.Network?.Ssid ?? ""),
                 dot11BssType = Wlan.DOT11_BSS_TYPE.dot11_BSS_type_infrastructure,
-                dot11MacAddr = new Wlan.DOT11_MAC_ADDRESS { a = I.Bss.Mac },
-                bSecurityEnabled = I.Network.Secured
+                dot11MacAddr = new Wlan.DOT11_MAC_ADDRESS { a = I.Bss?.Mac ?? new byte[6] },
+                bSecurityEnabled = I.Network?.Secured ?? false
             };
             Notify(Wlan.WLAN_NOTIFICATION_SOURCE_MSM, (uint)Code, I.Id, Bytes(Data));
         }

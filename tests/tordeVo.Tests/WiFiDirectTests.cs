@@ -63,6 +63,34 @@ namespace tordeVo.Tests
         }
 
         [Fact]
+        public void AdapterLeavingEndsDiscoveryAndRaisesItsRemoval()
+        {
+            // The adapter leaves the machine before the peers answer.
+            string World = Path.Combine(Path.GetTempPath(), "world-removal-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(World, File.ReadAllText(DefaultWorld).Replace("\"discoveryMs\": 200", "\"discoveryMs\": 5000")
+                .Replace("\"phys\": [7, 8]", "\"phys\": [7, 8], \"removeAfterMs\": 300"));
+            Windows.World.Load(World);
+            File.Delete(World);
+            var Events = new tordeVoEvents();
+            var Removals = new List<string>();
+            Events.OnAcmInterfaceRemoval += (s, Id) => { lock (Removals) Removals.Add("interface " + Id); };
+            var Removed = new ManualResetEventSlim();
+            Events.OnMsmAdapterRemoval += (s, Id, Data) => { lock (Removals) Removals.Add("adapter " + Id); Removed.Set(); };
+            Assert.Equal(0, Events.Open());
+            var Watcher = new tordeVoDirectDeviceWatcher();
+            var Completed = new ManualResetEventSlim();
+            int Error = -1;
+            Watcher.OnDiscoveringCompleted += (s, Err) => { Error = Err; Completed.Set(); };
+
+            Assert.Equal(0, Watcher.Discover());
+            Assert.True(Completed.Wait(5000));
+            Assert.Equal(159744, Error);
+            Assert.True(Removed.Wait(5000));
+            Events.Close();
+            Assert.Equal(new[] { "interface " + ClientTests.Iface, "adapter " + ClientTests.Iface }, Removals);
+        }
+
+        [Fact]
         public void PairedDevicesAnswerFromTheWorld()
         {
             var Watcher = new tordeVoDirectDeviceWatcher();
