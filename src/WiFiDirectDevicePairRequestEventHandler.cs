@@ -94,7 +94,8 @@ internal class WiFiDirectDevicePairRequestEventHandler : IDevicePairingRequested
                                 FReceiver.Post(Msg, false);
                                 Msg.Release();
                                 // Blocks this callback thread with no timeout until the event is
-                                // signalled; if nobody signals it, the pairing never completes.
+                                // signalled: by the answer, or as not processed when the message
+                                // is dropped unanswered.
                                 Sync.WaitForSingleObject(hEvent, Sync.INFINITE);
                                 // Anything not explicitly accepted below is reported as failure.
                                 Res = -1;

@@ -9,7 +9,8 @@ namespace tordeVo
   {
     /// <summary>
     /// Returns null when the identifier is unknown, and every message handler below then drops the
-    /// message without raising an event or signalling the waiting thread.
+    /// message without raising an event; a waiting thread is released as not processed when the
+    /// message is freed.
     /// </summary>
     protected abstract tordeVoDirectDevice FindDevice(string Id);
 

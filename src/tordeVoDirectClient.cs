@@ -115,10 +115,10 @@ namespace tordeVo
                 return WCL_E_WFD_DEVICE_ALREADY_DISCONNECTED;
 
             tordeVoDirectDeviceState st = FDevice.State;
-            // A connected device posts its disconnected message, which the receiver's thread would
-            // handle as well: the receiver is closed first, as the advertiser's Stop does.
-            if (st == tordeVoDirectDeviceState.dsConnected)
-                Receiver.Close();
+            // A connected device posts its disconnected message and a pairing one its completion,
+            // which the receiver's thread would handle as well: the receiver is closed first, as
+            // the advertiser's Stop does.
+            Receiver.Close();
             FDevice.Disconnect();
             // A connection still in progress is reported as a failed connect. Otherwise it is
             // reported as a disconnect with reason 0.

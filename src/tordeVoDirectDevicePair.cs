@@ -11,8 +11,11 @@ internal abstract class tordeVoDirectEventMessage : tordeVoDirectDeviceMessage
 
   protected override void Free()
   {
-    // Releases the reference taken in the constructor before the base cleanup runs. The params are
-    // disposed only when the last holder releases them.
+    // A message dropped unanswered releases its waiter as not processed; an answered one has
+    // signalled already, and this second signal does not count. Then the reference taken in the
+    // constructor is released before the base cleanup runs. The params are disposed only when the
+    // last holder releases them.
+    FEvent.Signal(false);
     FEvent.Release();
 
     base.Free();

@@ -14,6 +14,7 @@ internal abstract partial class tordeVoDirectNotificationParams : IDisposable
 
   private bool FProcessed;
   private int FRefCount;
+  private int FSignaled;
 
   /// <summary>
   /// The FDisposed guard makes Free run at most once, even if both the last Release and the
@@ -63,10 +64,15 @@ internal abstract partial class tordeVoDirectNotificationParams : IDisposable
 
   /// <summary>
   /// Stores whether the notification was processed, then sets the named event the waiting thread
-  /// blocks on. The event is opened by its name, so this works from any thread.
+  /// blocks on. The event is opened by its name, so this works from any thread. Only the first
+  /// call counts: a later one, such as the Signal(false) of Free, neither changes Processed nor
+  /// sets the event again.
   /// </summary>
   public void Signal(bool Processed)
   {
+    if (Interlocked.Exchange(ref FSignaled, 1) != 0)
+      return;
+
     FProcessed = Processed;
 
     IntPtr Event = wclCommon.Api.Win.Sync.CreateEvent(IntPtr.Zero, true, false, FEventName);

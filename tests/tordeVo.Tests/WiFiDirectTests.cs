@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using tordeVo;
 using wclCommon;
 using Xunit;
@@ -180,6 +181,20 @@ namespace tordeVo.Tests
             Assert.False(Paired);
         }
 
+        // Disconnecting while the application answers the pairing: the connect is reported once.
+        [Fact]
+        public void DisconnectDuringPairingReportsTheConnectOnce()
+        {
+            var C = new Caller(tordeVoDirectConfigurationMethod.cmDefault, "38271946");
+            var Asked = new ManualResetEventSlim();
+            C.Client.OnPairProvidePin += (object s, tordeVoDirectDevice d, out string P) => { Asked.Set(); Thread.Sleep(200); P = "38271946"; };
+            Assert.Equal(0, C.Client.Connect(Tv));
+            Assert.True(Asked.Wait(5000));
+            Assert.Equal(0, C.Client.Disconnect());
+            Thread.Sleep(200);
+            Assert.Equal(new[] { "params", "pin", "connected 167948" }, C.Log);
+        }
+
         [Fact]
         public void PeerDroppingTheLinkDisconnects()
         {
@@ -234,6 +249,31 @@ namespace tordeVo.Tests
             Assert.Equal(0, Advertiser.Stop());
             Assert.Equal(0, Advertiser.Count);
             Assert.Equal(new[] { Phone + " connected 0", Phone + " disconnected 167948", "stopped" }, Events);
+        }
+
+        // Stopping while the application answers a peer's pairing: the pairing's next request goes
+        // unanswered and Stop still returns.
+        [Fact]
+        public async Task AdvertiserStopsWhileAPeerPairs()
+        {
+            var Advertiser = new tordeVoDirectAdvertiser();
+            var Asked = new ManualResetEventSlim();
+            var Events = new List<string>();
+            Advertiser.OnAcceptDevice += (object s, tordeVoDirectDevice d, out bool Accept) => Accept = d.Id == Laptop;
+            Advertiser.OnPairGetParams += (object s, tordeVoDirectDevice d, out short Intent, out tordeVoDirectConfigurationMethod M, out tordeVoDirectPairingProcedure P) =>
+            {
+                Intent = 14;
+                M = tordeVoDirectConfigurationMethod.cmDefault;
+                P = tordeVoDirectPairingProcedure.ppGroupOwnerNegotiation;
+                Asked.Set();
+                Thread.Sleep(200);
+            };
+            Advertiser.OnDeviceConnected += (s, d, Error) => Events.Add(d.Id + " connected " + Error);
+
+            Assert.Equal(0, Advertiser.Start());
+            Assert.True(Asked.Wait(5000));
+            Assert.Equal(0, await Task.Run(Advertiser.Stop).WaitAsync(TimeSpan.FromSeconds(5)));
+            Assert.Equal(new[] { Laptop + " connected 167948" }, Events);
         }
     }
 }
