@@ -9,10 +9,6 @@ namespace Windows
     {
         private string FPassword = "";
 
-        public PasswordCredential() : base("Windows.Security.Credentials.PasswordCredential")
-        {
-        }
-
         public int get_Password(out IntPtr value)
         {
             lock (this)

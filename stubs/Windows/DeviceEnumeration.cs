@@ -11,14 +11,8 @@ namespace Windows
 {
     internal static class DeviceEnumeration
     {
-        public const string ClassName = "Windows.Devices.Enumeration.DeviceInformation";
-
         internal sealed class Statics : RtObject, Rt.IDeviceInformationStatics
         {
-            public Statics() : base(ClassName)
-            {
-            }
-
             public int CreateFromIdAsync(IntPtr deviceId, out Rt.IDeviceInformationAsyncOperation asyncOp)
             {
                 string Id = Rt.HStringToString(deviceId);
@@ -50,7 +44,7 @@ namespace Windows
             private readonly WiFiDirect.Peer FPeer;
             private readonly string FId;
 
-            public Information(WiFiDirect.Peer Peer, string Id) : base(ClassName)
+            public Information(WiFiDirect.Peer Peer, string Id)
             {
                 FPeer = Peer;
                 FId = Id;
@@ -83,10 +77,6 @@ namespace Windows
         {
             private Information FResult;
 
-            public InformationOperation() : base("Windows.Foundation.IAsyncOperation`1<Windows.Devices.Enumeration.DeviceInformation>")
-            {
-            }
-
             public void Start(string Id)
             {
                 Run(() =>
@@ -113,7 +103,7 @@ namespace Windows
         {
             private readonly Information[] FItems;
 
-            public Collection(Information[] Items) : base("Windows.Devices.Enumeration.DeviceInformationCollection")
+            public Collection(Information[] Items)
             {
                 FItems = Items;
             }
@@ -137,10 +127,6 @@ namespace Windows
         internal sealed class CollectionOperation : RtAsync, Rt.IDeviceInformationCollectionAsyncOperation
         {
             private Collection FResult;
-
-            public CollectionOperation() : base("Windows.Foundation.IAsyncOperation`1<Windows.Devices.Enumeration.DeviceInformationCollection>")
-            {
-            }
 
             public void Start()
             {
@@ -176,7 +162,7 @@ namespace Windows
             private ManualResetEventSlim FStop;
             private Thread FThread;
 
-            public Watcher(string Filter) : base("Windows.Devices.Enumeration.DeviceWatcher")
+            public Watcher(string Filter)
             {
                 FFilter = Filter;
             }
@@ -283,7 +269,7 @@ namespace Windows
             private readonly WiFiDirect.Peer FPeer;
             private CustomPairing FCustom;
 
-            public Pairing(WiFiDirect.Peer Peer) : base("Windows.Devices.Enumeration.DeviceInformationPairing")
+            public Pairing(WiFiDirect.Peer Peer)
             {
                 FPeer = Peer;
             }
@@ -317,10 +303,6 @@ namespace Windows
 
         internal sealed class UnpairingOperation : RtAsync, Rt.IDeviceUnpairingResultAsyncOperation
         {
-            public UnpairingOperation() : base("Windows.Foundation.IAsyncOperation`1<Windows.Devices.Enumeration.DeviceUnpairingResult>")
-            {
-            }
-
             public void Start(WiFiDirect.Peer Peer)
             {
                 Run(() =>
@@ -340,7 +322,7 @@ namespace Windows
             private readonly WiFiDirect.Peer FPeer;
             private readonly RtEvent<Rt.IDevicePairingRequestedEventHandler> FRequested = new RtEvent<Rt.IDevicePairingRequestedEventHandler>();
 
-            public CustomPairing(WiFiDirect.Peer Peer) : base("Windows.Devices.Enumeration.DeviceInformationCustomPairing")
+            public CustomPairing(WiFiDirect.Peer Peer)
             {
                 FPeer = Peer;
             }
@@ -409,7 +391,6 @@ namespace Windows
             private string FAccepted;
 
             public RequestedArgs(WiFiDirect.Peer Peer, Rt.DevicePairingKinds Kind, string Pin)
-                : base("Windows.Devices.Enumeration.DevicePairingRequestedEventArgs")
             {
                 FPeer = Peer;
                 FKind = Kind;
@@ -469,7 +450,7 @@ namespace Windows
         {
             private readonly ManualResetEventSlim FCompleted;
 
-            public Deferral(ManualResetEventSlim Completed) : base("Windows.Foundation.Deferral")
+            public Deferral(ManualResetEventSlim Completed)
             {
                 FCompleted = Completed;
             }
@@ -485,7 +466,7 @@ namespace Windows
         {
             private readonly Rt.DevicePairingResultStatus FStatus;
 
-            public PairingResult(Rt.DevicePairingResultStatus Status) : base("Windows.Devices.Enumeration.DevicePairingResult")
+            public PairingResult(Rt.DevicePairingResultStatus Status)
             {
                 FStatus = Status;
             }
@@ -500,10 +481,6 @@ namespace Windows
         internal sealed class PairingOperation : RtAsync, Rt.IDevicePairingResultAsyncOperation
         {
             private PairingResult FResult;
-
-            public PairingOperation() : base("Windows.Foundation.IAsyncOperation`1<Windows.Devices.Enumeration.DevicePairingResult>")
-            {
-            }
 
             public void Start(Func<Rt.DevicePairingResultStatus> Ceremony)
             {

@@ -125,8 +125,6 @@ namespace Windows
             public int get_Status(out AsyncStatus status) { status = (AsyncStatus)FStatus; return 0; }
             public int get_ErrorCode(out int errorCode) { errorCode = FError; return 0; }
             public int Close() { return 0; }
-            public int get_Id(out uint id) { id = 0; return E_NOTIMPL; }
-            public int Cancel() { return E_NOTIMPL; }
         }
 
         internal sealed class Action : Async, IAsyncAction

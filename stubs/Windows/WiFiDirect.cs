@@ -105,10 +105,6 @@ namespace Windows
 
         internal sealed class DeviceStatics : RtObject, IWiFiDirectDeviceStatics, IWiFiDirectDeviceStatics2
         {
-            public DeviceStatics() : base("Windows.Devices.WiFiDirect.WiFiDirectDevice")
-            {
-            }
-
             public int GetDeviceSelector(out IntPtr deviceSelector)
             {
                 deviceSelector = Rt.CreateHString(DeviceInterfaceSelector);
@@ -141,10 +137,6 @@ namespace Windows
         internal sealed class DeviceOperation : RtAsync, IWiFiDirectDeviceAsyncOperation
         {
             private Device FResult;
-
-            public DeviceOperation() : base("Windows.Foundation.IAsyncOperation`1<Windows.Devices.WiFiDirect.WiFiDirectDevice>")
-            {
-            }
 
             public void Start(string Id)
             {
@@ -189,7 +181,7 @@ namespace Windows
             private readonly RtEvent<IWiFiDirectDeviceEventHandler> FStatusChanged = new RtEvent<IWiFiDirectDeviceEventHandler>();
             private WiFiDirectConnectionStatus FStatus = WiFiDirectConnectionStatus.WiFiDirectConnectionStatus_Connected;
 
-            public Device(Peer Peer) : base("Windows.Devices.WiFiDirect.WiFiDirectDevice")
+            public Device(Peer Peer)
             {
                 FPeer = Peer;
                 int Drop;
@@ -262,7 +254,7 @@ namespace Windows
         {
             private readonly string FName;
 
-            public HostName(string Name) : base("Windows.Networking.HostName")
+            public HostName(string Name)
             {
                 FName = Name;
             }
@@ -285,7 +277,7 @@ namespace Windows
             private readonly HostName FLocal;
             private readonly HostName FRemote;
 
-            public EndpointPair(string Local, string Remote) : base("Windows.Networking.EndpointPair")
+            public EndpointPair(string Local, string Remote)
             {
                 FLocal = new HostName(Local);
                 FRemote = new HostName(Remote);
@@ -308,7 +300,7 @@ namespace Windows
         {
             private readonly EndpointPair[] FItems;
 
-            public EndpointPairs(EndpointPair[] Items) : base("Windows.Foundation.Collections.IVectorView`1<Windows.Networking.EndpointPair>")
+            public EndpointPairs(EndpointPair[] Items)
             {
                 FItems = Items;
             }
@@ -337,10 +329,6 @@ namespace Windows
         {
             private short FIntent = 14;
             private WiFiDirectPairingProcedure FProcedure = WiFiDirectPairingProcedure.WiFiDirectPairingProcedure_GroupOwnerNegotiation;
-
-            public ConnectionParameters() : base("Windows.Devices.WiFiDirect.WiFiDirectConnectionParameters")
-            {
-            }
 
             public int get_GroupOwnerIntent(out short value)
             {
@@ -386,7 +374,7 @@ namespace Windows
             private string FSsid;
             private Rt.IPasswordCredential FPassphrase;
 
-            public LegacySettings(string Ssid) : base("Windows.Devices.WiFiDirect.WiFiDirectLegacySettings")
+            public LegacySettings(string Ssid)
             {
                 FSsid = Ssid;
             }
@@ -441,7 +429,7 @@ namespace Windows
             private WiFiDirectAdvertisementListenStateDiscoverability FDiscoverability = WiFiDirectAdvertisementListenStateDiscoverability.WiFiDirectAdvertisementListenStateDiscoverability_Normal;
             private bool FAutonomousGroupOwner;
 
-            public Advertisement(string Ssid) : base("Windows.Devices.WiFiDirect.WiFiDirectAdvertisement")
+            public Advertisement(string Ssid)
             {
                 FLegacy = new LegacySettings(Ssid);
             }
@@ -498,7 +486,6 @@ namespace Windows
             private readonly WiFiDirectError FError;
 
             public StatusChangedArgs(WiFiDirectAdvertisementPublisherStatus Status, WiFiDirectError Error)
-                : base("Windows.Devices.WiFiDirect.WiFiDirectAdvertisementPublisherStatusChangedEventArgs")
             {
                 FStatus = Status;
                 FError = Error;
@@ -528,7 +515,7 @@ namespace Windows
                 new RtEvent<IWiFiDirectAdvertisementPublisherStatusChangedEventHandler>();
             private WiFiDirectAdvertisementPublisherStatus FStatus = WiFiDirectAdvertisementPublisherStatus.WiFiDirectAdvertisementPublisherStatus_Created;
 
-            public Publisher() : base("Windows.Devices.WiFiDirect.WiFiDirectAdvertisementPublisher")
+            public Publisher()
             {
                 lock (World.Lock)
                     FAdvertisement = new Advertisement(Machine.Ssid);
@@ -629,10 +616,6 @@ namespace Windows
         {
             private readonly RtEvent<IWiFiDirectConnectionRequestedEventHandler> FRequested = new RtEvent<IWiFiDirectConnectionRequestedEventHandler>();
 
-            public ConnectionListener() : base("Windows.Devices.WiFiDirect.WiFiDirectConnectionListener")
-            {
-            }
-
             // The listener hears requests while it has a handler.
             public int add_ConnectionRequested(IWiFiDirectConnectionRequestedEventHandler handler, out Rt.EventRegistrationToken token)
             {
@@ -667,7 +650,7 @@ namespace Windows
         {
             private readonly ConnectionRequest FRequest;
 
-            public ConnectionRequestedArgs(ConnectionRequest Request) : base("Windows.Devices.WiFiDirect.WiFiDirectConnectionRequestedEventArgs")
+            public ConnectionRequestedArgs(ConnectionRequest Request)
             {
                 FRequest = Request;
             }
@@ -683,7 +666,7 @@ namespace Windows
         {
             private readonly Peer FPeer;
 
-            public ConnectionRequest(Peer Peer) : base("Windows.Devices.WiFiDirect.WiFiDirectConnectionRequest")
+            public ConnectionRequest(Peer Peer)
             {
                 FPeer = Peer;
             }

@@ -25,48 +25,20 @@ namespace Windows
         }
     }
 
-    // IInspectable of every runtime object: the interfaces it implements and its class name.
+    // The IInspectable slots every runtime object has; the library calls none of them.
     internal class RtObject : Rt.IInspectable
     {
-        private readonly string FClassName;
-
-        public RtObject(string ClassName)
-        {
-            FClassName = ClassName;
-        }
-
-        public int GetIids(out uint iidCount, out Guid[] iids)
-        {
-            iids = GetType().GetInterfaces().Where(i => i.IsImport && i != typeof(Rt.IInspectable)).Select(i => i.GUID).ToArray();
-            iidCount = (uint)iids.Length;
-            return 0;
-        }
-
-        public int GetRuntimeClassName(out IntPtr className)
-        {
-            className = Rt.CreateHString(FClassName);
-            return 0;
-        }
-
-        public int GetTrustLevel(out Rt.TrustLevel trust)
-        {
-            trust = Rt.TrustLevel.BaseTrust;
-            return 0;
-        }
+        public int GetIids(out uint iidCount, out Guid[] iids) { iidCount = 0; iids = null; return WinRt.E_NOTIMPL; }
+        public int GetRuntimeClassName(out IntPtr className) { className = IntPtr.Zero; return WinRt.E_NOTIMPL; }
+        public int GetTrustLevel(out Rt.TrustLevel trust) { trust = Rt.TrustLevel.BaseTrust; return WinRt.E_NOTIMPL; }
     }
 
     // An async operation: Run starts its work on a thread of the stand-in; the HRESULT the work
     // returns decides Completed or Error. Typed operations add GetResults.
     internal class RtAsync : RtObject, Rt.IAsyncInfo
     {
-        private static int FNextId = 0;
-        private readonly uint FId = (uint)Interlocked.Increment(ref FNextId);
         private Rt.AsyncStatus FStatus = Rt.AsyncStatus.Started;
         private int FError;
-
-        public RtAsync(string ClassName) : base(ClassName)
-        {
-        }
 
         protected void Run(Func<int> Work)
         {
@@ -75,11 +47,8 @@ namespace Windows
                 int Hr = Work();
                 lock (this)
                 {
-                    if (FStatus == Rt.AsyncStatus.Started)
-                    {
-                        FStatus = Hr < 0 ? Rt.AsyncStatus.Error : Rt.AsyncStatus.Completed;
-                        FError = Hr < 0 ? Hr : 0;
-                    }
+                    FStatus = Hr < 0 ? Rt.AsyncStatus.Error : Rt.AsyncStatus.Completed;
+                    FError = Hr < 0 ? Hr : 0;
                 }
             });
         }
@@ -89,12 +58,6 @@ namespace Windows
         {
             lock (this)
                 return FStatus == Rt.AsyncStatus.Completed ? 0 : WinRt.E_ILLEGAL_METHOD_CALL;
-        }
-
-        public int get_Id(out uint id)
-        {
-            id = FId;
-            return 0;
         }
 
         public int get_Status(out Rt.AsyncStatus status)
@@ -108,16 +71,6 @@ namespace Windows
         {
             lock (this)
                 errorCode = FError;
-            return 0;
-        }
-
-        public int Cancel()
-        {
-            lock (this)
-            {
-                if (FStatus == Rt.AsyncStatus.Started)
-                    FStatus = Rt.AsyncStatus.Canceled;
-            }
             return 0;
         }
 

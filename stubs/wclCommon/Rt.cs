@@ -1,10 +1,10 @@
-// Stand-in for the vendor library's WinRT layer (wclCommon.Api.Win.Rt): runtime load count, the
-// HSTRING handle table, activation of runtime classes and waiting on async operations, plus the
-// WinRT types the project passes around. Runtime classes are the stand-ins of stubs/Windows,
+// Stand-in for the vendor library's WinRT layer (wclCommon.Api.Win.Rt): runtime load and unload,
+// the HSTRING handle table, activation of runtime classes and waiting on async operations, plus
+// the WinRT types the project passes around. Runtime classes are the stand-ins of stubs/Windows,
 // registered here by name; they implement the interfaces below directly, no marshalling happens.
-// Each interface declares the three IInspectable slots and then only the members the project
-// calls, in WinRT slot order. IIDs are the Windows SDK ones (parameterized interfaces: the
-// pinterface IID of that instance).
+// Each interface declares only the members the project calls (none of the IInspectable slots), in
+// WinRT slot order. IIDs are the Windows SDK ones (parameterized interfaces: the pinterface IID of
+// that instance).
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -26,30 +26,21 @@ namespace wclCommon.Api.Win
             public Func<object> Create;
         }
 
-        private static readonly object FLoadLock = new object();
-        private static int FLoadCount = 0;
-
         private static readonly Dictionary<IntPtr, string> FStrings = new Dictionary<IntPtr, string>();
         private static long FNextString = 0;
 
         private static readonly Dictionary<string, RuntimeClass> FClasses = new Dictionary<string, RuntimeClass>(StringComparer.Ordinal);
 
-        #region Runtime load count
+        #region Runtime load
 
+        // The runtime is always there.
         public static int Load()
         {
-            lock (FLoadLock)
-                FLoadCount++;
             return 0;
         }
 
         public static void Unload()
         {
-            lock (FLoadLock)
-            {
-                if (FLoadCount > 0)
-                    FLoadCount--;
-            }
         }
 
         #endregion
@@ -186,9 +177,7 @@ namespace wclCommon.Api.Win
 
         public enum TrustLevel
         {
-            BaseTrust = 0,
-            PartialTrust = 1,
-            FullTrust = 2
+            BaseTrust = 0
         }
 
         public enum AsyncStatus
@@ -213,21 +202,16 @@ namespace wclCommon.Api.Win
             ConfirmOnly = 1,
             DisplayPin = 2,
             ProvidePin = 4,
-            ConfirmPinMatch = 8,
 
             DevicePairingKinds_None = None,
             DevicePairingKinds_ConfirmOnly = ConfirmOnly,
             DevicePairingKinds_DisplayPin = DisplayPin,
-            DevicePairingKinds_ProvidePin = ProvidePin,
-            DevicePairingKinds_ConfirmPinMatch = ConfirmPinMatch
+            DevicePairingKinds_ProvidePin = ProvidePin
         }
 
         public enum DevicePairingProtectionLevel
         {
-            DevicePairingProtectionLevel_Default = 0,
-            DevicePairingProtectionLevel_None = 1,
-            DevicePairingProtectionLevel_Encryption = 2,
-            DevicePairingProtectionLevel_EncryptionAndAuthentication = 3
+            DevicePairingProtectionLevel_Default = 0
         }
 
         public enum DevicePairingResultStatus
@@ -261,31 +245,15 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("AF86E2E0-B12D-4C6A-9C5A-D7AA65101E90"), ComImport]
         public interface IInspectable
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("00000036-0000-0000-C000-000000000046"), ComImport]
         public interface IAsyncInfo
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int get_Id([MarshalAs(UnmanagedType.U4)] out UInt32 id);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_Status([MarshalAs(UnmanagedType.U4)] out AsyncStatus status);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_ErrorCode([MarshalAs(UnmanagedType.I4)] out int errorCode);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int Cancel();
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int Close();
         }
@@ -294,35 +262,17 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("5A648006-843A-4DA9-865B-9D26E5DFAD7B"), ComImport]
         public interface IAsyncAction
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         // IAsyncOperation<Boolean>
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("CDB5EFB3-5788-509D-9BE1-71CCB8A3362A"), ComImport]
         public interface IBooleanAsyncOperation
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("30D5A829-7FA4-4026-83BB-D75BAE4EA99E"), ComImport]
         public interface IClosable
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int Close();
         }
@@ -331,12 +281,6 @@ namespace wclCommon.Api.Win
         public interface IDeferral
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int Complete();
         }
 
@@ -344,12 +288,6 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("98B9ACC1-4B56-532E-AC73-03D5291CCA90"), ComImport]
         public interface IHSTRINGVector
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         #endregion
@@ -359,12 +297,6 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("905A0FE0-BC53-11DF-8C49-001E4FC686DA"), ComImport]
         public interface IBuffer
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         #endregion
@@ -374,45 +306,21 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("71BA143C-598E-49D0-84EB-8FEBAEDCC195"), ComImport]
         public interface IConnectionProfile
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("3B542E03-5388-496C-A8A3-AFFD39AEC2E6"), ComImport]
         public interface INetworkAdapter
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("FF513437-DF9F-4DF0-BF82-0EC5D7B35AAE"), ComImport]
         public interface IStreamSocketListener
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("BF8ECAAD-ED96-49A7-9084-D416CAE88DCB"), ComImport]
         public interface IHostName
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_DisplayName([MarshalAs(UnmanagedType.SysInt)] out IntPtr value);
             [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -424,12 +332,6 @@ namespace wclCommon.Api.Win
         public interface IHostNameVectorView
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int GetAt([In, MarshalAs(UnmanagedType.U4)] uint index, [MarshalAs(UnmanagedType.Interface)] out IHostName item);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_Size([MarshalAs(UnmanagedType.U4)] out uint size);
@@ -438,12 +340,6 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("33A0AA36-F8FA-4B30-B856-76517C3BD06D"), ComImport]
         public interface IEndpointPair
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_LocalHostName([MarshalAs(UnmanagedType.Interface)] out IHostName value);
             [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -454,12 +350,6 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("8780A851-6D48-5006-9288-81F3D7045A96"), ComImport]
         public interface IEndpointPairVectorView
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int GetAt([In, MarshalAs(UnmanagedType.U4)] uint index, [MarshalAs(UnmanagedType.Interface)] out IEndpointPair item);
             [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -473,12 +363,6 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("6AB18989-C720-41A7-A6C1-FEADB36329A0"), ComImport]
         public interface IPasswordCredential
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_Password([MarshalAs(UnmanagedType.SysInt)] out IntPtr value);
             [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -495,12 +379,6 @@ namespace wclCommon.Api.Win
         public interface IDeviceInformation
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_Id([MarshalAs(UnmanagedType.SysInt)] out IntPtr value);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_Name([MarshalAs(UnmanagedType.SysInt)] out IntPtr value);
@@ -510,24 +388,12 @@ namespace wclCommon.Api.Win
         public interface IDeviceInformation2
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_Pairing([MarshalAs(UnmanagedType.Interface)] out IDeviceInformationPairing value);
         }
 
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("C17F100E-3A46-4A78-8013-769DC9B97390"), ComImport]
         public interface IDeviceInformationStatics
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int CreateFromIdAsync([In, MarshalAs(UnmanagedType.SysInt)] IntPtr deviceId, [MarshalAs(UnmanagedType.Interface)] out IDeviceInformationAsyncOperation asyncOp);
             [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -541,12 +407,6 @@ namespace wclCommon.Api.Win
         public interface IDeviceInformationAsyncOperation
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int GetResults([MarshalAs(UnmanagedType.Interface)] out IDeviceInformation results);
         }
 
@@ -554,12 +414,6 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("45180254-082E-5274-B2E7-AC0517F44D07"), ComImport]
         public interface IDeviceInformationCollectionAsyncOperation
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int GetResults([MarshalAs(UnmanagedType.Interface)] out IDeviceInformationVectorView results);
         }
@@ -569,12 +423,6 @@ namespace wclCommon.Api.Win
         public interface IDeviceInformationVectorView
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int GetAt([In, MarshalAs(UnmanagedType.U4)] uint index, [MarshalAs(UnmanagedType.Interface)] out IDeviceInformation item);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_Size([MarshalAs(UnmanagedType.U4)] out uint size);
@@ -583,12 +431,6 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("C9EAB97D-8F6B-4F96-A9F4-ABC814E22271"), ComImport]
         public interface IDeviceWatcher
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int add_Added([In, MarshalAs(UnmanagedType.Interface)] IDeviceInformationEventHandler handler, out EventRegistrationToken token);
             [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -627,24 +469,12 @@ namespace wclCommon.Api.Win
         public interface IDeviceInformationPairing
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_IsPaired([MarshalAs(UnmanagedType.U1)] out bool value);
         }
 
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("F68612FD-0AEE-4328-85CC-1C742BB1790D"), ComImport]
         public interface IDeviceInformationPairing2
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_Custom([MarshalAs(UnmanagedType.Interface)] out IDeviceInformationCustomPairing value);
             [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -654,12 +484,6 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("85138C02-4EE6-4914-8370-107A39144C0E"), ComImport]
         public interface IDeviceInformationCustomPairing
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int PairWithProtectionLevelAndSettingsAsync([In, MarshalAs(UnmanagedType.U4)] DevicePairingKinds pairingKindsSupported, [In, MarshalAs(UnmanagedType.U4)] DevicePairingProtectionLevel minProtectionLevel, [In, MarshalAs(UnmanagedType.Interface)] IDevicePairingSettings devicePairingSettings, [MarshalAs(UnmanagedType.Interface)] out IDevicePairingResultAsyncOperation result);
             [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -680,12 +504,6 @@ namespace wclCommon.Api.Win
         public interface IDevicePairingRequestedEventArgs
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_DeviceInformation([MarshalAs(UnmanagedType.Interface)] out IDeviceInformation value);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_PairingKind([MarshalAs(UnmanagedType.U4)] out DevicePairingKinds value);
@@ -703,23 +521,11 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("482CB27C-83BB-420E-BE51-6602B222DE54"), ComImport]
         public interface IDevicePairingSettings
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("072B02BF-DD95-4025-9B37-DE51ADBA37B7"), ComImport]
         public interface IDevicePairingResult
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
             [MethodImpl(MethodImplOptions.PreserveSig)]
             int get_Status([MarshalAs(UnmanagedType.U4)] out DevicePairingResultStatus status);
         }
@@ -729,12 +535,6 @@ namespace wclCommon.Api.Win
         public interface IDevicePairingResultAsyncOperation
         {
             [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
             int GetResults([MarshalAs(UnmanagedType.Interface)] out IDevicePairingResult results);
         }
 
@@ -742,12 +542,6 @@ namespace wclCommon.Api.Win
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("2BB4DF3D-BD7E-5FE0-9020-56DC0D30B935"), ComImport]
         public interface IDeviceUnpairingResultAsyncOperation
         {
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetIids([MarshalAs(UnmanagedType.U4)] out UInt32 iidCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out Guid[] iids);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetRuntimeClassName([MarshalAs(UnmanagedType.SysInt)] out IntPtr className);
-            [MethodImpl(MethodImplOptions.PreserveSig)]
-            int GetTrustLevel([MarshalAs(UnmanagedType.U4)] out TrustLevel trust);
         }
 
         #endregion
