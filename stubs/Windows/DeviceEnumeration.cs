@@ -99,41 +99,16 @@ namespace Windows
             }
         }
 
-        internal sealed class Collection : RtObject, Rt.IDeviceInformationVectorView
-        {
-            private readonly Information[] FItems;
-
-            public Collection(Information[] Items)
-            {
-                FItems = Items;
-            }
-
-            public int GetAt(uint index, out Rt.IDeviceInformation item)
-            {
-                item = null;
-                if (index >= FItems.Length)
-                    return WinRt.E_INVALIDARG;
-                item = FItems[index];
-                return 0;
-            }
-
-            public int get_Size(out uint size)
-            {
-                size = (uint)FItems.Length;
-                return 0;
-            }
-        }
-
         internal sealed class CollectionOperation : RtAsync, Rt.IDeviceInformationCollectionAsyncOperation
         {
-            private Collection FResult;
+            private RtList FResult;
 
             public void Start()
             {
                 Run(() =>
                 {
                     lock (World.Lock)
-                        FResult = new Collection(WiFiDirect.Machine.Peers.Where(p => !p.Wfd || p.Paired)
+                        FResult = new RtList(WiFiDirect.Machine.Peers.Where(p => !p.Wfd || p.Paired)
                             .Select(p => new Information(p, p.Wfd ? p.InterfaceId : p.Id)).ToArray());
                     return 0;
                 });

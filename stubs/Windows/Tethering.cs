@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.Json;
-using System.Threading;
 using wclCommon.Api.Win;
 using static tordeVo.Api.WinRtWfd;
 using static wclCommon.Api.Win.Rt;
@@ -19,13 +18,6 @@ namespace Windows
 {
     internal static class Tethering
     {
-        private const int E_NOTIMPL = unchecked((int)0x80004001);
-        private const int E_POINTER = unchecked((int)0x80004003);
-        private const int E_INVALIDARG = unchecked((int)0x80070057);
-        private const int E_BOUNDS = unchecked((int)0x8000000B);
-        private const int E_ILLEGAL_METHOD_CALL = unchecked((int)0x8000000E);
-        private const int HRESULT_ERROR_NOT_FOUND = unchecked((int)0x80070490);
-
         internal sealed class Peer
         {
             public string Mac;
@@ -72,21 +64,13 @@ namespace Windows
 
         internal static Hotspot Machine { get { return World.Part(() => new Hotspot()); } }
 
-        // The IInspectable slots every object has; the library calls none of them.
-        internal abstract class Inspectable : IInspectable
-        {
-            public int GetIids(out uint iidCount, out Guid[] iids) { iidCount = 0; iids = null; return E_NOTIMPL; }
-            public int GetRuntimeClassName(out IntPtr className) { className = IntPtr.Zero; return E_NOTIMPL; }
-            public int GetTrustLevel(out TrustLevel trust) { trust = TrustLevel.BaseTrust; return E_NOTIMPL; }
-        }
-
         #region Windows.Networking.Connectivity
 
-        internal sealed class ConnectionProfile : Inspectable, IConnectionProfile
+        internal sealed class ConnectionProfile : RtObject, IConnectionProfile
         {
         }
 
-        internal sealed class NetworkInformation : Inspectable, INetworkInformationStatics
+        internal sealed class NetworkInformation : RtObject, INetworkInformationStatics
         {
             // null when the machine has no internet connection, with S_OK, as on Windows.
             public int GetInternetConnectionProfile(out IConnectionProfile value)
@@ -95,77 +79,58 @@ namespace Windows
                 return 0;
             }
 
-            public int GetConnectionProfiles(out IntPtr value) { value = IntPtr.Zero; return E_NOTIMPL; }
-            public int GetLanIdentifiers(out IntPtr value) { value = IntPtr.Zero; return E_NOTIMPL; }
-            public int GetHostNames(out IntPtr value) { value = IntPtr.Zero; return E_NOTIMPL; }
-            public int GetProxyConfigurationAsync(IntPtr uri, out IntPtr value) { value = IntPtr.Zero; return E_NOTIMPL; }
-            public int GetSortedEndpointPairs(IntPtr destinationList, uint sortOptions, out IntPtr value) { value = IntPtr.Zero; return E_NOTIMPL; }
-            public int add_NetworkStatusChanged(IntPtr networkStatusHandler, out EventRegistrationToken eventCookie) { eventCookie = default; return E_NOTIMPL; }
-            public int remove_NetworkStatusChanged(EventRegistrationToken eventCookie) { return E_NOTIMPL; }
+            public int GetConnectionProfiles(out IntPtr value) { value = IntPtr.Zero; return WinRt.E_NOTIMPL; }
+            public int GetLanIdentifiers(out IntPtr value) { value = IntPtr.Zero; return WinRt.E_NOTIMPL; }
+            public int GetHostNames(out IntPtr value) { value = IntPtr.Zero; return WinRt.E_NOTIMPL; }
+            public int GetProxyConfigurationAsync(IntPtr uri, out IntPtr value) { value = IntPtr.Zero; return WinRt.E_NOTIMPL; }
+            public int GetSortedEndpointPairs(IntPtr destinationList, uint sortOptions, out IntPtr value) { value = IntPtr.Zero; return WinRt.E_NOTIMPL; }
+            public int add_NetworkStatusChanged(IntPtr networkStatusHandler, out EventRegistrationToken eventCookie) { eventCookie = default; return WinRt.E_NOTIMPL; }
+            public int remove_NetworkStatusChanged(EventRegistrationToken eventCookie) { return WinRt.E_NOTIMPL; }
         }
 
         #endregion
 
         #region Async operations
 
-        // Started until Finish is called from the stand-in's own thread.
-        internal abstract class Async : Inspectable, IAsyncInfo
+        // The action and the operation run their work on a thread of the stand-in, as Windows
+        // completes them later.
+        internal sealed class Action : RtAsync, IAsyncAction
         {
-            private volatile int FStatus = (int)AsyncStatus.Started;
-            private int FError;
-
-            public void Finish(int Error)
-            {
-                FError = Error;
-                FStatus = (int)(Error == 0 ? AsyncStatus.Completed : AsyncStatus.Error);
-            }
-
-            public bool Completed { get { return FStatus == (int)AsyncStatus.Completed; } }
-
-            public int get_Status(out AsyncStatus status) { status = (AsyncStatus)FStatus; return 0; }
-            public int get_ErrorCode(out int errorCode) { errorCode = FError; return 0; }
-            public int Close() { return 0; }
+            public Action(Func<int> Work) { Run(Work); }
         }
 
-        internal sealed class Action : Async, IAsyncAction
-        {
-        }
-
-        internal sealed class OperationResult : Inspectable, INetworkOperatorTetheringOperationResult
+        internal sealed class OperationResult : RtObject, INetworkOperatorTetheringOperationResult
         {
             private readonly TetheringOperationStatus FStatus;
 
             public OperationResult(TetheringOperationStatus Status) { FStatus = Status; }
 
             public int get_Status(out TetheringOperationStatus value) { value = FStatus; return 0; }
-            public int get_AdditionalErrorMessage(out IntPtr value) { value = IntPtr.Zero; return E_NOTIMPL; }
+            public int get_AdditionalErrorMessage(out IntPtr value) { value = IntPtr.Zero; return WinRt.E_NOTIMPL; }
         }
 
-        internal sealed class Operation : Async, INetworkOperatorTetheringOperationResultAsyncOperation
+        internal sealed class Operation : RtAsync, INetworkOperatorTetheringOperationResultAsyncOperation
         {
-            public TetheringOperationStatus Result;
+            private TetheringOperationStatus FResult;
+
+            public Operation(Func<TetheringOperationStatus> Work) { Run(() => { FResult = Work(); return 0; }); }
 
             public int GetResults(out INetworkOperatorTetheringOperationResult results)
             {
-                results = Completed ? new OperationResult(Result) : null;
-                return Completed ? 0 : E_ILLEGAL_METHOD_CALL;
+                int Res = Results();
+                results = Res == 0 ? new OperationResult(FResult) : null;
+                return Res;
             }
 
-            public int put_Completed(INetworkOperatorTetheringOperationResultAsyncOperationCompletedHandler handler) { return E_NOTIMPL; }
-            public int get_Completed(out INetworkOperatorTetheringOperationResultAsyncOperationCompletedHandler handler) { handler = null; return E_NOTIMPL; }
-        }
-
-        // Runs the work of an operation on a thread of the stand-in, as Windows completes it later.
-        private static void Later(Func<int> Work, Async Op)
-        {
-            ThreadPool.QueueUserWorkItem(_ => Op.Finish(Work()));
+            public int put_Completed(INetworkOperatorTetheringOperationResultAsyncOperationCompletedHandler handler) { return WinRt.E_NOTIMPL; }
+            public int get_Completed(out INetworkOperatorTetheringOperationResultAsyncOperationCompletedHandler handler) { handler = null; return WinRt.E_NOTIMPL; }
         }
 
         #endregion
 
         #region Windows.Networking.NetworkOperators
 
-        internal sealed class AccessPointConfiguration : Inspectable,
+        internal sealed class AccessPointConfiguration : RtObject,
             INetworkOperatorTetheringAccessPointConfiguration, INetworkOperatorTetheringAccessPointConfiguration2
         {
             public string Ssid;
@@ -186,10 +151,10 @@ namespace Windows
                 return 0;
             }
 
-            public int IsBandSupportedAsync(TetheringWiFiBand band, out IBooleanAsyncOperation operation) { operation = null; return E_NOTIMPL; }
+            public int IsBandSupportedAsync(TetheringWiFiBand band, out IBooleanAsyncOperation operation) { operation = null; return WinRt.E_NOTIMPL; }
         }
 
-        internal sealed class Client : Inspectable, INetworkOperatorTetheringClient
+        internal sealed class Client : RtObject, INetworkOperatorTetheringClient
         {
             private readonly Peer FPeer;
 
@@ -199,55 +164,13 @@ namespace Windows
 
             public int get_HostNames(out IHostNameVectorView value)
             {
-                value = new HostNameList(FPeer.HostNames.Select(n => new HostName(n)).ToArray());
+                value = new RtList(FPeer.HostNames.Select(n => new WiFiDirect.HostName(n)).ToArray());
                 return 0;
             }
         }
 
-        internal sealed class HostName : Inspectable, IHostName
-        {
-            private readonly string FName;
-
-            public HostName(string Name) { FName = Name; }
-
-            public int get_DisplayName(out IntPtr value) { value = Rt.CreateHString(FName); return 0; }
-            public int get_CanonicalName(out IntPtr value) { value = IntPtr.Zero; return E_NOTIMPL; }
-        }
-
-        internal sealed class HostNameList : Inspectable, IHostNameVectorView
-        {
-            private readonly HostName[] FItems;
-
-            public HostNameList(HostName[] Items) { FItems = Items; }
-
-            public int GetAt(uint index, out IHostName item)
-            {
-                item = index < FItems.Length ? FItems[index] : null;
-                return item != null ? 0 : E_BOUNDS;
-            }
-
-            public int get_Size(out uint size) { size = (uint)FItems.Length; return 0; }
-        }
-
-        internal sealed class ClientList : Inspectable, INetworkOperatorTetheringClientVectorView
-        {
-            private readonly Client[] FItems;
-
-            public ClientList(Client[] Items) { FItems = Items; }
-
-            public int GetAt(uint index, out INetworkOperatorTetheringClient item)
-            {
-                item = index < FItems.Length ? FItems[index] : null;
-                return item != null ? 0 : E_BOUNDS;
-            }
-
-            public int get_Size(out uint size) { size = (uint)FItems.Length; return 0; }
-            public int IndexOf(INetworkOperatorTetheringClient item, out uint index, out bool found) { index = 0; found = false; return E_NOTIMPL; }
-            public int GetMany(uint startIndex, uint capacity, ref IntPtr[] items, out uint actual) { actual = 0; return E_NOTIMPL; }
-        }
-
         // The manager of the machine's hotspot; the client manager is on the same object.
-        internal sealed class Manager : Inspectable, INetworkOperatorTetheringManager, INetworkOperatorTetheringClientManager
+        internal sealed class Manager : RtObject, INetworkOperatorTetheringManager, INetworkOperatorTetheringClientManager
         {
             public int get_MaxClientCount(out uint value) { value = Machine.MaxClients; return 0; }
 
@@ -283,26 +206,24 @@ namespace Windows
                 asyncInfo = null;
                 AccessPointConfiguration Config = configuration as AccessPointConfiguration;
                 if (Config == null)
-                    return E_INVALIDARG;
+                    return WinRt.E_INVALIDARG;
                 string Ssid = Config.Ssid, Passphrase = Config.Passphrase;
                 TetheringWiFiBand Band = Config.Band;
 
-                Action Op = new Action();
-                Later(() =>
+                asyncInfo = new Action(() =>
                 {
                     lock (World.Lock)
                     {
                         Hotspot H = Machine;
                         int Bytes = Encoding.UTF8.GetByteCount(Ssid);
                         if (Bytes == 0 || Bytes > 32 || Passphrase.Length < 8 || Passphrase.Length > 63 || !H.Supports(Band))
-                            return E_INVALIDARG;
+                            return WinRt.E_INVALIDARG;
                         H.Ssid = Ssid;
                         H.Passphrase = Passphrase;
                         H.Band = Band;
                     }
                     return 0;
-                }, Op);
-                asyncInfo = Op;
+                });
                 return 0;
             }
 
@@ -319,10 +240,9 @@ namespace Windows
 
             private int Switch(TetheringOperationalState Target, out INetworkOperatorTetheringOperationResultAsyncOperation asyncInfo)
             {
-                Operation Op = new Operation();
                 lock (World.Lock)
                     Machine.State = TetheringOperationalState.TetheringOperationalState_InTransition;
-                Later(() =>
+                asyncInfo = new Operation(() =>
                 {
                     lock (World.Lock)
                     {
@@ -332,23 +252,21 @@ namespace Windows
                             H.Clients.AddRange(H.Peers.Take((int)H.MaxClients));
                         H.State = Target;
                     }
-                    Op.Result = TetheringOperationStatus.TetheringOperationStatus_Success;
-                    return 0;
-                }, Op);
-                asyncInfo = Op;
+                    return TetheringOperationStatus.TetheringOperationStatus_Success;
+                });
                 return 0;
             }
 
             public int GetTetheringClients(out INetworkOperatorTetheringClientVectorView value)
             {
                 lock (World.Lock)
-                    value = new ClientList(Machine.Clients.Select(p => new Client(p)).ToArray());
+                    value = new RtList(Machine.Clients.Select(p => new Client(p)).ToArray());
                 return 0;
             }
         }
 
         // The activation factory of NetworkOperatorTetheringManager.
-        internal sealed class ManagerStatics : Inspectable,
+        internal sealed class ManagerStatics : RtObject,
             INetworkOperatorTetheringManagerStatics2, INetworkOperatorTetheringManagerStatics4
         {
             // The hotspot needs a Wi-Fi adapter: without one Windows answers "element not found".
@@ -356,9 +274,9 @@ namespace Windows
             {
                 ppManager = null;
                 if (profile == null)
-                    return E_POINTER;
+                    return WinRt.E_POINTER;
                 if (WlanApi.Machine.Interfaces.Count == 0)
-                    return HRESULT_ERROR_NOT_FOUND;
+                    return WinRt.E_ELEMENT_NOT_FOUND;
                 ppManager = new Manager();
                 return 0;
             }
@@ -380,9 +298,9 @@ namespace Windows
                 return 0;
             }
 
-            public int GetTetheringCapabilityFromConnectionProfile(IConnectionProfile profile, out TetheringCapability result) { result = default; return E_NOTIMPL; }
-            public int EnableNoConnectionsTimeoutAsync(out IAsyncAction operation) { operation = null; return E_NOTIMPL; }
-            public int DisableNoConnectionsTimeoutAsync(out IAsyncAction operation) { operation = null; return E_NOTIMPL; }
+            public int GetTetheringCapabilityFromConnectionProfile(IConnectionProfile profile, out TetheringCapability result) { result = default; return WinRt.E_NOTIMPL; }
+            public int EnableNoConnectionsTimeoutAsync(out IAsyncAction operation) { operation = null; return WinRt.E_NOTIMPL; }
+            public int DisableNoConnectionsTimeoutAsync(out IAsyncAction operation) { operation = null; return WinRt.E_NOTIMPL; }
         }
 
         #endregion

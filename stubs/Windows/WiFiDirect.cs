@@ -237,7 +237,7 @@ namespace Windows
                 bool Connected;
                 lock (this)
                     Connected = FStatus == WiFiDirectConnectionStatus.WiFiDirectConnectionStatus_Connected;
-                value = new EndpointPairs(Connected ? new[] { new EndpointPair(FPeer.LocalAddress, FPeer.RemoteAddress) } : new EndpointPair[0]);
+                value = new RtList(Connected ? new[] { new EndpointPair(FPeer.LocalAddress, FPeer.RemoteAddress) } : new EndpointPair[0]);
                 return 0;
             }
 
@@ -292,31 +292,6 @@ namespace Windows
             public int get_RemoteHostName(out Rt.IHostName value)
             {
                 value = FRemote;
-                return 0;
-            }
-        }
-
-        internal sealed class EndpointPairs : RtObject, Rt.IEndpointPairVectorView
-        {
-            private readonly EndpointPair[] FItems;
-
-            public EndpointPairs(EndpointPair[] Items)
-            {
-                FItems = Items;
-            }
-
-            public int GetAt(uint index, out Rt.IEndpointPair item)
-            {
-                item = null;
-                if (index >= FItems.Length)
-                    return WinRt.E_INVALIDARG;
-                item = FItems[index];
-                return 0;
-            }
-
-            public int get_Size(out uint size)
-            {
-                size = (uint)FItems.Length;
                 return 0;
             }
         }

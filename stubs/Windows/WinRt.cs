@@ -1,18 +1,22 @@
 // Stand-in for the Windows Runtime plumbing the runtime classes of this folder share: IInspectable
 // on every object, async operations that run on the stand-in's own threads (the library waits on
-// them through IAsyncInfo), and event sources that keep the library's handlers and hand out
-// snapshots, so handlers are called outside the world lock.
+// them through IAsyncInfo), the vector views the library reads by index, and event sources that
+// keep the library's handlers and hand out snapshots, so handlers are called outside the world
+// lock.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using wclCommon.Api.Win;
+using static tordeVo.Api.WinRtWfd;
 
 namespace Windows
 {
     internal static class WinRt
     {
         public const int E_NOTIMPL = unchecked((int)0x80004001);
+        public const int E_POINTER = unchecked((int)0x80004003);
+        public const int E_BOUNDS = unchecked((int)0x8000000B);
         public const int E_INVALIDARG = unchecked((int)0x80070057);
         public const int E_ACCESSDENIED = unchecked((int)0x80070005);
         public const int E_ILLEGAL_METHOD_CALL = unchecked((int)0x8000000E);
@@ -78,6 +82,39 @@ namespace Windows
         {
             return 0;
         }
+    }
+
+    // An IVectorView of the runtime objects the library reads by index: host names, endpoint
+    // pairs, device informations and the clients of the hotspot.
+    internal sealed class RtList : RtObject, Rt.IHostNameVectorView, Rt.IEndpointPairVectorView, Rt.IDeviceInformationVectorView,
+        INetworkOperatorTetheringClientVectorView
+    {
+        private readonly object[] FItems;
+
+        public RtList(object[] Items)
+        {
+            FItems = Items;
+        }
+
+        private int At<T>(uint Index, out T Item) where T : class
+        {
+            Item = Index < FItems.Length ? (T)FItems[Index] : null;
+            return Item != null ? 0 : WinRt.E_BOUNDS;
+        }
+
+        public int GetAt(uint index, out Rt.IHostName item) { return At(index, out item); }
+        public int GetAt(uint index, out Rt.IEndpointPair item) { return At(index, out item); }
+        public int GetAt(uint index, out Rt.IDeviceInformation item) { return At(index, out item); }
+        public int GetAt(uint index, out INetworkOperatorTetheringClient item) { return At(index, out item); }
+
+        public int get_Size(out uint size)
+        {
+            size = (uint)FItems.Length;
+            return 0;
+        }
+
+        public int IndexOf(INetworkOperatorTetheringClient item, out uint index, out bool found) { index = 0; found = false; return WinRt.E_NOTIMPL; }
+        public int GetMany(uint startIndex, uint capacity, ref IntPtr[] items, out uint actual) { actual = 0; return WinRt.E_NOTIMPL; }
     }
 
     // The handlers of one event, by registration token.
