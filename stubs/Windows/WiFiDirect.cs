@@ -105,11 +105,7 @@ namespace Windows
 
         internal sealed class DeviceStatics : RtObject, IWiFiDirectDeviceStatics, IWiFiDirectDeviceStatics2
         {
-            public int GetDeviceSelector(out IntPtr deviceSelector)
-            {
-                deviceSelector = Rt.CreateHString(DeviceInterfaceSelector);
-                return 0;
-            }
+            public int GetDeviceSelector(out IntPtr deviceSelector) { deviceSelector = IntPtr.Zero; return WinRt.E_NOTIMPL; }
 
             public int GetDeviceSelector(WiFiDirectDeviceSelectorType type, out IntPtr result)
             {
@@ -126,10 +122,7 @@ namespace Windows
                 return 0;
             }
 
-            public int FromIdAsync(IntPtr deviceId, IWiFiDirectConnectionParameters connectionParameters, out IWiFiDirectDeviceAsyncOperation result)
-            {
-                return FromIdAsync(deviceId, out result);
-            }
+            public int FromIdAsync(IntPtr deviceId, IWiFiDirectConnectionParameters connectionParameters, out IWiFiDirectDeviceAsyncOperation result) { result = null; return WinRt.E_NOTIMPL; }
         }
 
         // Connects to a peer in range that is paired or asked the running advertisement to
@@ -300,24 +293,15 @@ namespace Windows
 
         #region WiFiDirectConnectionParameters
 
+        // The parameters are taken; nothing of the stand-in reads them back.
         internal sealed class ConnectionParameters : RtObject, IWiFiDirectConnectionParameters, IWiFiDirectConnectionParameters2, Rt.IDevicePairingSettings
         {
-            private short FIntent = 14;
-            private WiFiDirectPairingProcedure FProcedure = WiFiDirectPairingProcedure.WiFiDirectPairingProcedure_GroupOwnerNegotiation;
-
-            public int get_GroupOwnerIntent(out short value)
-            {
-                value = FIntent;
-                return 0;
-            }
+            public int get_GroupOwnerIntent(out short value) { value = 0; return WinRt.E_NOTIMPL; }
 
             // The intent of a group owner negotiation is 0..15.
             public int put_GroupOwnerIntent(short value)
             {
-                if (value < 0 || value > 15)
-                    return WinRt.E_INVALIDARG;
-                FIntent = value;
-                return 0;
+                return value < 0 || value > 15 ? WinRt.E_INVALIDARG : 0;
             }
 
             public int get_PreferenceOrderedConfigurationMethods(out IWiFiDirectConfigurationMethodVector value)
@@ -326,15 +310,10 @@ namespace Windows
                 return WinRt.E_NOTIMPL;
             }
 
-            public int get_PreferredPairingProcedure(out WiFiDirectPairingProcedure value)
-            {
-                value = FProcedure;
-                return 0;
-            }
+            public int get_PreferredPairingProcedure(out WiFiDirectPairingProcedure value) { value = default; return WinRt.E_NOTIMPL; }
 
             public int put_PreferredPairingProcedure(WiFiDirectPairingProcedure value)
             {
-                FProcedure = value;
                 return 0;
             }
         }
@@ -502,12 +481,7 @@ namespace Windows
                 return 0;
             }
 
-            public int get_Status(out WiFiDirectAdvertisementPublisherStatus value)
-            {
-                lock (this)
-                    value = FStatus;
-                return 0;
-            }
+            public int get_Status(out WiFiDirectAdvertisementPublisherStatus value) { value = default; return WinRt.E_NOTIMPL; }
 
             public int add_StatusChanged(IWiFiDirectAdvertisementPublisherStatusChangedEventHandler handler, out Rt.EventRegistrationToken token)
             {

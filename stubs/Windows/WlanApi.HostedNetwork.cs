@@ -9,6 +9,7 @@ using System.Linq;
 using System.Text;
 using System.Text.Json;
 using tordeVo.Api;
+using static tordeVo.Api.Wlan;
 
 namespace Windows
 {

@@ -11,19 +11,12 @@ using System.Text;
 using System.Text.Json;
 using System.Threading;
 using tordeVo.Api;
+using static tordeVo.Api.Wlan;
 
 namespace Windows
 {
     internal static partial class WlanApi
     {
-        public const uint ERROR_SUCCESS = 0;
-        public const uint ERROR_INVALID_HANDLE = 6;
-        public const uint ERROR_INVALID_PARAMETER = 87;
-        public const uint ERROR_NOT_SUPPORTED = 50;
-        public const uint ERROR_NOT_FOUND = 1168;
-        public const uint ERROR_INVALID_STATE = 5023;
-        public const uint ERROR_NDIS_DOT11_POWER_STATE_INVALID = 0x80342002;
-
         internal sealed class Bss
         {
             public byte[] Mac;

@@ -157,18 +157,6 @@ namespace wclCommon.Api.Win
             }
         }
 
-        public static bool ResetEvent(IntPtr Handle)
-        {
-            lock (FLock)
-            {
-                KernelObject Obj;
-                if (!FHandles.TryGetValue(Handle, out Obj) || Obj.Mutex)
-                    return false;
-                Obj.Signaled = false;
-                return true;
-            }
-        }
-
         public static bool ReleaseMutex(IntPtr Handle)
         {
             lock (FLock)

@@ -116,8 +116,7 @@ namespace wclCommon
     [AttributeUsage(AttributeTargets.All)]
     public sealed class wclBrowsableAttribute : Attribute
     {
-        public wclBrowsableAttribute(bool Browsable) { this.Browsable = Browsable; }
-        public bool Browsable { get; }
+        public wclBrowsableAttribute(bool Browsable) { }
     }
 
     public static class wclWinVer
@@ -287,8 +286,4 @@ namespace wclCommon
             }
         }
     }
-}
-
-namespace wclCommon.Api
-{
 }
