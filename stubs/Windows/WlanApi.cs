@@ -21,18 +21,12 @@ namespace Windows
         {
             public byte[] Mac;
             public uint Quality;
-            public int Rssi;
-            public Wlan.DOT11_PHY_TYPE Phy;
-            public uint Frequency;
-            public byte[] Ies;
         }
 
         internal sealed class Network
         {
             public string Ssid;
             public uint Auth;
-            public uint Cipher;
-            public string Key;
             public List<Bss> Bss = new List<Bss>();
             public bool Secured { get { return Auth != 1; } }
         }
@@ -90,16 +84,10 @@ namespace Windows
                     {
                         Ssid = N.GetProperty("ssid").GetString(),
                         Auth = N.GetProperty("auth").GetUInt32(),
-                        Cipher = N.GetProperty("cipher").GetUInt32(),
-                        Key = N.TryGetProperty("key", out JsonElement K) ? K.GetString() : "",
                         Bss = Items(N, "bss").Select(B => new Bss
                         {
                             Mac = Mac(B.GetProperty("bssid").GetString()),
-                            Quality = B.GetProperty("quality").GetUInt32(),
-                            Rssi = B.GetProperty("rssi").GetInt32(),
-                            Phy = (tordeVo.Api.Wlan.DOT11_PHY_TYPE)B.GetProperty("phy").GetUInt32(),
-                            Frequency = B.GetProperty("frequency").GetUInt32(),
-                            Ies = Convert.FromHexString(B.TryGetProperty("ies", out JsonElement E) ? E.GetString() : "")
+                            Quality = B.GetProperty("quality").GetUInt32()
                         }).ToList()
                     });
                 foreach (JsonElement P in Items(Wlan, "profiles"))
