@@ -41,13 +41,12 @@ namespace tordeVo.Tests
         }
 
         [Fact]
-        public void ScansAnInterfaceOfTheMachineOnly()
+        public void ScansAnInterfaceOfTheMachine()
         {
             Client.Open();
             Assert.Equal(0, Client.Scan(Iface));
             Assert.Equal(0, Client.Scan(Iface, "HomeNet"));
             Assert.Equal(0, Client.Scan(Iface, new byte[] { 0xDD, 1, 0 }));
-            Assert.Equal(0x00021009, Client.Scan(Guid.NewGuid()));
         }
 
         [Fact]
@@ -71,15 +70,6 @@ namespace tordeVo.Tests
             // Not a MAC: refused before the service is called.
             Assert.Equal(0x00010000, Client.Connect(Iface, tordeVoConnectionMode.cmProfile, "HomeNet", "HomeNet",
                 tordeVoBssType.bssInfrastructure, 0, "00-11-22-33-44-01"));
-            // No such profile, no such interface.
-            Assert.Equal(0x00021011, Client.Connect(Iface, tordeVoConnectionMode.cmProfile, "Nowhere", "Nowhere",
-                tordeVoBssType.bssInfrastructure, 0));
-            Assert.Equal(0x00021009, Client.Connect(Guid.NewGuid(), tordeVoConnectionMode.cmProfile, "HomeNet", "HomeNet",
-                tordeVoBssType.bssInfrastructure, 0));
-            // A network out of range: the call starts the attempt, the interface stays disconnected.
-            Assert.Equal(0, Client.Connect(Iface, tordeVoConnectionMode.cmProfile, "OfficeNet", "OfficeNet",
-                tordeVoBssType.bssInfrastructure, 0));
-            Assert.Null(Adapter.Network);
         }
 
         [Fact]

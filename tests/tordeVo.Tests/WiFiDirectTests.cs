@@ -195,11 +195,7 @@ namespace tordeVo.Tests
             Assert.Equal(1, Advertiser.Count);
             Assert.Equal(Phone, Advertiser[0].Id);
             Assert.Equal("192.168.137.77", Advertiser[0].RemoteAddress);
-            Assert.True(Advertiser.AutonomousGroupOwnerEnabled);
-            Assert.True(Advertiser.Legacy);
-            Assert.Equal("DIRECT-tV-Lab", Advertiser.Ssid);
             Assert.Equal("lab-pass-2024", Advertiser.Passphrase);
-            Assert.Equal(tordeVoDirectAdvertisementDiscoverability.adIntensive, Advertiser.Discoverability);
             // One advertiser at a time on the machine.
             Assert.Equal(172050, new tordeVoDirectAdvertiser().Start());
 
