@@ -105,15 +105,7 @@ namespace Windows
 
         internal sealed class DeviceStatics : RtObject, IWiFiDirectDeviceStatics, IWiFiDirectDeviceStatics2
         {
-            public DeviceStatics() : base("Windows.Devices.WiFiDirect.WiFiDirectDevice")
-            {
-            }
-
-            public int GetDeviceSelector(out IntPtr deviceSelector)
-            {
-                deviceSelector = Rt.CreateHString(DeviceInterfaceSelector);
-                return 0;
-            }
+            public int GetDeviceSelector(out IntPtr deviceSelector) { deviceSelector = IntPtr.Zero; return WinRt.E_NOTIMPL; }
 
             public int GetDeviceSelector(WiFiDirectDeviceSelectorType type, out IntPtr result)
             {
@@ -130,10 +122,7 @@ namespace Windows
                 return 0;
             }
 
-            public int FromIdAsync(IntPtr deviceId, IWiFiDirectConnectionParameters connectionParameters, out IWiFiDirectDeviceAsyncOperation result)
-            {
-                return FromIdAsync(deviceId, out result);
-            }
+            public int FromIdAsync(IntPtr deviceId, IWiFiDirectConnectionParameters connectionParameters, out IWiFiDirectDeviceAsyncOperation result) { result = null; return WinRt.E_NOTIMPL; }
         }
 
         // Connects to a peer in range that is paired or asked the running advertisement to
@@ -141,10 +130,6 @@ namespace Windows
         internal sealed class DeviceOperation : RtAsync, IWiFiDirectDeviceAsyncOperation
         {
             private Device FResult;
-
-            public DeviceOperation() : base("Windows.Foundation.IAsyncOperation`1<Windows.Devices.WiFiDirect.WiFiDirectDevice>")
-            {
-            }
 
             public void Start(string Id)
             {
@@ -189,7 +174,7 @@ namespace Windows
             private readonly RtEvent<IWiFiDirectDeviceEventHandler> FStatusChanged = new RtEvent<IWiFiDirectDeviceEventHandler>();
             private WiFiDirectConnectionStatus FStatus = WiFiDirectConnectionStatus.WiFiDirectConnectionStatus_Connected;
 
-            public Device(Peer Peer) : base("Windows.Devices.WiFiDirect.WiFiDirectDevice")
+            public Device(Peer Peer)
             {
                 FPeer = Peer;
                 int Drop;
@@ -245,7 +230,7 @@ namespace Windows
                 bool Connected;
                 lock (this)
                     Connected = FStatus == WiFiDirectConnectionStatus.WiFiDirectConnectionStatus_Connected;
-                value = new EndpointPairs(Connected ? new[] { new EndpointPair(FPeer.LocalAddress, FPeer.RemoteAddress) } : new EndpointPair[0]);
+                value = new RtList(Connected ? new[] { new EndpointPair(FPeer.LocalAddress, FPeer.RemoteAddress) } : new EndpointPair[0]);
                 return 0;
             }
 
@@ -262,7 +247,7 @@ namespace Windows
         {
             private readonly string FName;
 
-            public HostName(string Name) : base("Windows.Networking.HostName")
+            public HostName(string Name)
             {
                 FName = Name;
             }
@@ -285,7 +270,7 @@ namespace Windows
             private readonly HostName FLocal;
             private readonly HostName FRemote;
 
-            public EndpointPair(string Local, string Remote) : base("Windows.Networking.EndpointPair")
+            public EndpointPair(string Local, string Remote)
             {
                 FLocal = new HostName(Local);
                 FRemote = new HostName(Remote);
@@ -304,57 +289,19 @@ namespace Windows
             }
         }
 
-        internal sealed class EndpointPairs : RtObject, Rt.IEndpointPairVectorView
-        {
-            private readonly EndpointPair[] FItems;
-
-            public EndpointPairs(EndpointPair[] Items) : base("Windows.Foundation.Collections.IVectorView`1<Windows.Networking.EndpointPair>")
-            {
-                FItems = Items;
-            }
-
-            public int GetAt(uint index, out Rt.IEndpointPair item)
-            {
-                item = null;
-                if (index >= FItems.Length)
-                    return WinRt.E_INVALIDARG;
-                item = FItems[index];
-                return 0;
-            }
-
-            public int get_Size(out uint size)
-            {
-                size = (uint)FItems.Length;
-                return 0;
-            }
-        }
-
         #endregion
 
         #region WiFiDirectConnectionParameters
 
+        // The parameters are taken; nothing of the stand-in reads them back.
         internal sealed class ConnectionParameters : RtObject, IWiFiDirectConnectionParameters, IWiFiDirectConnectionParameters2, Rt.IDevicePairingSettings
         {
-            private short FIntent = 14;
-            private WiFiDirectPairingProcedure FProcedure = WiFiDirectPairingProcedure.WiFiDirectPairingProcedure_GroupOwnerNegotiation;
-
-            public ConnectionParameters() : base("Windows.Devices.WiFiDirect.WiFiDirectConnectionParameters")
-            {
-            }
-
-            public int get_GroupOwnerIntent(out short value)
-            {
-                value = FIntent;
-                return 0;
-            }
+            public int get_GroupOwnerIntent(out short value) { value = 0; return WinRt.E_NOTIMPL; }
 
             // The intent of a group owner negotiation is 0..15.
             public int put_GroupOwnerIntent(short value)
             {
-                if (value < 0 || value > 15)
-                    return WinRt.E_INVALIDARG;
-                FIntent = value;
-                return 0;
+                return value < 0 || value > 15 ? WinRt.E_INVALIDARG : 0;
             }
 
             public int get_PreferenceOrderedConfigurationMethods(out IWiFiDirectConfigurationMethodVector value)
@@ -363,15 +310,10 @@ namespace Windows
                 return WinRt.E_NOTIMPL;
             }
 
-            public int get_PreferredPairingProcedure(out WiFiDirectPairingProcedure value)
-            {
-                value = FProcedure;
-                return 0;
-            }
+            public int get_PreferredPairingProcedure(out WiFiDirectPairingProcedure value) { value = default; return WinRt.E_NOTIMPL; }
 
             public int put_PreferredPairingProcedure(WiFiDirectPairingProcedure value)
             {
-                FProcedure = value;
                 return 0;
             }
         }
@@ -386,7 +328,7 @@ namespace Windows
             private string FSsid;
             private Rt.IPasswordCredential FPassphrase;
 
-            public LegacySettings(string Ssid) : base("Windows.Devices.WiFiDirect.WiFiDirectLegacySettings")
+            public LegacySettings(string Ssid)
             {
                 FSsid = Ssid;
             }
@@ -441,7 +383,7 @@ namespace Windows
             private WiFiDirectAdvertisementListenStateDiscoverability FDiscoverability = WiFiDirectAdvertisementListenStateDiscoverability.WiFiDirectAdvertisementListenStateDiscoverability_Normal;
             private bool FAutonomousGroupOwner;
 
-            public Advertisement(string Ssid) : base("Windows.Devices.WiFiDirect.WiFiDirectAdvertisement")
+            public Advertisement(string Ssid)
             {
                 FLegacy = new LegacySettings(Ssid);
             }
@@ -498,7 +440,6 @@ namespace Windows
             private readonly WiFiDirectError FError;
 
             public StatusChangedArgs(WiFiDirectAdvertisementPublisherStatus Status, WiFiDirectError Error)
-                : base("Windows.Devices.WiFiDirect.WiFiDirectAdvertisementPublisherStatusChangedEventArgs")
             {
                 FStatus = Status;
                 FError = Error;
@@ -528,7 +469,7 @@ namespace Windows
                 new RtEvent<IWiFiDirectAdvertisementPublisherStatusChangedEventHandler>();
             private WiFiDirectAdvertisementPublisherStatus FStatus = WiFiDirectAdvertisementPublisherStatus.WiFiDirectAdvertisementPublisherStatus_Created;
 
-            public Publisher() : base("Windows.Devices.WiFiDirect.WiFiDirectAdvertisementPublisher")
+            public Publisher()
             {
                 lock (World.Lock)
                     FAdvertisement = new Advertisement(Machine.Ssid);
@@ -540,12 +481,7 @@ namespace Windows
                 return 0;
             }
 
-            public int get_Status(out WiFiDirectAdvertisementPublisherStatus value)
-            {
-                lock (this)
-                    value = FStatus;
-                return 0;
-            }
+            public int get_Status(out WiFiDirectAdvertisementPublisherStatus value) { value = default; return WinRt.E_NOTIMPL; }
 
             public int add_StatusChanged(IWiFiDirectAdvertisementPublisherStatusChangedEventHandler handler, out Rt.EventRegistrationToken token)
             {
@@ -629,10 +565,6 @@ namespace Windows
         {
             private readonly RtEvent<IWiFiDirectConnectionRequestedEventHandler> FRequested = new RtEvent<IWiFiDirectConnectionRequestedEventHandler>();
 
-            public ConnectionListener() : base("Windows.Devices.WiFiDirect.WiFiDirectConnectionListener")
-            {
-            }
-
             // The listener hears requests while it has a handler.
             public int add_ConnectionRequested(IWiFiDirectConnectionRequestedEventHandler handler, out Rt.EventRegistrationToken token)
             {
@@ -667,7 +599,7 @@ namespace Windows
         {
             private readonly ConnectionRequest FRequest;
 
-            public ConnectionRequestedArgs(ConnectionRequest Request) : base("Windows.Devices.WiFiDirect.WiFiDirectConnectionRequestedEventArgs")
+            public ConnectionRequestedArgs(ConnectionRequest Request)
             {
                 FRequest = Request;
             }
@@ -683,7 +615,7 @@ namespace Windows
         {
             private readonly Peer FPeer;
 
-            public ConnectionRequest(Peer Peer) : base("Windows.Devices.WiFiDirect.WiFiDirectConnectionRequest")
+            public ConnectionRequest(Peer Peer)
             {
                 FPeer = Peer;
             }

@@ -1,18 +1,22 @@
 // Stand-in for the Windows Runtime plumbing the runtime classes of this folder share: IInspectable
 // on every object, async operations that run on the stand-in's own threads (the library waits on
-// them through IAsyncInfo), and event sources that keep the library's handlers and hand out
-// snapshots, so handlers are called outside the world lock.
+// them through IAsyncInfo), the vector views the library reads by index, and event sources that
+// keep the library's handlers and hand out snapshots, so handlers are called outside the world
+// lock.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using wclCommon.Api.Win;
+using static tordeVo.Api.WinRtWfd;
 
 namespace Windows
 {
     internal static class WinRt
     {
         public const int E_NOTIMPL = unchecked((int)0x80004001);
+        public const int E_POINTER = unchecked((int)0x80004003);
+        public const int E_BOUNDS = unchecked((int)0x8000000B);
         public const int E_INVALIDARG = unchecked((int)0x80070057);
         public const int E_ACCESSDENIED = unchecked((int)0x80070005);
         public const int E_ILLEGAL_METHOD_CALL = unchecked((int)0x8000000E);
@@ -25,48 +29,20 @@ namespace Windows
         }
     }
 
-    // IInspectable of every runtime object: the interfaces it implements and its class name.
+    // The IInspectable slots every runtime object has; the library calls none of them.
     internal class RtObject : Rt.IInspectable
     {
-        private readonly string FClassName;
-
-        public RtObject(string ClassName)
-        {
-            FClassName = ClassName;
-        }
-
-        public int GetIids(out uint iidCount, out Guid[] iids)
-        {
-            iids = GetType().GetInterfaces().Where(i => i.IsImport && i != typeof(Rt.IInspectable)).Select(i => i.GUID).ToArray();
-            iidCount = (uint)iids.Length;
-            return 0;
-        }
-
-        public int GetRuntimeClassName(out IntPtr className)
-        {
-            className = Rt.CreateHString(FClassName);
-            return 0;
-        }
-
-        public int GetTrustLevel(out Rt.TrustLevel trust)
-        {
-            trust = Rt.TrustLevel.BaseTrust;
-            return 0;
-        }
+        public int GetIids(out uint iidCount, out Guid[] iids) { iidCount = 0; iids = null; return WinRt.E_NOTIMPL; }
+        public int GetRuntimeClassName(out IntPtr className) { className = IntPtr.Zero; return WinRt.E_NOTIMPL; }
+        public int GetTrustLevel(out Rt.TrustLevel trust) { trust = Rt.TrustLevel.BaseTrust; return WinRt.E_NOTIMPL; }
     }
 
     // An async operation: Run starts its work on a thread of the stand-in; the HRESULT the work
     // returns decides Completed or Error. Typed operations add GetResults.
     internal class RtAsync : RtObject, Rt.IAsyncInfo
     {
-        private static int FNextId = 0;
-        private readonly uint FId = (uint)Interlocked.Increment(ref FNextId);
         private Rt.AsyncStatus FStatus = Rt.AsyncStatus.Started;
         private int FError;
-
-        public RtAsync(string ClassName) : base(ClassName)
-        {
-        }
 
         protected void Run(Func<int> Work)
         {
@@ -75,11 +51,8 @@ namespace Windows
                 int Hr = Work();
                 lock (this)
                 {
-                    if (FStatus == Rt.AsyncStatus.Started)
-                    {
-                        FStatus = Hr < 0 ? Rt.AsyncStatus.Error : Rt.AsyncStatus.Completed;
-                        FError = Hr < 0 ? Hr : 0;
-                    }
+                    FStatus = Hr < 0 ? Rt.AsyncStatus.Error : Rt.AsyncStatus.Completed;
+                    FError = Hr < 0 ? Hr : 0;
                 }
             });
         }
@@ -89,12 +62,6 @@ namespace Windows
         {
             lock (this)
                 return FStatus == Rt.AsyncStatus.Completed ? 0 : WinRt.E_ILLEGAL_METHOD_CALL;
-        }
-
-        public int get_Id(out uint id)
-        {
-            id = FId;
-            return 0;
         }
 
         public int get_Status(out Rt.AsyncStatus status)
@@ -111,20 +78,43 @@ namespace Windows
             return 0;
         }
 
-        public int Cancel()
-        {
-            lock (this)
-            {
-                if (FStatus == Rt.AsyncStatus.Started)
-                    FStatus = Rt.AsyncStatus.Canceled;
-            }
-            return 0;
-        }
-
         public int Close()
         {
             return 0;
         }
+    }
+
+    // An IVectorView of the runtime objects the library reads by index: host names, endpoint
+    // pairs, device informations and the clients of the hotspot.
+    internal sealed class RtList : RtObject, Rt.IHostNameVectorView, Rt.IEndpointPairVectorView, Rt.IDeviceInformationVectorView,
+        INetworkOperatorTetheringClientVectorView
+    {
+        private readonly object[] FItems;
+
+        public RtList(object[] Items)
+        {
+            FItems = Items;
+        }
+
+        private int At<T>(uint Index, out T Item) where T : class
+        {
+            Item = Index < FItems.Length ? (T)FItems[Index] : null;
+            return Item != null ? 0 : WinRt.E_BOUNDS;
+        }
+
+        public int GetAt(uint index, out Rt.IHostName item) { return At(index, out item); }
+        public int GetAt(uint index, out Rt.IEndpointPair item) { return At(index, out item); }
+        public int GetAt(uint index, out Rt.IDeviceInformation item) { return At(index, out item); }
+        public int GetAt(uint index, out INetworkOperatorTetheringClient item) { return At(index, out item); }
+
+        public int get_Size(out uint size)
+        {
+            size = (uint)FItems.Length;
+            return 0;
+        }
+
+        public int IndexOf(INetworkOperatorTetheringClient item, out uint index, out bool found) { index = 0; found = false; return WinRt.E_NOTIMPL; }
+        public int GetMany(uint startIndex, uint capacity, ref IntPtr[] items, out uint actual) { actual = 0; return WinRt.E_NOTIMPL; }
     }
 
     // The handlers of one event, by registration token.
