@@ -180,9 +180,11 @@ namespace Windows
                 Watch Watch;
                 if (!Node.Watches.TryGetValue(Key, out Watch))
                     Node.Watches.Add(Key, Watch = new Watch());
-                Watch.Event = Watch.Pending ? IntPtr.Zero : Event;
                 if (!Watch.Pending)
+                {
+                    Watch.Event = Event;
                     return Registry.ERROR_SUCCESS;
+                }
                 Watch.Pending = false;
             }
             Sync.SetEvent(Event);

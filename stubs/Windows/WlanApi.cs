@@ -327,10 +327,7 @@ namespace Windows
                 {
                     S.Registered = true;
                     foreach (Interface I in S.Interfaces.Where(i => i.RemoveAfterMs > 0))
-                    {
-                        Interface Leaving = I;
-                        System.Threading.Tasks.Task.Delay(I.RemoveAfterMs).ContinueWith(t => Removed(S, Leaving));
-                    }
+                        System.Threading.Tasks.Task.Delay(I.RemoveAfterMs).ContinueWith(t => Removed(S, I));
                 }
             }
             return ERROR_SUCCESS;
