@@ -108,10 +108,10 @@ namespace tordeVo.Api
 
     /// <summary>
     /// The layout must match the native OBO_TOKEN field for field. Type goes as a 4-byte value and
-    /// fRegistered as a 4-byte BOOL, not a 1-byte bool. Reordering the fields or changing Pack
+    /// fRegistered as a 4-byte BOOL, not a 1-byte bool. Reordering the fields or setting Pack
     /// would shift every later field.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 4, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
     public struct OBO_TOKEN
     {
       [MarshalAs(UnmanagedType.U4)]
@@ -323,7 +323,7 @@ namespace tordeVo.Api
       int QueryNetCfgClass(
               [In, MarshalAs(UnmanagedType.LPStruct)] Guid pguidClass,
               [In, MarshalAs(UnmanagedType.LPStruct)] Guid riid,
-              [MarshalAs(UnmanagedType.Interface)] out IntPtr ppvObject
+              [MarshalAs(UnmanagedType.SysInt)] out IntPtr ppvObject
           );
     }
 
@@ -618,7 +618,7 @@ namespace tordeVo.Api
       int RaisePropertyUi(
               [In, MarshalAs(UnmanagedType.SysInt)] IntPtr hwndParent,
               [In, MarshalAs(UnmanagedType.U4)] uint dwFlags,
-              [In, MarshalAs(UnmanagedType.Interface)] IntPtr punkContext
+              [In, MarshalAs(UnmanagedType.SysInt)] IntPtr punkContext
           );
     }
 
