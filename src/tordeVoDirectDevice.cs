@@ -31,6 +31,8 @@ namespace tordeVo
 
     private Thread FThread;
     private IntPtr FThreadEvent;
+    private bool FConnectSucceeded;
+    private readonly object FStateLock = new object();
 
     /// <summary>
     /// Blocks the calling thread until the WinRT lookup finishes. The HSTRING is freed on every
@@ -682,7 +684,14 @@ namespace tordeVo
             {
               Result = GetAddresses();
               if (Result == wclErrors.WCL_E_SUCCESS)
-                FState = tordeVoDirectDeviceState.dsConnected;
+              {
+                FConnectSucceeded = true;
+                lock (FStateLock)
+                {
+                  if (FState == tordeVoDirectDeviceState.dsConnecting)
+                    FState = tordeVoDirectDeviceState.dsConnected;
+                }
+              }
 
               if (Result != wclErrors.WCL_E_SUCCESS)
                 DestroyDevice();              
@@ -745,6 +754,7 @@ namespace tordeVo
         return wclErrors.WCL_E_WIFI_ALREADY_CONNECTED;
 
       FState = tordeVoDirectDeviceState.dsConnecting;
+      FConnectSucceeded = false;
 
       // A manual-reset event, so once it is set both wait sites see it and stay released.
       FThreadEvent = wclCommon.Api.Win.Sync.CreateEvent(IntPtr.Zero, true, false, null);
@@ -816,8 +826,12 @@ namespace tordeVo
       if (FState == tordeVoDirectDeviceState.dsDisconnected || FState == tordeVoDirectDeviceState.dsDisconnecting)
         return wclErrors.WCL_E_WIFI_ALREADY_DISCONNECTED;
 
-      tordeVoDirectDeviceState OldState = FState;
-      FState = tordeVoDirectDeviceState.dsDisconnecting;
+      tordeVoDirectDeviceState OldState;
+      lock (FStateLock)
+      {
+        OldState = FState;
+        FState = tordeVoDirectDeviceState.dsDisconnecting;
+      }
 
       // Setting the event also aborts a pending pairing-parameters wait, because that wait
       // includes the same handle.
@@ -832,7 +846,7 @@ namespace tordeVo
 
       // The disconnected event is posted only for a connection that fully succeeded. Failed
       // connects are reported through the connected message instead.
-      if (OldState == tordeVoDirectDeviceState.dsConnected)
+      if (OldState == tordeVoDirectDeviceState.dsConnected || FConnectSucceeded)
       {
         wclMessage m = new tordeVoDirectDeviceDisconnectedMessage(FId);
         FReceiver.Post(m, false);

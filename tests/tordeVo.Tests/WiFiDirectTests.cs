@@ -195,6 +195,18 @@ namespace tordeVo.Tests
             Assert.Equal(new[] { "params", "pin", "connected 167948" }, C.Log);
         }
 
+        // The device disconnected by the application while it still connects: the connect that
+        // then succeeds is followed by its disconnect, which releases the client.
+        [Fact]
+        public void DeviceDisconnectedWhileConnectingReportsTheDisconnect()
+        {
+            var C = new Caller(tordeVoDirectConfigurationMethod.cmDefault, "38271946");
+            C.Client.OnPairCompleted += (s, d, Result) => d.Disconnect();
+            Assert.Equal(0, C.Client.Connect(Tv));
+            Assert.True(C.Disconnected.Wait(5000));
+            Assert.Equal(new[] { "params", "pin", "paired 0", "connected 0", "disconnected 0" }, C.Log);
+        }
+
         [Fact]
         public void PeerDroppingTheLinkDisconnects()
         {
