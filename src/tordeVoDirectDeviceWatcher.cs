@@ -576,10 +576,17 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
                     if (Res == 0)
                         DoDiscoveringStarted();
                 }
-                // On start failure the receiver is closed and the stop event freed, leaving the
-                // component not discovering.
+                // On start failure the receiver is closed, the thread joined and the stop event
+                // freed, leaving the component not discovering.
                 if (Res != 0)
+                {
                     Receiver.Close();
+                    if (FThread != null)
+                    {
+                        FThread.Join();
+                        FThread = null;
+                    }
+                }
             }
             // The init event is needed only during start-up and is closed whatever the outcome.
             Common.CloseHandle(FThreadInitEvent);
