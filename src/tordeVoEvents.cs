@@ -475,15 +475,16 @@ namespace tordeVo
             status.AuthParams.AuthIdentity = Converter.ConvertOneXAuthIdentity(authParams.authIdentity);
             status.AuthParams.QuarantineState = Converter.ConvertIsolationState(authParams.dwQuarantineState);
 
-            // Each optional field has its own presence bit (1 session, 2 identity, 4 user name, 8
-            // domain). Fields without their bit keep the defaults set above.
+            // Each optional field has its own presence bit (1 session, 2 user token, 4 user profile,
+            // 8 identity, 16 user name, 32 domain). Fields without their bit keep the defaults set
+            // above.
             if ((authParams.dwFlags & 1) != 0)
               status.AuthParams.SessiondId = authParams.dwSessionId;
-            if ((authParams.dwFlags & 2) != 0 && authParams.Identity.dwSize != 0)
+            if ((authParams.dwFlags & 8) != 0 && authParams.Identity.dwSize != 0)
               status.AuthParams.Identity = Marshal.PtrToStringUni(wclHelpers.IncPtr(ptr, (int)authParams.Identity.dwOffset));
-            if ((authParams.dwFlags & 4) != 0 && authParams.UserName.dwSize != 0)
+            if ((authParams.dwFlags & 16) != 0 && authParams.UserName.dwSize != 0)
               status.AuthParams.UserName = Marshal.PtrToStringUni(wclHelpers.IncPtr(ptr, (int)authParams.UserName.dwOffset));
-            if ((authParams.dwFlags & 8) != 0 && authParams.Domain.dwSize != 0)
+            if ((authParams.dwFlags & 32) != 0 && authParams.Domain.dwSize != 0)
               status.AuthParams.Domain = Marshal.PtrToStringUni(wclHelpers.IncPtr(ptr, (int)authParams.Domain.dwOffset));
 
             // The connection profile is read only when its size is nonzero. Its offset is also
