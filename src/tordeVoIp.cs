@@ -95,7 +95,7 @@ namespace tordeVo
 
                         // Str is a substring match, case-sensitive, using the current culture's
                         // comparison.
-                        Found = DisplayName.IndexOf(Str) > 0;
+                        Found = DisplayName.IndexOf(Str) >= 0;
                         if (Found)
                           Found = wclHelpers.Succeeded(Comp.GetInstanceGuid(out Id));
                       }
