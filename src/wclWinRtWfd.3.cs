@@ -394,7 +394,7 @@ namespace tordeVo
          	[PreserveSig]
             int GetMany(
                 [In,MarshalAs(UnmanagedType.U4)] UInt32 capacity,
-                [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface, SizeParamIndex = 0)] ref IWiFiDirectInformationElement[] items,
+                [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface, SizeParamIndex = 0)] IWiFiDirectInformationElement[] items,
                 [Out, MarshalAs(UnmanagedType.U4)] out UInt32 actual);
         }
 
