@@ -106,7 +106,7 @@ namespace tordeVo
             [PreserveSig]
             [return: MarshalAs(UnmanagedType.I4)]
             Int32 GetMany([In][MarshalAs(UnmanagedType.U4)]UInt32 capacity,
-                        [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 0)] ref WiFiDirectConfigurationMethod[] items,
+                        [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 0)] WiFiDirectConfigurationMethod[] items,
                         [MarshalAs(UnmanagedType.U4)] out UInt32 actual);
         }
 
@@ -200,7 +200,7 @@ namespace tordeVo
             [return: MarshalAs(UnmanagedType.I4)]
             Int32 GetMany([In][MarshalAs(UnmanagedType.U4)]UInt32 startIndex,
                         [In][MarshalAs(UnmanagedType.U4)] UInt32 capacity,
-                        [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1)] ref WiFiDirectConfigurationMethod[] items,
+                        [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1)] WiFiDirectConfigurationMethod[] items,
                         [MarshalAs(UnmanagedType.U4)] out UInt32 actual);
 
             /// <summary>
@@ -252,7 +252,7 @@ namespace tordeVo
             [return: MarshalAs(UnmanagedType.I4)]
             Int32 GetMany([In][MarshalAs(UnmanagedType.U4)]UInt32 startIndex,
                         [In][MarshalAs(UnmanagedType.U4)] UInt32 capacity,
-                        [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1)] ref WiFiDirectConfigurationMethod[] items,
+                        [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1)] WiFiDirectConfigurationMethod[] items,
                         [MarshalAs(UnmanagedType.U4)] out UInt32 actual);
         }
 

@@ -111,7 +111,7 @@ namespace tordeVo.Api
       /// </summary>
       [PreserveSig]
       [return: MarshalAs(UnmanagedType.I4)]
-      HRESULT GetMany([In, MarshalAs(UnmanagedType.U4)] uint startIndex, [In, MarshalAs(UnmanagedType.U4)] uint capacity, [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface, SizeParamIndex = 1)] ref IWiFiDirectInformationElement[] items, [MarshalAs(UnmanagedType.U4)]out uint actual);
+      HRESULT GetMany([In, MarshalAs(UnmanagedType.U4)] uint startIndex, [In, MarshalAs(UnmanagedType.U4)] uint capacity, [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface, SizeParamIndex = 1)] IWiFiDirectInformationElement[] items, [MarshalAs(UnmanagedType.U4)]out uint actual);
       /// <summary>
       /// count, through SizeParamIndex = 0, must equal the length of value; passing zero with an
       /// empty array leaves the vector empty.
@@ -150,7 +150,7 @@ namespace tordeVo.Api
       HRESULT IndexOf([In, MarshalAs(UnmanagedType.Interface)] IWiFiDirectInformationElement item, [MarshalAs(UnmanagedType.U4)]out uint index, [MarshalAs(UnmanagedType.U1)]out bool found);
       [PreserveSig]
       [return: MarshalAs(UnmanagedType.I4)]
-      HRESULT GetMany([In, MarshalAs(UnmanagedType.U4)] uint startIndex, [In, MarshalAs(UnmanagedType.U4)] uint capacity, [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface, SizeParamIndex = 1)] ref IWiFiDirectInformationElement[] items, [MarshalAs(UnmanagedType.U4)]out uint actual);
+      HRESULT GetMany([In, MarshalAs(UnmanagedType.U4)] uint startIndex, [In, MarshalAs(UnmanagedType.U4)] uint capacity, [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface, SizeParamIndex = 1)] IWiFiDirectInformationElement[] items, [MarshalAs(UnmanagedType.U4)]out uint actual);
     }
 
     [ComImport]

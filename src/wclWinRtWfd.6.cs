@@ -79,7 +79,7 @@ namespace tordeVo
 				[System.Runtime.InteropServices.In]
 				[System.Runtime.InteropServices.Out]
 				[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, ArraySubType = System.Runtime.InteropServices.UnmanagedType.U4, SizeParamIndex = 0)]
-				ref wclWinRtWfd.WiFiDirectServiceConfigurationMethod[] items,
+				wclWinRtWfd.WiFiDirectServiceConfigurationMethod[] items,
 
 				[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U4)]  out uint actual
 			);
@@ -191,7 +191,7 @@ namespace tordeVo
 				[System.Runtime.InteropServices.In]
 				[System.Runtime.InteropServices.Out]
 				[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, ArraySubType = System.Runtime.InteropServices.UnmanagedType.U4, SizeParamIndex = 1)]
-				ref wclWinRtWfd.WiFiDirectServiceConfigurationMethod[] items,
+				wclWinRtWfd.WiFiDirectServiceConfigurationMethod[] items,
 
 				[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U4)]  out uint actual);
 
@@ -266,7 +266,7 @@ namespace tordeVo
 				[System.Runtime.InteropServices.In]
 				[System.Runtime.InteropServices.Out]
 				[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, ArraySubType = System.Runtime.InteropServices.UnmanagedType.U4, SizeParamIndex = 1)]
-				ref wclWinRtWfd.WiFiDirectServiceConfigurationMethod[] items,
+				wclWinRtWfd.WiFiDirectServiceConfigurationMethod[] items,
 
 				[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U4)]  out uint actual);
 		};

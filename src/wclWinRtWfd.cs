@@ -182,7 +182,7 @@ namespace tordeVo {
         Int32 GetMany(
             [In] [MarshalAs(UnmanagedType.U4)] UInt32 startIndex,
             [In] [MarshalAs(UnmanagedType.U4)] UInt32 capacity,
-            [In] [Out] [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.SysInt, SizeParamIndex = 1)] ref IntPtr[] items,
+            [In] [Out] [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.SysInt, SizeParamIndex = 1)] IntPtr[] items,
             [MarshalAs(UnmanagedType.U4)] out UInt32 actual);
       }
 

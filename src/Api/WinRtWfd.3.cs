@@ -130,7 +130,7 @@ namespace tordeVo.Api
                 PreserveSig]
             [return: MarshalAs(UnmanagedType.I4)]
             int GetMany([In, MarshalAs(UnmanagedType.U4)]uint capacity,
-                    [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 0)]ref WiFiDirectConfigurationMethod[] items,
+                    [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 0)]WiFiDirectConfigurationMethod[] items,
                     [Out, MarshalAs(UnmanagedType.U4)]out uint actual);
         }
 
@@ -238,7 +238,7 @@ namespace tordeVo.Api
             [return: MarshalAs(UnmanagedType.I4)]
             int GetMany([In, MarshalAs(UnmanagedType.U4)]uint startIndex,
                     [In, MarshalAs(UnmanagedType.U4)]uint capacity,
-                    [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1)]ref WiFiDirectConfigurationMethod[] items,
+                    [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1)]WiFiDirectConfigurationMethod[] items,
                     [Out, MarshalAs(UnmanagedType.U4)]out uint actual);
 
             /// <summary>
@@ -301,7 +301,7 @@ namespace tordeVo.Api
             [return: MarshalAs(UnmanagedType.I4)]
             int GetMany([In, MarshalAs(UnmanagedType.U4)]uint startIndex,
                     [In, MarshalAs(UnmanagedType.U4)]uint capacity,
-                    [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1)]ref WiFiDirectConfigurationMethod[] items,
+                    [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1)]WiFiDirectConfigurationMethod[] items,
                     [Out, MarshalAs(UnmanagedType.U4)]out uint actual);
         }
         #endregion // Configuration Method

@@ -73,7 +73,7 @@ namespace tordeVo.Api
             /// </summary>
             [PreserveSig]
             [return: MarshalAs(UnmanagedType.I4)]
-            int GetMany([MarshalAs(UnmanagedType.U4), In]uint capacity, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 0), In, Out]ref WiFiDirectServiceConfigurationMethod[] items, [MarshalAs(UnmanagedType.U4)] out uint actual);
+            int GetMany([MarshalAs(UnmanagedType.U4), In]uint capacity, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 0), In, Out]WiFiDirectServiceConfigurationMethod[] items, [MarshalAs(UnmanagedType.U4)] out uint actual);
 
         }
 
@@ -164,7 +164,7 @@ namespace tordeVo.Api
             /// </summary>
             [PreserveSig]
             [return: MarshalAs(UnmanagedType.I4)]
-            int GetMany([MarshalAs(UnmanagedType.U4), In]uint startIndex, [MarshalAs(UnmanagedType.U4), In]uint capacity, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1), In, Out]ref WiFiDirectServiceConfigurationMethod[] items, [MarshalAs(UnmanagedType.U4)] out uint actual);
+            int GetMany([MarshalAs(UnmanagedType.U4), In]uint startIndex, [MarshalAs(UnmanagedType.U4), In]uint capacity, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1), In, Out]WiFiDirectServiceConfigurationMethod[] items, [MarshalAs(UnmanagedType.U4)] out uint actual);
 
             /// <summary>
             /// ReplaceAll clears the vector and copies count items from value; a count of zero
@@ -211,7 +211,7 @@ namespace tordeVo.Api
 
             [PreserveSig]
             [return: MarshalAs(UnmanagedType.I4)]
-            int GetMany([MarshalAs(UnmanagedType.U4), In]uint startIndex, [MarshalAs(UnmanagedType.U4), In]uint capacity, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1), In, Out]ref WiFiDirectServiceConfigurationMethod[] items, [MarshalAs(UnmanagedType.U4)] out uint actual);
+            int GetMany([MarshalAs(UnmanagedType.U4), In]uint startIndex, [MarshalAs(UnmanagedType.U4), In]uint capacity, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 1), In, Out]WiFiDirectServiceConfigurationMethod[] items, [MarshalAs(UnmanagedType.U4)] out uint actual);
         }
 
         #endregion

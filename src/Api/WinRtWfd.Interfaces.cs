@@ -197,7 +197,7 @@ namespace tordeVo.Api
 			/// many were filled, which can be fewer, and zero at the end.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.PreserveSig)]
-			int GetMany([In, MarshalAs(UnmanagedType.U4)] UInt32 capacity, [In, Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0, ArraySubType = UnmanagedType.Interface)] ref IWiFiDirectInformationElement[] items, [MarshalAs(UnmanagedType.U4)] out UInt32 actual);
+			int GetMany([In, MarshalAs(UnmanagedType.U4)] UInt32 capacity, [In, Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0, ArraySubType = UnmanagedType.Interface)] IWiFiDirectInformationElement[] items, [MarshalAs(UnmanagedType.U4)] out UInt32 actual);
 		}
 
 		[InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("AFFB72D6-76BB-497E-AC8B-DC72838BC309"), ComImport]

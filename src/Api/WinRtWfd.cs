@@ -458,7 +458,7 @@ namespace tordeVo.Api
                 [In, MarshalAs(UnmanagedType.U4)] uint startIndex,
                 [In, MarshalAs(UnmanagedType.U4)] uint capacity,
                 [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.SysInt, SizeParamIndex = 1)]
-                ref IntPtr[] items,
+                IntPtr[] items,
                 [MarshalAs(UnmanagedType.U4)] out uint actual
             );
         }

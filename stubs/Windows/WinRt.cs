@@ -114,7 +114,7 @@ namespace Windows
         }
 
         public int IndexOf(INetworkOperatorTetheringClient item, out uint index, out bool found) { index = 0; found = false; return WinRt.E_NOTIMPL; }
-        public int GetMany(uint startIndex, uint capacity, ref IntPtr[] items, out uint actual) { actual = 0; return WinRt.E_NOTIMPL; }
+        public int GetMany(uint startIndex, uint capacity, IntPtr[] items, out uint actual) { actual = 0; return WinRt.E_NOTIMPL; }
     }
 
     // The handlers of one event, by registration token.
