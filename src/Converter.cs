@@ -94,94 +94,94 @@ namespace tordeVo
                 case 1629:
                     return 135203;
 
-                case 0x40420110:
+                case Wlan.EAP_I_USER_ACCOUNT_OTHER_ERROR:
                     return 135424;
 
-                case 0x80342002:
+                case Wlan.ERROR_NDIS_DOT11_POWER_STATE_INVALID:
                     return 135181;
 
-                case 0x80420010:
+                case Wlan.EAP_E_CERT_STORE_INACCESSIBLE:
                     return 135425;
 
-                case 0x80420011:
+                case Wlan.EAP_E_EAPHOST_METHOD_NOT_INSTALLED:
                     return 135426;
 
-                case 0x80420013:
+                case Wlan.EAP_E_EAPHOST_EAPQEC_INACCESSIBLE:
                     return 135427;
 
-                case 0x80420014:
+                case Wlan.EAP_E_EAPHOST_IDENTITY_UNKNOWN:
                     return 135428;
 
-                case 0x80420015:
+                case Wlan.EAP_E_AUTHENTICATION_FAILED:
                     return 135429;
 
-                case 0x80420016:
+                case Wlan.EAP_I_EAPHOST_EAP_NEGOTIATION_FAILED:
                     return 135430;
 
-                case 0x80420017:
+                case Wlan.EAP_E_EAPHOST_METHOD_INVALID_PACKET:
                     return 135431;
 
-                case 0x80420018:
+                case Wlan.EAP_E_EAPHOST_REMOTE_INVALID_PACKET:
                     return 135432;
 
-                case 0x80420019:
+                case Wlan.EAP_E_EAPHOST_XML_MALFORMED:
                     return 135433;
 
-                case 0x8042001A:
+                case Wlan.EAP_E_METHOD_CONFIG_DOES_NOT_SUPPORT_SSO:
                     return 135434;
 
-                case 0x80420020:
+                case Wlan.EAP_E_EAPHOST_METHOD_OPERATION_NOT_SUPPORTED:
                     return 135435;
 
-                case 0x80420100:
+                case Wlan.EAP_E_USER_CERT_NOT_FOUND:
                     return 135436;
 
-                case 0x80420101:
+                case Wlan.EAP_E_USER_CERT_INVALID:
                     return 135437;
 
-                case 0x80420102:
+                case Wlan.EAP_E_USER_CERT_EXPIRED:
                     return 135438;
 
-                case 0x80420103:
+                case Wlan.EAP_E_USER_CERT_REVOKED:
                     return 135439;
 
-                case 0x80420104:
+                case Wlan.EAP_E_USER_CERT_OTHER_ERROR:
                     return 135440;
 
-                case 0x80420105:
+                case Wlan.EAP_E_USER_CERT_REJECTED:
                     return 135441;
 
-                case 0x80420111:
+                case Wlan.EAP_E_USER_CREDENTIALS_REJECTED:
                     return 135442;
 
-                case 0x80420112:
+                case Wlan.EAP_E_USER_NAME_PASSWORD_REJECTED:
                     return 135443;
 
-                case 0x80420113:
+                case Wlan.EAP_E_NO_SMART_CARD_READER:
                     return 135444;
 
-                case 0x80420201:
+                case Wlan.EAP_E_SERVER_CERT_INVALID:
                     return 135445;
 
-                case 0x80420202:
+                case Wlan.EAP_E_SERVER_CERT_EXPIRED:
                     return 135446;
 
-                case 0x80420203:
+                case Wlan.EAP_E_SERVER_CERT_REVOKED:
                     return 135447;
 
-                case 0x80420204:
+                case Wlan.EAP_E_SERVER_CERT_OTHER_ERROR:
                     return 135448;
 
-                case 0x80420300:
+                case Wlan.EAP_E_USER_ROOT_CERT_NOT_FOUND:
                     return 135449;
 
-                case 0x80420301:
+                case Wlan.EAP_E_USER_ROOT_CERT_INVALID:
                     return 135450;
 
-                case 0x80420302:
+                case Wlan.EAP_E_USER_ROOT_CERT_EXPIRED:
                     return 135451;
 
-                case 0x80420400:
+                case Wlan.EAP_E_SERVER_ROOT_CERT_NOT_FOUND:
                     return 135452;
             }
 
