@@ -17,7 +17,7 @@ namespace tordeVo
 
 			if (!Active)
 			{
-				return 0x00021002;
+				return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 			}
 
 			uint DataSize = 0;
@@ -34,7 +34,7 @@ namespace tordeVo
 		{
 			if (!Active)
 			{
-				return 0x00021002;
+				return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 			}
 
 			return Converter.DecodeWlanError(Wlan.WlanSetAutoConfigParameter(Handle, PropId, DataSize, Data, IntPtr.Zero));
@@ -87,7 +87,7 @@ namespace tordeVo
 		{
 			if (!Active)
 			{
-				return 0x00021002;
+				return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 			}
 
 			// The SSID and the IE are handed over in native memory; an empty SSID and a null or
@@ -97,7 +97,7 @@ namespace tordeVo
 			{
 				SsidPtr = wclHelpers.AllocHGlobal(Marshal.SizeOf(typeof(Wlan.DOT11_SSID)));
 				if (SsidPtr == IntPtr.Zero)
-					return 0x00010001;
+					return wclErrors.WCL_E_OUTOFMEMORY;
 				Marshal.StructureToPtr(Converter.ConvertSsid(Ssid), SsidPtr, false);
 			}
 
@@ -110,7 +110,7 @@ namespace tordeVo
 				{
 					if (SsidPtr != IntPtr.Zero)
 						Marshal.FreeHGlobal(SsidPtr);
-					return 0x00010001;
+					return wclErrors.WCL_E_OUTOFMEMORY;
 				}
 				Marshal.WriteInt32(IePtr, Ie.Length);
 				Marshal.Copy(Ie, 0, wclHelpers.IncPtr(IePtr, sizeof(uint)), Ie.Length);
@@ -132,18 +132,18 @@ namespace tordeVo
 		{
 			if (!Active)
 			{
-				return 0x00021002;
+				return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 			}
 
 			// Every BSSID must be a MAC address before anything is allocated.
 			if (BssList != null)
 			{
 				if (BssList.Length > 255)
-					return 0x00010000;
+					return wclErrors.WCL_E_INVALIDARG;
 				foreach (string Mac in BssList)
 				{
 					if (Mac == null || !Converter.IsBssMacValid(Mac))
-						return 0x00010000;
+						return wclErrors.WCL_E_INVALIDARG;
 				}
 			}
 
@@ -161,7 +161,7 @@ namespace tordeVo
 			{
 				Params.pDot11Ssid = wclHelpers.AllocHGlobal(Marshal.SizeOf(typeof(Wlan.DOT11_SSID)));
 				if (Params.pDot11Ssid == IntPtr.Zero)
-					Result = 0x00010001;
+					Result = wclErrors.WCL_E_OUTOFMEMORY;
 				else
 					Marshal.StructureToPtr(Converter.ConvertSsid(Ssid), Params.pDot11Ssid, false);
 			}
@@ -185,7 +185,7 @@ namespace tordeVo
 
 				Params.pDesiredBssidList = wclHelpers.AllocHGlobal(List.Header.Size);
 				if (Params.pDesiredBssidList == IntPtr.Zero)
-					Result = 0x00010001;
+					Result = wclErrors.WCL_E_OUTOFMEMORY;
 				else
 					Marshal.StructureToPtr(List, Params.pDesiredBssidList, false);
 			}
@@ -232,7 +232,7 @@ namespace tordeVo
 			// reaching wlanapi.
 			if (!Active)
 			{
-				return 0x00021002;
+				return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 			}
 
 			return Converter.DecodeWlanError(Wlan.WlanDisconnect(Handle, IfaceId, IntPtr.Zero));
@@ -245,7 +245,7 @@ namespace tordeVo
 			// returns this code before any call.
 			IntPtr Data = wclHelpers.AllocHGlobal(sizeof(int));
 			if (Data == IntPtr.Zero)
-				return 0x00010001;
+				return wclErrors.WCL_E_OUTOFMEMORY;
 
 			// true is written as 1 and false as 0.
 			Marshal.WriteInt32(Data, Convert.ToInt32(Show));
@@ -261,7 +261,7 @@ namespace tordeVo
 		{
 			IntPtr Data = wclHelpers.AllocHGlobal(sizeof(int));
 			if (Data == IntPtr.Zero)
-				return 0x00010001;
+				return wclErrors.WCL_E_OUTOFMEMORY;
 
 			Marshal.WriteInt32(Data, Convert.ToInt32(Allow));
 			int Result = AcmSetProperty(Wlan.WLAN_AUTOCONF_OPCODE.wlan_autoconf_opcode_allow_explicit_creds, sizeof(int), Data);
@@ -275,7 +275,7 @@ namespace tordeVo
 		{
 			IntPtr Data = wclHelpers.AllocHGlobal(sizeof(int));
 			if (Data == IntPtr.Zero)
-				return 0x00010001;
+				return wclErrors.WCL_E_OUTOFMEMORY;
 
 			// The uint is reinterpreted as int for the write; values above int.MaxValue keep their
 			// bit pattern, e.g. 4294967295 is written as -1.
@@ -291,7 +291,7 @@ namespace tordeVo
 		{
 			IntPtr Data = wclHelpers.AllocHGlobal(sizeof(int));
 			if (Data == IntPtr.Zero)
-				return 0x00010001;
+				return wclErrors.WCL_E_OUTOFMEMORY;
 
 			Marshal.WriteInt32(Data, Convert.ToInt32(Allowed));
 			int Result = AcmSetProperty(Wlan.WLAN_AUTOCONF_OPCODE.wlan_autoconf_opcode_allow_virtual_station_extensibility, sizeof(int), Data);
