@@ -271,7 +271,7 @@ namespace tordeVo
             // A closed instance reports 135170 and doesn't call the native API. SetProperty and
             // SwitchState use the same check.
             if (!Active)
-                return 135170;
+                return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 
             uint LDataSize = 0;
             tordeVo.Api.Wlan.WLAN_OPCODE_VALUE_TYPE LType = 
@@ -288,7 +288,7 @@ namespace tordeVo
         private int SetProperty(tordeVo.Api.Wlan.WLAN_INTF_OPCODE PropId, uint DataSize, nint Data)
         {
             if (!Active)
-                return 135170;
+                return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 
             return Converter.DecodeWlanError(tordeVo.Api.Wlan.WlanSetInterface(FHandle, FId, PropId,
                 DataSize, Data, IntPtr.Zero));
@@ -300,7 +300,7 @@ namespace tordeVo
         private int SwitchState(bool TurnOn)
         {
             if (!Active)
-                return 135170;
+                return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 
             // Phy is set to phyAny so that all physical layers switch together. HardwareState is
             // left as rsUnknown because only the software switch can be changed.
@@ -412,7 +412,7 @@ namespace tordeVo
             // is returned when the allocation fails, and SetProperty is never reached.
             IntPtr LData = wclHelpers.AllocHGlobal(sizeof(int));
             if (LData == IntPtr.Zero)
-                return 65537;
+                return wclErrors.WCL_E_OUTOFMEMORY;
 
             Marshal.WriteInt32(LData, Convert.ToInt32(Enable));
             int Result = SetProperty(
@@ -435,7 +435,7 @@ namespace tordeVo
         {
             IntPtr LData = wclHelpers.AllocHGlobal(sizeof(int));
             if (LData == IntPtr.Zero)
-                return 65537;
+                return wclErrors.WCL_E_OUTOFMEMORY;
 
             Marshal.WriteInt32(LData, Convert.ToInt32(Enable));
             int Result = SetProperty(
@@ -458,7 +458,7 @@ namespace tordeVo
 
             IntPtr LData = wclHelpers.AllocHGlobal(sizeof(int));
             if (LData == IntPtr.Zero)
-                return 65537;
+                return wclErrors.WCL_E_OUTOFMEMORY;
 
             Marshal.WriteInt32(LData, (int)LType);
             int Result = SetProperty(tordeVo.Api.Wlan.WLAN_INTF_OPCODE.wlan_intf_opcode_bss_type,
@@ -477,7 +477,7 @@ namespace tordeVo
         {
             IntPtr LData = wclHelpers.AllocHGlobal(sizeof(int));
             if (LData == IntPtr.Zero)
-                return 65537;
+                return wclErrors.WCL_E_OUTOFMEMORY;
 
             Marshal.WriteInt32(LData, Convert.ToInt32(Enable));
             int Result = SetProperty(
@@ -498,7 +498,7 @@ namespace tordeVo
 
             IntPtr LData = wclHelpers.AllocHGlobal(sizeof(int));
             if (LData == IntPtr.Zero)
-                return 65537;
+                return wclErrors.WCL_E_OUTOFMEMORY;
 
             // The converted mode is a uint but is written as a 32-bit int. The bits stay the same,
             // so values above int.MaxValue keep their pattern.
@@ -523,7 +523,7 @@ namespace tordeVo
         {
             IntPtr LData = wclHelpers.AllocHGlobal(sizeof(int));
             if (LData == IntPtr.Zero)
-                return 65537;
+                return wclErrors.WCL_E_OUTOFMEMORY;
 
             Marshal.WriteInt32(LData, Convert.ToInt32(Enable));
             int Result = SetProperty(
@@ -600,7 +600,7 @@ namespace tordeVo
             Dns2 = "";
 
             if (!Active)
-                return 135170;
+                return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 
             IntPtr LPtr;
             // The third argument is true here, while WriteIpSettings is given its own values
@@ -640,12 +640,12 @@ namespace tordeVo
             string Dns2)
         {
             if (!Active)
-                return 135170;
+                return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 
             // Address and Mask are required. Gateway and both DNS values may be empty, provided
             // Ip.IsIpAddressValid accepts an empty string.
             if ((Address == "") || (Mask == ""))
-                return 65536;
+                return wclErrors.WCL_E_INVALIDARG;
 
             // Every address is validated before the administrator check, so bad input is reported
             // before a permission error. The first failing code is the one returned.
@@ -689,7 +689,7 @@ namespace tordeVo
         public int EnableDhcp()
         {
             if (!Active)
-                return 135170;
+                return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 
             if (!wclCommon.Api.Win.Security.wclIsUserAnAdmin())
                 return 180229;
@@ -730,7 +730,7 @@ namespace tordeVo
         {
             IntPtr LData = wclHelpers.AllocHGlobal(Marshal.SizeOf(typeof(tordeVo.Api.Wlan.WLAN_PHY_RADIO_STATE)));
             if (LData == IntPtr.Zero)
-                return 65537;
+                return wclErrors.WCL_E_OUTOFMEMORY;
 
             tordeVo.Api.Wlan.WLAN_PHY_RADIO_STATE LState = new tordeVo.Api.Wlan.WLAN_PHY_RADIO_STATE();
             // The software switch of the first PHY switches the whole radio of the interface.
