@@ -78,12 +78,12 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
                 Info2 = null;
             }
             if (Info2 == null)
-                Res = 167943;
+                Res = wclErrors.WCL_E_WIFI_GET_DEVINFO2_FAILED;
             else
             {
                 int r = Info2.get_Pairing(out Pairing);
                 if (wclHelpers.Failed(r))
-                    Res = 167944;
+                    Res = wclErrors.WCL_E_WIFI_PAIRING_FAILED;
                 else
                     Res = 0;
             }
@@ -315,7 +315,7 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
                     Pairing2 = null;
                 }
                 if (Pairing2 == null)
-                    FThreadResult = 167945;
+                    FThreadResult = wclErrors.WCL_E_WIFI_PAIRING2_FAILED;
                 else
                 {
                     IDeviceUnpairingResultAsyncOperation Unpair;
@@ -333,7 +333,7 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
                             Info = null;
                         }
                         if (Info == null)
-                            FThreadResult = 167941;
+                            FThreadResult = wclErrors.WCL_E_WINRT_ASYNC_OP_FAILED;
                         else
                         {
                             // Blocks this worker thread until the unpair operation finishes; its
@@ -442,7 +442,7 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
                 IntPtr Str;
                 int r = Info.get_Name(out Str);
                 if (wclHelpers.Failed(r))
-                    FThreadResult = 167946;
+                    FThreadResult = wclErrors.WCL_E_WIFI_GET_NAME_FAILED;
                 else
                 {
                     FName = Rt.HStringToString(Str);
@@ -686,7 +686,7 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
         // Null Devices is rejected before anything else; the list is filled in place only on
         // success.
         if (Devices == null)
-            return 65536;
+            return wclErrors.WCL_E_INVALIDARG;
         int Res = CanExecuteOperation();
         if (Res != 0)
             return Res;
