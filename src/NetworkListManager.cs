@@ -583,9 +583,7 @@ namespace tordeVo
                         }
                         catch
                         {
-                            // This literal code is what a failed network connection point lookup
-                            // returns.
-                            res = 151561;
+                            res = tordeVoFramework.WCL_E_WCL_WIFI_NLM_NOTIF;
                         }
                         if (res == 0)
                         {
@@ -882,14 +880,14 @@ namespace tordeVo
             // opened.
             var buf = wclHelpers.AllocHGlobal(1024);
             if (buf == IntPtr.Zero)
-                return 65537;
+                return wclErrors.WCL_E_OUTOFMEMORY;
 
             IntPtr key;
-            // 0x20019 opens the key with read access, which is used for both opening and
+            // KEY_READ opens the key with read access, which is used for both opening and
             // enumerating the keys.
             var res = Registry.RegOpenKeyEx(Registry.HKEY_LOCAL_MACHINE,
                                             "SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\NetworkList\\Profiles", 0,
-                                            0x20019, out key);
+                                            Registry.KEY_READ, out key);
             var v = DecodeRegError(res);
             if (v == 0)
             {
@@ -900,7 +898,7 @@ namespace tordeVo
                 IntPtr key2;
                 res = Registry.RegOpenKeyEx(Registry.HKEY_LOCAL_MACHINE,
                                             "SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\NetworkList\\Signatures\\Unmanaged", 0,
-                                            0x20019, out key2);
+                                            Registry.KEY_READ, out key2);
                 v = DecodeRegError(res);
                 if (v == 0)
                 {
@@ -915,7 +913,7 @@ namespace tordeVo
                                                  IntPtr.Zero, IntPtr.Zero, IntPtr.Zero) == 0)
                     {
                         IntPtr key3;
-                        res = Registry.RegOpenKeyEx(key2, sb.ToString(), 0, 0x20019, out key3);
+                        res = Registry.RegOpenKeyEx(key2, sb.ToString(), 0, Registry.KEY_READ, out key3);
                         if (res == 0)
                         {
                             // On input, size is the buffer capacity in bytes. It is reset for
@@ -1488,7 +1486,7 @@ namespace tordeVo
             // An empty description is refused with 65536 before any COM call. Only the empty
             // string is checked here; null goes on to the COM call.
             if (Description == "")
-                return 65536;
+                return wclErrors.WCL_E_INVALIDARG;
             try
             {
                 this.FNetwork.SetDescription(Description);
@@ -1517,7 +1515,7 @@ namespace tordeVo
             // An empty name is refused with 65536 without calling COM. Only the empty string is
             // checked here; null goes on to the COM call.
             if (Name == "")
-                return 65536;
+                return wclErrors.WCL_E_INVALIDARG;
 
             try
             {
