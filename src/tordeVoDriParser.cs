@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using wclCommon;
 using wclDri;
 
 namespace tordeVo
@@ -117,7 +118,7 @@ namespace tordeVo
       // A null list is rejected before any parsing; the list is otherwise cleared, so earlier
       // contents never survive a call.
       if (Messages == null)
-        return 0x00010000;
+        return wclErrors.WCL_E_INVALIDARG;
 
       Messages.Clear();
 
