@@ -117,9 +117,9 @@ namespace tordeVo.Api
                     // Items are contiguous at the managed marshal size, e.g. with an 8-byte pair
                     // and a data offset of 4, item 2 starts at 4 + 8 * 2 = 20. The product is done
                     // in int, so a very large count can overflow the offset.
-                    int ip = dataOffset + (dataSize * (int)i);
+                    int itemOffset = dataOffset + (dataSize * (int)i);
 
-                    pAuthCipherPairList[i] = (DOT11_AUTH_CIPHER_PAIR)Marshal.PtrToStructure(wclHelpers.IncPtr(p, ip), T);
+                    pAuthCipherPairList[i] = (DOT11_AUTH_CIPHER_PAIR)Marshal.PtrToStructure(wclHelpers.IncPtr(p, itemOffset), T);
                 }
             }
         };
@@ -151,9 +151,9 @@ namespace tordeVo.Api
 
                 for (uint i = 0; i < dwNumberOfItems; i++)
                 {
-                    int ip = dataOffset + (dataSize * (int)i);
+                    int itemOffset = dataOffset + (dataSize * (int)i);
 
-                    pCountryOrRegionStringList[i] = (DOT11_COUNTRY_OR_REGION_STRING)Marshal.PtrToStructure(wclHelpers.IncPtr(p, ip), T);
+                    pCountryOrRegionStringList[i] = (DOT11_COUNTRY_OR_REGION_STRING)Marshal.PtrToStructure(wclHelpers.IncPtr(p, itemOffset), T);
                 }
             }
         };
@@ -189,9 +189,9 @@ namespace tordeVo.Api
 
                 for (uint i = 0; i < dwNumberOfItems; i++)
                 {
-                    int ip = dataOffset + (dataSize * (int)i);
+                    int itemOffset = dataOffset + (dataSize * (int)i);
 
-                    ProfileInfo[i] = (WLAN_PROFILE_INFO)Marshal.PtrToStructure(wclHelpers.IncPtr(p, ip), T);
+                    ProfileInfo[i] = (WLAN_PROFILE_INFO)Marshal.PtrToStructure(wclHelpers.IncPtr(p, itemOffset), T);
                 }
             }
         };
@@ -228,9 +228,9 @@ namespace tordeVo.Api
 
                 for (uint i = 0; i < dwNumberOfItems; i++)
                 {
-                    int ip = dataOffset + (dataSize * (int)i);
+                    int itemOffset = dataOffset + (dataSize * (int)i);
 
-                    Network[i] = (WLAN_AVAILABLE_NETWORK)Marshal.PtrToStructure(wclHelpers.IncPtr(p, ip), T);
+                    Network[i] = (WLAN_AVAILABLE_NETWORK)Marshal.PtrToStructure(wclHelpers.IncPtr(p, itemOffset), T);
                 }
             }
         };
@@ -266,9 +266,9 @@ namespace tordeVo.Api
 
                 for (uint i = 0; i < dwNumberOfItems; i++)
                 {
-                    int ip = dataOffset + (dataSize * (int)i);
+                    int itemOffset = dataOffset + (dataSize * (int)i);
 
-                    Network[i] = (WLAN_AVAILABLE_NETWORK_V2)Marshal.PtrToStructure(wclHelpers.IncPtr(p, ip), T);
+                    Network[i] = (WLAN_AVAILABLE_NETWORK_V2)Marshal.PtrToStructure(wclHelpers.IncPtr(p, itemOffset), T);
                 }
             }
         };
@@ -304,9 +304,9 @@ namespace tordeVo.Api
 
                 for (uint i = 0; i < dwNumberOfItems; i++)
                 {
-                    int ip = dataOffset + (dataSize * (int)i);
+                    int itemOffset = dataOffset + (dataSize * (int)i);
 
-                    InterfaceInfo[i] = (WLAN_INTERFACE_INFO)Marshal.PtrToStructure(wclHelpers.IncPtr(p, ip), T);
+                    InterfaceInfo[i] = (WLAN_INTERFACE_INFO)Marshal.PtrToStructure(wclHelpers.IncPtr(p, itemOffset), T);
                 }
             }
         };
@@ -398,9 +398,9 @@ namespace tordeVo.Api
 
                 for (uint i = 0; i < dwNumberOfItems; i++)
                 {
-                    int ip = dataOffset + (dataSize * (int)i);
+                    int itemOffset = dataOffset + (dataSize * (int)i);
 
-                    Network[i] = (DOT11_NETWORK)Marshal.PtrToStructure(wclHelpers.IncPtr(p, ip), T);
+                    Network[i] = (DOT11_NETWORK)Marshal.PtrToStructure(wclHelpers.IncPtr(p, itemOffset), T);
                 }
             }
         };
@@ -495,9 +495,9 @@ namespace tordeVo.Api
 
                 for (uint i = 0; i < uNumOfEntries; i++)
                 {
-                    int ip = dataOffset + (dataSize * (int)i);
+                    int itemOffset = dataOffset + (dataSize * (int)i);
 
-                    BSSIDs[i] = (DOT11_MAC_ADDRESS)Marshal.PtrToStructure(wclHelpers.IncPtr(p, ip), T);
+                    BSSIDs[i] = (DOT11_MAC_ADDRESS)Marshal.PtrToStructure(wclHelpers.IncPtr(p, itemOffset), T);
                 }
             }
         };
@@ -568,9 +568,9 @@ namespace tordeVo.Api
 
                 for (uint i = 0; i < dwNumberOfPhys; i++)
                 {
-                    int ip = dataOffset + (dataSize * (int)i);
+                    int itemOffset = dataOffset + (dataSize * (int)i);
 
-                    PhyCounters[i] = (WLAN_PHY_FRAME_STATISTICS)Marshal.PtrToStructure(wclHelpers.IncPtr(p, ip), T);
+                    PhyCounters[i] = (WLAN_PHY_FRAME_STATISTICS)Marshal.PtrToStructure(wclHelpers.IncPtr(p, itemOffset), T);
                 }
             }
         };
