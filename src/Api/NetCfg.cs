@@ -16,16 +16,16 @@ namespace tordeVo.Api
     private const int FACILITY_ITF = 4;
 
     // From netcfgx.h/Winerror.h
-    public const int NETCFG_S_REBOOT = unchecked((int)303136);
+    public const int NETCFG_S_REBOOT = 303136;
     /// <summary>
     /// The success codes are written in decimal, so they do not look like the error codes below.
     /// 303136 is 0x0004A020, the success form of 0xA020 in FACILITY_ITF. Each one has its error
     /// twin at the same low word, for example NETCFG_E_ALREADY_INITIALIZED.
     /// </summary>
-    public const int NETCFG_S_DISABLE_QUERY = unchecked((int)303138);
-    public const int NETCFG_S_STILL_REFERENCED = unchecked((int)303139);
-    public const int NETCFG_S_CAUSED_SETUP_CHANGE = unchecked((int)303140);
-    public const int NETCFG_S_COMMIT_NOW = unchecked((int)303141);
+    public const int NETCFG_S_DISABLE_QUERY = 303138;
+    public const int NETCFG_S_STILL_REFERENCED = 303139;
+    public const int NETCFG_S_CAUSED_SETUP_CHANGE = 303140;
+    public const int NETCFG_S_COMMIT_NOW = 303141;
     /// <summary>
     /// The unchecked cast is needed because these values are above int.MaxValue. They reach callers
     /// as negative ints, which is what a PreserveSig method returns.
