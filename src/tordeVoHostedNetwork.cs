@@ -129,8 +129,8 @@ namespace tordeVo
 			Raw.dwDataSize = (UInt32)FData.Length;
 			// Data is a fixed 240-byte buffer to match the marshaled layout. SetPsdIe rejects
 			// anything longer, so the copy below cannot overflow.
-			Raw.Data = new Byte[240];
-			Array.Copy(FData, Raw.Data, (long)Raw.dwDataSize);
+			Raw.Data = new Byte[Wlan.DOT11_PSD_IE_MAX_DATA_SIZE];
+			Array.Copy(FData, Raw.Data, Raw.dwDataSize);
 
 			int Result = Converter.DecodeWlanError(Wlan.WlanSetPsdIEDataList(Handle, FFormat, ref Raw, IntPtr.Zero));
 			// This error from WlanSetPsdIEDataList is remapped to a component-specific code so
@@ -146,10 +146,10 @@ namespace tordeVo
 		/// </summary>
 		private int SetStateOpened(bool Enabled)
 		{
-			Boolean Active;
+			Boolean WasEnabled;
 			// The state is read before it is changed so we know whether the network was disabled
 			// beforehand.
-			int Result = GetState(out Active);
+			int Result = GetState(out WasEnabled);
 			if (Result == wclErrors.WCL_E_SUCCESS)
 			{
 				IntPtr Data = wclHelpers.AllocHGlobal(4);
@@ -163,7 +163,7 @@ namespace tordeVo
 					Result = SetProperty(Wlan.WLAN_HOSTED_NETWORK_OPCODE.wlan_hosted_network_opcode_enable, 4, Data);
 					// If the network was previously disabled, it is restarted after enabling so
 					// the change takes effect on the running handle.
-					if (Result == wclErrors.WCL_E_SUCCESS && Enabled && !Active)
+					if (Result == wclErrors.WCL_E_SUCCESS && Enabled && !WasEnabled)
 						Result = Restart();
 					Marshal.FreeHGlobal(Data);
 				}
@@ -203,7 +203,7 @@ namespace tordeVo
 				UInt32 Version = 0;
 				IntPtr Handle = IntPtr.Zero;
 
-				Result = Converter.DecodeWlanError(Wlan.WlanOpenHandle(2, IntPtr.Zero, ref Version, ref Handle));
+				Result = Converter.DecodeWlanError(Wlan.WlanOpenHandle(Wlan.WLAN_API_VERSION, IntPtr.Zero, ref Version, ref Handle));
 				if (Result == wclErrors.WCL_E_SUCCESS)
 				{
 					UInt32 Size = 0;
@@ -243,7 +243,7 @@ namespace tordeVo
 					IntPtr Handle = IntPtr.Zero;
 
 					// Client version 2 is requested, since the hosted network functions need it.
-					Result = Converter.DecodeWlanError(Wlan.WlanOpenHandle(2, IntPtr.Zero, ref Version, ref Handle));
+					Result = Converter.DecodeWlanError(Wlan.WlanOpenHandle(Wlan.WLAN_API_VERSION, IntPtr.Zero, ref Version, ref Handle));
 					if (Result == wclErrors.WCL_E_SUCCESS)
 					{
 						Wlan.WLAN_HOSTED_NETWORK_REASON Reason = Wlan.WLAN_HOSTED_NETWORK_REASON.wlan_hosted_network_reason_unspecified;
@@ -692,7 +692,7 @@ namespace tordeVo
 		{
 			// Data longer than 240 bytes is rejected. Format and Data must be given together or
 			// both left empty: a format with no data, or data with no format, is invalid.
-			if (Data != null && Data.Length > 240 || Format != "" && (Data == null || Data.Length == 0) || Format == "" && Data != null && Data.Length != 0)
+			if (Data != null && Data.Length > Wlan.DOT11_PSD_IE_MAX_DATA_SIZE || Format != "" && (Data == null || Data.Length == 0) || Format == "" && Data != null && Data.Length != 0)
 				return wclErrors.WCL_E_INVALIDARG;
 			// Changes are refused while open, because the data is only applied when Open runs
 			// AddPsdIe.
