@@ -46,7 +46,7 @@ namespace tordeVo
             Guid CLSID, IID;
             IEnumNetCfgComponent Enum;
             INetCfgComponent Comp;
-            uint Dummy;
+            uint Fetched;
             Guid Gd;
             bool Found;
             object Obj;
@@ -106,17 +106,16 @@ namespace tordeVo
                                 Res = 184324;
                             else
                             {
-                                IID = NetCfg.GUID_DEVCLASS_NET;
-                                if (wclHelpers.Failed(Cfg.EnumComponents(IID, out Enum)))
+                                if (wclHelpers.Failed(Cfg.EnumComponents(NetCfg.GUID_DEVCLASS_NET, out Enum)))
                                     Res = 184325;
                                 else
                                 {
                                     Enum.Reset();
-                                    Dummy = 0;
+                                    Fetched = 0;
                                     Found = false;
                                     // Found is set again for each component, so after the loop it is true only when
                                     // a component matched Id.
-                                    while (wclHelpers.Succeeded(Enum.Next(1, out Comp, out Dummy)) && (Dummy == 1))
+                                    while (wclHelpers.Succeeded(Enum.Next(1, out Comp, out Fetched)) && (Fetched == 1))
                                     {
                                         if (wclHelpers.Succeeded(Comp.GetInstanceGuid(out Gd)))
                                         {
@@ -133,15 +132,15 @@ namespace tordeVo
                                                 }
                                                 if (Bind != null)
                                                 {
-                                                    // 1 selects the binding paths that start at this component.
-                                                    if (wclHelpers.Succeeded(Bind.EnumBindingPaths(1, out BindEnum)))
+                                                    // EBP_ABOVE selects the binding paths that lead down to this component.
+                                                    if (wclHelpers.Succeeded(Bind.EnumBindingPaths((uint)ENUM_BINDING_PATHS_FLAGS.EBP_ABOVE, out BindEnum)))
                                                     {
                                                         if (BindEnum != null)
                                                         {
                                                             BindEnum.Reset();
-                                                            Dummy = 0;
+                                                            Fetched = 0;
                                                             Bound = false;
-                                                            while (wclHelpers.Succeeded(BindEnum.Next(1, out BindPath, out Dummy)) && (Dummy == 1))
+                                                            while (wclHelpers.Succeeded(BindEnum.Next(1, out BindPath, out Fetched)) && (Fetched == 1))
                                                             {
                                                                 if (wclHelpers.Succeeded(BindPath.GetPathToken(out Ptr)))
                                                                 {
@@ -210,15 +209,15 @@ namespace tordeVo
             int Res = InitCom();
             if (Res == 0)
             {
-                object z;
+                object Obj;
 
-                Guid UnkGuid = typeof(INetCfg).GUID;
+                Guid Iid = typeof(INetCfg).GUID;
                 Guid ClassId = NetCfg.CLSID_CNetCfg;
-                Res = Ole.CoCreateInstance(ClassId, IntPtr.Zero, Ole.CLSCTX_INPROC_SERVER, UnkGuid, out z);
+                Res = Ole.CoCreateInstance(ClassId, IntPtr.Zero, Ole.CLSCTX_INPROC_SERVER, Iid, out Obj);
                 if (wclHelpers.Succeeded(Res))
                 {
-                    INetCfg Cfg = z as INetCfg;
-                    z = null;
+                    INetCfg Cfg = Obj as INetCfg;
+                    Obj = null;
                     if (wclHelpers.Succeeded(Cfg.Initialize(IntPtr.Zero)))
                     {
                         IEnumNetCfgComponent Enum;
@@ -236,12 +235,12 @@ namespace tordeVo
                             {
                                 bool Found = false;
                                 COMPONENT_CHARACTERISTICS Characteristics;
-                                uint PlugInstall;
-                                if (wclHelpers.Succeeded(Component.GetDeviceStatus(out PlugInstall)))
+                                uint DeviceStatus;
+                                if (wclHelpers.Succeeded(Component.GetDeviceStatus(out DeviceStatus)))
                                 {
                                     // Only adapters whose device status is zero are considered;
                                     // any other status skips the component.
-                                    if (PlugInstall == 0)
+                                    if (DeviceStatus == 0)
                                     {
                                         if (wclHelpers.Succeeded(Component.GetCharacteristics(out Characteristics)))
                                         {
