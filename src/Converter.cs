@@ -799,12 +799,12 @@ namespace tordeVo
                 // The native SSID holds at most 32 bytes, and longer input is cut rather than
                 // rejected. For example, a 40-byte encoding keeps its first 32 bytes and sets the
                 // length to 32. The cut can fall inside a multi-byte character.
-                if (Result.uSSIDLength > 32)
-                    Result.uSSIDLength = 32;
+                if (Result.uSSIDLength > Wlan.DOT11_SSID_MAX_LENGTH)
+                    Result.uSSIDLength = Wlan.DOT11_SSID_MAX_LENGTH;
 
                 // The array is always allocated at its full 32 bytes, whatever the length. Bytes
                 // past uSSIDLength stay zero.
-                Result.ucSSID = new byte[32];
+                Result.ucSSID = new byte[Wlan.DOT11_SSID_MAX_LENGTH];
 
                 if (Result.uSSIDLength > 0)
                 {
@@ -1042,13 +1042,13 @@ namespace tordeVo
         {
             switch (Mode)
             {
-                case 1:
+                case Wlan.DOT11_OPERATION_MODE_STATION:
                     return tordeVoOperationMode.omStation;
-                case 2:
+                case Wlan.DOT11_OPERATION_MODE_AP:
                     return tordeVoOperationMode.omAccessPoint;
-                case 4:
+                case Wlan.DOT11_OPERATION_MODE_EXTENSIBLE_STATION:
                     return tordeVoOperationMode.omExtensibleStation;
-                case 8:
+                case Wlan.DOT11_OPERATION_MODE_EXTENSIBLE_AP:
                     return tordeVoOperationMode.omExtensibleAccessPoint;
                 case Wlan.DOT11_OPERATION_MODE_WFD_DEVICE:
                     return tordeVoOperationMode.omWiFiDirectDevice;
@@ -1107,13 +1107,13 @@ namespace tordeVo
             switch (Mode)
             {
                 case tordeVoOperationMode.omStation:
-                    return 1;
+                    return Wlan.DOT11_OPERATION_MODE_STATION;
                 case tordeVoOperationMode.omAccessPoint:
-                    return 2;
+                    return Wlan.DOT11_OPERATION_MODE_AP;
                 case tordeVoOperationMode.omExtensibleStation:
-                    return 4;
+                    return Wlan.DOT11_OPERATION_MODE_EXTENSIBLE_STATION;
                 case tordeVoOperationMode.omExtensibleAccessPoint:
-                    return 8;
+                    return Wlan.DOT11_OPERATION_MODE_EXTENSIBLE_AP;
                 case tordeVoOperationMode.omWiFiDirectDevice:
                     return Wlan.DOT11_OPERATION_MODE_WFD_DEVICE;
                 case tordeVoOperationMode.omWiFiDirectGroupOwner:
@@ -1126,7 +1126,7 @@ namespace tordeVo
                     return Wlan.DOT11_OPERATION_MODE_NETWORK_MONITOR;
 
                 default :
-                    return 0;
+                    return Wlan.DOT11_OPERATION_MODE_UNKNOWN;
             }
         }
 
