@@ -69,7 +69,7 @@ namespace tordeVo
             {
                 // The termination event sits at index 0. When both are signalled, the wait reports
                 // the lowest index, so a stop request wins over a pending change.
-                IntPtr[] arr = { FTermEvent, regEvent };
+                IntPtr[] waitEvents = { FTermEvent, regEvent };
                 tordeVoIpSettings newIp = new tordeVoIpSettings(); // the new IP settings
                 tordeVoIpSettings oldIp = new tordeVoIpSettings(); // the last IP settings
                 wclMessage message;
@@ -103,7 +103,7 @@ namespace tordeVo
 
                     // uint.MaxValue waits with no timeout, so the loop leaves only through the
                     // termination event.
-                    uint result = WaitForMultipleObjects(2, arr, false, uint.MaxValue);
+                    uint result = WaitForMultipleObjects(2, waitEvents, false, uint.MaxValue);
 
                     if (result == WCL_WAIT_OBJECT_0)
                         // termination signal
