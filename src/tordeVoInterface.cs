@@ -375,9 +375,9 @@ namespace tordeVo
             if (Result == 0)
             {
                 uint LCurVer = 0;
-                // The value 2 is the requested client version. LCurVer receives the negotiated
+                // WLAN_API_VERSION is the requested client version. LCurVer receives the negotiated
                 // version, but it is never used.
-                Result = Converter.DecodeWlanError(tordeVo.Api.Wlan.WlanOpenHandle(2,
+                Result = Converter.DecodeWlanError(tordeVo.Api.Wlan.WlanOpenHandle(tordeVo.Api.Wlan.WLAN_API_VERSION,
                     System.IntPtr.Zero, ref LCurVer, ref FHandle));
                 if (Result == 0)
                 {
@@ -602,24 +602,24 @@ namespace tordeVo
             if (!Active)
                 return wclErrors.WCL_E_WIFI_INVALID_OPERATION;
 
-            IntPtr LPtr;
+            IntPtr LKey;
             // The third argument is true here, while WriteIpSettings is given its own values
             // elsewhere. The settings key must be closed on every path once it is open.
-            int Result = Ip.OpenIpSettingsKey(FId, true, out LPtr);
+            int Result = Ip.OpenIpSettingsKey(FId, true, out LKey);
             if (Result == 0)
             {
-                Result = Ip.ReadDhcpEnabled(LPtr, out Static);
+                Result = Ip.ReadDhcpEnabled(LKey, out Static);
                 if (Result == 0)
                 {
                     // Address and the other fields are only read when the flag returned by
                     // ReadDhcpEnabled is true. Otherwise they stay empty.
                     if (Static)
-                        Result = Ip.ReadStaticIp(LPtr, out Address, out Mask,
+                        Result = Ip.ReadStaticIp(LKey, out Address, out Mask,
                             out Gateway, out Dns1, out Dns2);
                 }
 
                 // The key is closed even when reading failed, so no registry handle is left open.
-                wclCommon.Api.Win.Registry.RegCloseKey(LPtr);
+                wclCommon.Api.Win.Registry.RegCloseKey(LKey);
             }
 
             return Result;
