@@ -49,9 +49,9 @@ namespace tordeVo
         {
             private readonly wclNlmConnectivity FConnectivity;
 
-            public NlmConnectivityChangedMessage(wclNlmConnectivity Co0nnectivity) : base(WCL_MSG_ID_NLM_CONNECTIVITY_CHANGED)
+            public NlmConnectivityChangedMessage(wclNlmConnectivity Connectivity) : base(WCL_MSG_ID_NLM_CONNECTIVITY_CHANGED)
             {
-                this.FConnectivity = Co0nnectivity;
+                this.FConnectivity = Connectivity;
             }
 
             public wclNlmConnectivity Connectivity
@@ -846,12 +846,12 @@ namespace tordeVo
             for (; ; )
             {
                 INetwork n;
-                uint f = 0;
+                uint cnt = 0;
                 // Here the HRESULT is checked instead of catching an exception. Either a failure
                 // or an empty fetch ends the loop.
-                if (wclHelpers.Failed(e.Next(1, out n, ref f)))
-                    f = 0;
-                if (f == 0)
+                if (wclHelpers.Failed(e.Next(1, out n, ref cnt)))
+                    cnt = 0;
+                if (cnt == 0)
                     break;
                 var net = new wclNlmNetwork(n);
                 int idx = (Networks == null) ? 0 : Networks.Length;
@@ -895,10 +895,10 @@ namespace tordeVo
                 // ProfileGuid values are compared in braced form, so the braces are added here.
                 var s = "{" + NetworkId.ToString() + "}";
                 // Delete profiles signatures.
-                IntPtr key2;
+                IntPtr signaturesKey;
                 res = Registry.RegOpenKeyEx(Registry.HKEY_LOCAL_MACHINE,
                                             "SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\NetworkList\\Signatures\\Unmanaged", 0,
-                                            Registry.KEY_READ, out key2);
+                                            Registry.KEY_READ, out signaturesKey);
                 v = DecodeRegError(res);
                 if (v == 0)
                 {
@@ -909,23 +909,23 @@ namespace tordeVo
                     var sb = new System.Text.StringBuilder(512);
                     // Enumeration stops at the first nonzero result, which includes reaching the
                     // end of the subkeys.
-                    while (Registry.RegEnumKeyEx(key2, ind, sb, ref cnt, IntPtr.Zero,
+                    while (Registry.RegEnumKeyEx(signaturesKey, ind, sb, ref cnt, IntPtr.Zero,
                                                  IntPtr.Zero, IntPtr.Zero, IntPtr.Zero) == 0)
                     {
-                        IntPtr key3;
-                        res = Registry.RegOpenKeyEx(key2, sb.ToString(), 0, Registry.KEY_READ, out key3);
+                        IntPtr signatureKey;
+                        res = Registry.RegOpenKeyEx(signaturesKey, sb.ToString(), 0, Registry.KEY_READ, out signatureKey);
                         if (res == 0)
                         {
                             // On input, size is the buffer capacity in bytes. It is reset for
                             // every subkey, because each query overwrites it with the length it
                             // read.
                             uint size = 1024;
-                            res = Registry.RegQueryValueEx(key3, "ProfileGuid",
+                            res = Registry.RegQueryValueEx(signatureKey, "ProfileGuid",
                                                            IntPtr.Zero, IntPtr.Zero,
                                                            buf, ref size);
                             // The subkey handle is closed before the value is compared, so no path
                             // leaves it open.
-                            Registry.RegCloseKey(key3);
+                            Registry.RegCloseKey(signatureKey);
 
                             if (res == 0)
                             {
@@ -938,7 +938,7 @@ namespace tordeVo
                                     // At most one signature entry is deleted. The loop stops at
                                     // the first match, so the subkey index is never reused after a
                                     // deletion.
-                                    Registry.RegDeleteKey(key2, sb.ToString());
+                                    Registry.RegDeleteKey(signaturesKey, sb.ToString());
                                     break;
                                 }
                             }
@@ -948,7 +948,7 @@ namespace tordeVo
                         cnt = 512;
                         ++ind;
                     }
-                    Registry.RegCloseKey(key2);
+                    Registry.RegCloseKey(signaturesKey);
                 }
                 // The profile key is deleted only when the signatures key could be opened. Its
                 // result becomes the method's return value; a missing profile yields 151580.
@@ -1427,17 +1427,17 @@ namespace tordeVo
             Created = DateTime.Now;
             Connected = DateTime.Now;
 
-            _FILETIME c = default(_FILETIME), co = default(_FILETIME);
+            _FILETIME createdTime = default(_FILETIME), connectedTime = default(_FILETIME);
             try
             {
                 // FILETIME arrives as two 32-bit halves. They are combined as (high << 32) | low.
                 // For example, high 1 and low 0 give 4294967296 ticks of 100 ns.
-                this.FNetwork.GetTimeCreatedAndConnected(out c.dwLowDateTime, out c.dwHighDateTime,
-                                                         out co.dwLowDateTime, out co.dwHighDateTime);
-                // The low half is cast to uint so a value with its top bit set, such as
-                // 0xFFFFFFFF, is not sign-extended across the high half.
-                Created = DateTime.FromFileTime(((long)c.dwHighDateTime << 32) | (uint)c.dwLowDateTime);
-                Connected = DateTime.FromFileTime(((long)co.dwHighDateTime << 32) | (uint)co.dwLowDateTime);
+                this.FNetwork.GetTimeCreatedAndConnected(out createdTime.dwLowDateTime, out createdTime.dwHighDateTime,
+                                                         out connectedTime.dwLowDateTime, out connectedTime.dwHighDateTime);
+                // The low half is a uint, so a value with its top bit set, such as 0xFFFFFFFF, is
+                // not sign-extended across the high half.
+                Created = DateTime.FromFileTime(((long)createdTime.dwHighDateTime << 32) | createdTime.dwLowDateTime);
+                Connected = DateTime.FromFileTime(((long)connectedTime.dwHighDateTime << 32) | connectedTime.dwLowDateTime);
                 return 0;
             }
             catch
