@@ -29,16 +29,16 @@ namespace tordeVo
         wclMessage msg = null;
         switch (Event.NotificationSource)
         {
-          case 8: // ACM
+          case Api.Wlan.WLAN_NOTIFICATION_SOURCE_ACM:
             this.AcmEventReceived(Event, out msg);
             break;
-          case 16: // MSM
+          case Api.Wlan.WLAN_NOTIFICATION_SOURCE_MSM:
             this.MsmEventReceived(Event, out msg);
             break;
-          case 128: // Hosted network
+          case Api.Wlan.WLAN_NOTIFICATION_SOURCE_HNWK:
             this.HwkEventReceived(Event, out msg);
             break;
-          case 4: // 802.1X
+          case Api.Wlan.WLAN_NOTIFICATION_SOURCE_ONEX:
             this.OneXEventReceived(Event, out msg);
             break;
         }
@@ -271,15 +271,15 @@ namespace tordeVo
           // The old and new peer records are copied field by field into separate managed objects.
           // That way the message keeps no reference into native memory, which is no longer valid
           // once the callback returns.
-          var state = new tordeVoHostedNetworkPeerState();
-          state.Mac = Converter.ConvertMac(peerRec.OldState.PeerMacAddress);
-          state.AuthState = Converter.ConvertHostedNetworkPeerAuthState(peerRec.OldState.PeerAuthState);
+          var oldState = new tordeVoHostedNetworkPeerState();
+          oldState.Mac = Converter.ConvertMac(peerRec.OldState.PeerMacAddress);
+          oldState.AuthState = Converter.ConvertHostedNetworkPeerAuthState(peerRec.OldState.PeerAuthState);
           var newState = new tordeVoHostedNetworkPeerState();
           newState.Mac = Converter.ConvertMac(peerRec.NewState.PeerMacAddress);
           newState.AuthState = Converter.ConvertHostedNetworkPeerAuthState(peerRec.NewState.PeerAuthState);
           Msg = new tordeVoHostedNetworkPeerStateChangeMessage(
             id,
-            state,
+            oldState,
             newState,
             Converter.ConvertHostedNetworkReason(peerRec.PeerStateChangeReason));
           break;
@@ -850,15 +850,15 @@ namespace tordeVo
 
       Api.Wlan.WlanRegisterVirtualStationNotification(this.Handle, false, IntPtr.Zero);
 
-      // Passing source 0 with no callback cancels every notification registration on this handle.
-      uint reason = 0;
+      // Passing no source with no callback cancels every notification registration on this handle.
+      uint prev = 0;
       Api.Wlan.WlanRegisterNotification(this.Handle,
-                               0,
+                               Api.Wlan.WLAN_NOTIFICATION_SOURCE_NONE,
                                true,
                                null,
                                IntPtr.Zero,
                                IntPtr.Zero,
-                               ref reason);
+                               ref prev);
       this.FCb = null;
 
       ((GCHandle)this.FHdl).Free();
