@@ -802,26 +802,26 @@ public class wclMobileHotspot
           IntPtr Str;
           if (wclHelpers.Succeeded(Client.get_MacAddress(out Str)))
           {
-            wclMobileHotspotClient A = new wclMobileHotspotClient();
-            A.Mac = HStringToString(Str);
+            wclMobileHotspotClient Entry = new wclMobileHotspotClient();
+            Entry.Mac = HStringToString(Str);
             DeleteHString(Str);
 
-            IHostNameVectorView List2;
-            if (wclHelpers.Succeeded(Client.get_HostNames(out List2)))
+            IHostNameVectorView HostNames;
+            if (wclHelpers.Succeeded(Client.get_HostNames(out HostNames)))
             {
-              uint Count2;
-              Res = List2.get_Size(out Count2);
+              uint HostNameCount;
+              Res = HostNames.get_Size(out HostNameCount);
               if (wclHelpers.Succeeded(Res)
-                && Count2 != 0)
+                && HostNameCount != 0)
               {
                 IHostName Name;
                 // Only the first host name is used for Name.
-                if (wclHelpers.Succeeded(List2.GetAt(0, out Name)))
+                if (wclHelpers.Succeeded(HostNames.GetAt(0, out Name)))
                 {
                   Res = Name.get_DisplayName(out Str);
                   if (wclHelpers.Succeeded(Res))
                   {
-                    A.Name = HStringToString(Str);
+                    Entry.Name = HStringToString(Str);
                     DeleteHString(Str);
 
                     int ind2;
@@ -838,7 +838,7 @@ public class wclMobileHotspot
                       ind2 = Clients.Length;
                       Array.Resize<wclMobileHotspotClient>(ref Clients, ind2 + 1);
                     }
-                    Clients[ind2] = A;
+                    Clients[ind2] = Entry;
                   }
                 }
               }
