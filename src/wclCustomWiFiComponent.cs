@@ -95,7 +95,7 @@ namespace tordeVo
 			{
 				uint NegotiatedVersion = 0;
 				// Requests client version 2; the negotiated version is read but not kept.
-				Code = Converter.DecodeWlanError(Wlan.WlanOpenHandle(2, IntPtr.Zero,
+				Code = Converter.DecodeWlanError(Wlan.WlanOpenHandle(Wlan.WLAN_API_VERSION, IntPtr.Zero,
 					ref NegotiatedVersion, ref FHandle));
 
 				if (Code == 0)

@@ -47,7 +47,7 @@ namespace tordeVo
 			if (Result == wclErrors.WCL_E_SUCCESS)
 			{
 				uint Ver = 0;
-				uint Err = Wlan.WlanOpenHandle(2, IntPtr.Zero, ref Ver, ref FHandle);
+				uint Err = Wlan.WlanOpenHandle(Wlan.WLAN_API_VERSION, IntPtr.Zero, ref Ver, ref FHandle);
 				Result = Converter.DecodeWlanError(Err);
 				if (Result == wclErrors.WCL_E_SUCCESS)
 				{
@@ -82,7 +82,7 @@ namespace tordeVo
 						// failed registration or in UninitWlan.
 						FHdl = (IntPtr)(GCHandle.Alloc(FReceiver));
 						uint PrevSource = 0;
-						Err = Wlan.WlanRegisterNotification(FHandle, 0x00000010, true, FCb, FHdl, IntPtr.Zero, ref PrevSource);
+						Err = Wlan.WlanRegisterNotification(FHandle, Wlan.WLAN_NOTIFICATION_SOURCE_MSM, true, FCb, FHdl, IntPtr.Zero, ref PrevSource);
 						Result = Converter.DecodeWlanError(Err);
 						if (Result == wclErrors.WCL_E_SUCCESS)
 							FHardwareAvailable = true;
