@@ -151,9 +151,9 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
                                 SetThreadInitResult(176135);
                             else
                             {
-                                IDeviceInformationStatics Stat2_2 = (IDeviceInformationStatics)inst;
+                                IDeviceInformationStatics DevInfoStat = (IDeviceInformationStatics)inst;
                                 IDeviceWatcher Watcher;
-                                int R = Stat2_2.CreateWatcherAqsFilter(Sel, out Watcher);
+                                int R = DevInfoStat.CreateWatcherAqsFilter(Sel, out Watcher);
                                 if (wclHelpers.Failed(R))
                                     SetThreadInitResult(176136);
                                 else
@@ -318,8 +318,8 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
                     FThreadResult = wclErrors.WCL_E_WIFI_PAIRING2_FAILED;
                 else
                 {
-                    IDeviceUnpairingResultAsyncOperation Unpair;
-                    int r = Pairing2.UnpairAsync(out Unpair);
+                    IDeviceUnpairingResultAsyncOperation UnpairOp;
+                    int r = Pairing2.UnpairAsync(out UnpairOp);
                     if (wclHelpers.Failed(r))
                         FThreadResult = 167971;
                     else
@@ -327,7 +327,7 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
                         IAsyncInfo Info;
                         try
                         {
-                            Info = (IAsyncInfo)Unpair;
+                            Info = (IAsyncInfo)UnpairOp;
                         }
                         catch {
                             Info = null;
@@ -463,19 +463,19 @@ public class tordeVoDirectDeviceWatcher : wclCustomWiFiDirectComponent
     protected override void MessageReceived(wclMessage Message)
     {
         base.MessageReceived(Message);
-        // Category 2 carries the messages of this component: Id 60 means a device was found and Id
-        // 61 means discovery completed.
-        if (Message.Category == 2)
+        // This category carries the messages of this component: a device was found, and discovery
+        // completed.
+        if (Message.Category == MSG_CATEGORY_WIFIDIRECT)
             switch (Message.Id)
             {
-                case 60:
+                case tordeVoBaseMessage.WD_DEVICE_FOUND_MESSAGE:
                     {
                         tordeVoDirectDeviceFoundMessage msg = (tordeVoDirectDeviceFoundMessage)Message;
                         DoDeviceFound(msg.DevId, msg.Name);
                     }
                     break;
 
-                case 61:
+                case tordeVoBaseMessage.WD_DISCOVERING_COMPLETED_MESSAGE:
                     {
                         tordeVoDirectDiscoveringCompletedMessage msg = (tordeVoDirectDiscoveringCompletedMessage)Message;
                         // Completion from the discovery thread goes through the same Terminate
