@@ -104,15 +104,15 @@ namespace tordeVo
       // The event name joins the device identifier with the process id in eight hex digits, for
       // example process 4660 gives "_pair_00001234". This keeps events of different processes
       // apart. The name is also handed to the params object.
-      string Id = FId + "_pair_" + Process.GetCurrentProcess().Id.ToString("X8");
-      IntPtr ev = Sync.CreateEvent(IntPtr.Zero, true, false, Id);
+      string EventName = FId + "_pair_" + Process.GetCurrentProcess().Id.ToString("X8");
+      IntPtr ev = Sync.CreateEvent(IntPtr.Zero, true, false, EventName);
       if (ev == IntPtr.Zero)
         return wclErrors.WCL_E_WIFI_CREATE_P2P_PAIR_PARAMS_EVENT_FAILED;
 
       // The order matters: index 0 is the answer and index 1 is the abort event. The result checks
       // below rely on these indices.
       IntPtr[] evs = new IntPtr[] { ev, FThreadEvent };
-      tordeVoDirectPairParams p = new tordeVoDirectPairParams(Id);
+      tordeVoDirectPairParams p = new tordeVoDirectPairParams(EventName);
       wclMessage m = new tordeVoDirectDevicePairParamsMessage(FId, p);
       FReceiver.Post(m, false);
       // Releases this side's reference only. The receiver keeps its own reference until the
@@ -122,11 +122,11 @@ namespace tordeVo
       // Any result other than 0 or 1 is a failed wait and is treated as a failure.
       uint wfso = Sync.WaitForMultipleObjects((uint)evs.Length, evs, false, Sync.INFINITE);
       int Result;
-      if (wfso == 0)
+      if (wfso == Sync.WAIT_OBJECT_0)
         Result = wclErrors.WCL_E_SUCCESS;
       else
       {
-        if (wfso == 1)
+        if (wfso == Sync.WAIT_OBJECT_0 + 1)
           Result = wclErrors.WCL_E_WIFI_PAIR_PARAMS_ABORTED;
         else
           Result = wclErrors.WCL_E_WIFI_PAIR_PARAMS_FAILED;
@@ -525,11 +525,11 @@ namespace tordeVo
               Result = WaitAsync(ai);
               if (Result != wclErrors.WCL_E_SUCCESS)
               {
-                if (wclHelpers.Succeeded(ai.get_ErrorCode(out int g_res)))
+                if (wclHelpers.Succeeded(ai.get_ErrorCode(out int ErrorCode)))
                 {
                   // A distinct code is returned for this HRESULT so callers can tell a condition
                   // that often clears within seconds, and retry, from a hard failure.
-                  if (g_res == unchecked((int)0x800705B4)) // Sometimes Windows WinRT reports this error, but starting to work in a few seconds
+                  if (ErrorCode == unchecked((int)0x800705B4)) // Sometimes Windows WinRT reports this error, but starting to work in a few seconds
                     Result = wclErrors.WCL_E_WIFI_OBJECT_ISREG;
                   else
                     Result = wclErrors.WCL_E_WIFI_DEVICE_FROM_ID_FAILED;
