@@ -67,22 +67,22 @@ namespace tordeVo
             break;
           case tordeVoDirectMessage.MSG_WIFIDIRECT_DEVICE_PAIR_DISPLAY_PIN:
             tordeVoDirectDevicePairDisplayPinMessage m_dpin = (tordeVoDirectDevicePairDisplayPinMessage)Message;
-            tordeVoDirectDevice pdpin = FindDevice(m_dpin.DevId);
-            if (pdpin != null)
+            tordeVoDirectDevice dev_dpin = FindDevice(m_dpin.DevId);
+            if (dev_dpin != null)
             {
               // Signalled before the event is raised, so the pairing thread is not held up while
               // the application shows the PIN.
               m_dpin.Pin.Signal();
-              DoPairDisplayPin(pdpin, m_dpin.Pin.Pin);
+              DoPairDisplayPin(dev_dpin, m_dpin.Pin.Pin);
             }
             break;
           case tordeVoDirectMessage.MSG_WIFIDIRECT_DEVICE_PAIR_PROVIDE_PIN:
             tordeVoDirectDevicePairProvidePinMessage m_ppin = (tordeVoDirectDevicePairProvidePinMessage)Message;
-            tordeVoDirectDevice pp_pin = FindDevice(m_ppin.DevId);
-            if (pp_pin != null)
+            tordeVoDirectDevice dev_ppin = FindDevice(m_ppin.DevId);
+            if (dev_ppin != null)
             {
               string pin = "";
-              DoPairProvidePin(pp_pin, out pin);
+              DoPairProvidePin(dev_ppin, out pin);
               // An empty string is sent when no handler sets a PIN.
               m_ppin.Pin.Pin = pin;
               m_ppin.Pin.Signal();
@@ -90,15 +90,15 @@ namespace tordeVo
             break;
           case tordeVoDirectMessage.MSG_WIFIDIRECT_DEVICE_PAIR_PARAMS:
             tordeVoDirectDevicePairParamsMessage m_params = (tordeVoDirectDevicePairParamsMessage)Message;
-            tordeVoDirectDevice pparams = FindDevice(m_params.DevId);
-            if (pparams != null)
+            tordeVoDirectDevice dev_params = FindDevice(m_params.DevId);
+            if (dev_params != null)
             {
               // These defaults only give the out variables a value. DoPairGetParams sets the same
               // defaults again before any handler can change them.
               short intent = 14;
               tordeVoDirectConfigurationMethod methods = tordeVoDirectConfigurationMethod.cmDefault;
               tordeVoDirectPairingProcedure proc = tordeVoDirectPairingProcedure.ppGroupOwnerNegotiation;
-              DoPairGetParams(pparams, out intent, out methods, out proc);
+              DoPairGetParams(dev_params, out intent, out methods, out proc);
               m_params.Params.Intent = intent;
               m_params.Params.Methods = methods;
               m_params.Params.Proc = proc;
