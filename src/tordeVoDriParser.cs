@@ -53,11 +53,11 @@ namespace tordeVo
       // some payload are present before any index is read.
       if ((Element.Data != null) && (Element.Data.Length > 5))
       {
-        uint dUint = this.GetOui(Element);
+        uint dOui = this.GetOui(Element);
         // A known OUI alone is not enough; the first match decides, and the element counts only
         // when its type byte equals RID_OUI_TYPE.
         for (int i = 0; i < OUIS.Length; i++)
-          if (dUint == OUIS[i])
+          if (dOui == OUIS[i])
             return Element.Data[3] == RID_OUI_TYPE;
       }
 
