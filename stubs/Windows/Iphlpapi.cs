@@ -26,10 +26,10 @@ namespace Windows
         {
             Table = IntPtr.Zero;
             if (Family != AF_UNSPEC && Family != AF_INET && Family != AF_INET6)
-                return 87; // ERROR_INVALID_PARAMETER
+                return tordeVo.Api.Wlan.ERROR_INVALID_PARAMETER;
             List<JsonElement> Rows = Family == AF_INET6 ? new List<JsonElement>() : WlanApi.Items(World.Section("neighbours"), "ipv4").ToList();
             if (Rows.Count == 0)
-                return 1168; // ERROR_NOT_FOUND
+                return tordeVo.Api.Wlan.ERROR_NOT_FOUND;
 
             byte[] Data = new byte[8 + RowSize * Rows.Count];
             BitConverter.GetBytes((uint)Rows.Count).CopyTo(Data, 0);

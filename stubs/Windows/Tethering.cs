@@ -216,7 +216,7 @@ namespace Windows
                     {
                         Hotspot H = Machine;
                         int Bytes = Encoding.UTF8.GetByteCount(Ssid);
-                        if (Bytes == 0 || Bytes > 32 || Passphrase.Length < 8 || Passphrase.Length > 63 || !H.Supports(Band))
+                        if (Bytes == 0 || Bytes > tordeVo.Api.Wlan.DOT11_SSID_MAX_LENGTH || Passphrase.Length < 8 || Passphrase.Length > 63 || !H.Supports(Band))
                             return WinRt.E_INVALIDARG;
                         H.Ssid = Ssid;
                         H.Passphrase = Passphrase;

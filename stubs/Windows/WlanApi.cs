@@ -28,7 +28,7 @@ namespace Windows
             public string Ssid;
             public uint Auth;
             public List<Bss> Bss = new List<Bss>();
-            public bool Secured { get { return Auth != 1; } }
+            public bool Secured { get { return Auth != DOT11_AUTH_ALGORITHM_OPEN_SYSTEM; } }
         }
 
         internal sealed class Profile
@@ -241,7 +241,7 @@ namespace Windows
 
         public static UInt32 WlanOpenHandle(UInt32 dwClientVersion, IntPtr pReserved, ref UInt32 pdwNegotiatedVersion, ref IntPtr phClientHandle)
         {
-            if (dwClientVersion < 1 || dwClientVersion > 2)
+            if (dwClientVersion < WLAN_API_VERSION_1_0 || dwClientVersion > WLAN_API_VERSION_2_0)
                 return ERROR_NOT_SUPPORTED;
             pdwNegotiatedVersion = dwClientVersion;
             lock (FClients)
@@ -394,7 +394,7 @@ namespace Windows
                 Cap.dwMaxDesiredSsidListSize = 1;
                 Cap.dwMaxDesiredBssidListSize = 255;
                 Cap.dwNumberOfSupportedPhys = (uint)I.Phys.Length;
-                Cap.dot11PhyTypes = new Wlan.DOT11_PHY_TYPE[64];
+                Cap.dot11PhyTypes = new Wlan.DOT11_PHY_TYPE[Wlan.WLAN_MAX_PHY_INDEX];
                 Array.Copy(I.Phys, Cap.dot11PhyTypes, I.Phys.Length);
             }
             ppCapability = Alloc(Bytes(Cap));
@@ -503,7 +503,7 @@ namespace Windows
                 {
                     Wlan.WLAN_RADIO_STATE Radio = new Wlan.WLAN_RADIO_STATE();
                     Radio.dwNumberOfPhys = (uint)I.Phys.Length;
-                    Radio.PhyRadioState = new Wlan.WLAN_PHY_RADIO_STATE[64];
+                    Radio.PhyRadioState = new Wlan.WLAN_PHY_RADIO_STATE[Wlan.WLAN_MAX_PHY_INDEX];
                     for (uint Phy = 0; Phy < I.Phys.Length; Phy++)
                         Radio.PhyRadioState[Phy] = new Wlan.WLAN_PHY_RADIO_STATE { dwPhyIndex = Phy, dot11SoftwareRadioState = I.SoftwareRadio, dot11HardwareRadioState = I.HardwareRadio };
                     Data = Bytes(Radio);

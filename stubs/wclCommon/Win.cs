@@ -27,7 +27,7 @@ namespace wclCommon.Api.Win
             }
             lock (FLibraries)
             {
-                IntPtr Handle = (IntPtr)(FNextHandle += 0x10);
+                IntPtr Handle = FNextHandle += 0x10;
                 FLibraries.Add(Handle, Dll);
                 return Handle;
             }
